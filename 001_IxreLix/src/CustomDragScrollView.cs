@@ -1,0 +1,6 @@
+public class CustomDragScrollView : UIDragScrollView
+{
+    void OnDisable()
+    {
+    }
+}
