@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+namespace Host
+{
+    /// <summary>
+    /// The program's start: fills the engine's tables, loads the first scene and runs the player loop, taking
+    /// typed commands (see Help) so that a run can be scripted.
+    /// </summary>
+    public class GameHost
+    {
+        public const string FirstScene = "Title";
+
+        public const string Help =
+            "frames N              run N frames (1/30 s each)\n" +
+            "wait SECONDS          run frames for that much game time\n" +
+            "show [PATH]           the active hierarchy (or the part under PATH) with label texts and sprite names\n" +
+            "click PATH            a tap on that object (OnClick), then one frame\n" +
+            "press PATH            OnPress(true) to that object, then one frame\n" +
+            "release PATH          OnPress(false) to that object (NGUI clicks when a finger lifts), then one frame\n" +
+            "drag PATH DX DY       OnDragStart, OnDrag(DX,DY), OnDragEnd to that object, then one frame\n" +
+            "type PATH TEXT        sets that input's value and submits it, then one frame\n" +
+            "send PATH METHOD [ARG] the message a prefab-wired button would send, then one frame\n" +
+            "back                  the Android back key, then two frames\n" +
+            "help                  this list\n" +
+            "quit                  ends the program\n" +
+            "A PATH names active objects from a root, separated by '/'; quote a part that holds spaces.";
+
+        readonly TextWriter output;
+
+        public GameHost(TextWriter output)
+        {
+            this.output = output;
+        }
+
+        /// <summary>Starts the program: the tables, then the first scene and its first frame.</summary>
+        public void Start()
+        {
+            Engine.Reset();
+            Tables.Fill();
+            Engine.LoadScene(FirstScene);
+            Engine.Frame();
+        }
+
+        /// <summary>Reads commands until quit or the end of the input.</summary>
+        public void Run(TextReader input)
+        {
+            string line;
+            while (!Engine.QuitRequested && (line = input.ReadLine()) != null)
+            {
+                if (!Execute(line)) break;
+            }
+        }
+
+        /// <summary>Runs one command; false once the program should end.</summary>
+        public bool Execute(string line)
+        {
+            List<string> words = Split(line);
+            if (words.Count == 0 || words[0].StartsWith("#")) return true;
+            string command = words[0].ToLowerInvariant();
+            List<string> args = words.Skip(1).ToList();
+            try
+            {
+                switch (command)
+                {
+                    case "quit":
+                    case "exit":
+                        return false;
+                    case "help":
+                        output.WriteLine(Help);
+                        break;
+                    case "frames":
+                        Engine.RunFrames(int.Parse(args[0], CultureInfo.InvariantCulture));
+                        break;
+                    case "wait":
+                        Engine.RunSeconds(float.Parse(args[0], CultureInfo.InvariantCulture));
+                        break;
+                    case "show":
+                        output.Write(Show(args.Count == 0 ? null : Find(args[0])));
+                        break;
+                    case "click":
+                        Touch(UICamera.Tap(Find(args[0])), args[0]);
+                        break;
+                    case "press":
+                        Touch(UICamera.Press(Find(args[0])), args[0]);
+                        break;
+                    case "release":
+                        Touch(UICamera.Release(Find(args[0])), args[0]);
+                        break;
+                    case "drag":
+                        Touch(UICamera.Drag(Find(args[0]), new Vector2(float.Parse(args[1], CultureInfo.InvariantCulture), float.Parse(args[2], CultureInfo.InvariantCulture))), args[0]);
+                        break;
+                    case "type":
+                        TypeText(Find(args[0]), string.Join(" ", args.Skip(1)));
+                        Engine.Frame();
+                        break;
+                    case "send":
+                        Send(Find(args[0]), args[1], args.Count > 2 ? string.Join(" ", args.Skip(2)) : null);
+                        Engine.Frame();
+                        break;
+                    case "back":
+                        Input.Tap(KeyCode.Escape);
+                        Engine.RunFrames(2);
+                        break;
+                    default:
+                        output.WriteLine("unknown command: " + command + " (help lists the commands)");
+                        break;
+                }
+            }
+            catch (HostException e)
+            {
+                output.WriteLine(e.Message);
+            }
+            catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException)
+            {
+                output.WriteLine("usage: " + Help.Split('\n').First(l => l.StartsWith(command)));
+            }
+            return !Engine.QuitRequested;
+        }
+
+        static List<string> Split(string line)
+        {
+            List<string> words = new List<string>();
+            StringBuilder word = new StringBuilder();
+            bool quoted = false, any = false;
+            foreach (char c in line.Trim())
+            {
+                if (c == '"')
+                {
+                    quoted = !quoted;
+                    any = true;
+                }
+                else if (char.IsWhiteSpace(c) && !quoted)
+                {
+                    if (any) words.Add(word.ToString());
+                    word.Clear();
+                    any = false;
+                }
+                else
+                {
+                    word.Append(c);
+                    any = true;
+                }
+            }
+            if (any) words.Add(word.ToString());
+            return words;
+        }
+
+        /// <summary>An active object by its path of names from a root.</summary>
+        public static GameObject Find(string path)
+        {
+            string[] parts = path.Trim('/').Split('/');
+            foreach (GameObject root in Engine.Roots().Where(r => r.activeInHierarchy && r.name == parts[0]))
+            {
+                Transform t = root.transform;
+                for (int i = 1; i < parts.Length && t != null; i++)
+                {
+                    t = t.Cast<Transform>().FirstOrDefault(c => c.gameObject.activeInHierarchy && c.name == parts[i]);
+                }
+                if (t != null) return t.gameObject;
+            }
+            throw new HostException("no active object at " + path);
+        }
+
+        /// <summary>The active hierarchy under the object (or every root), one object a line.</summary>
+        public static string Show(GameObject top)
+        {
+            StringBuilder sb = new StringBuilder();
+            if (top == null)
+            {
+                sb.AppendLine("scene " + Application.loadedLevelName);
+                foreach (GameObject root in Engine.Roots().Where(r => r.activeInHierarchy)) Show(root, 0, sb);
+            }
+            else
+            {
+                Show(top, 0, sb);
+            }
+            return sb.ToString();
+        }
+
+        static void Show(GameObject go, int depth, StringBuilder sb)
+        {
+            sb.Append(new string(' ', depth * 2)).Append(go.name);
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                string text = Describe(c);
+                if (text != null) sb.Append("  ").Append(text);
+            }
+            sb.AppendLine();
+            foreach (Transform child in go.transform)
+            {
+                if (child.gameObject.activeSelf) Show(child.gameObject, depth + 1, sb);
+            }
+        }
+
+        /// <summary>A label's text or a sprite's name.</summary>
+        static string Describe(Component c)
+        {
+            UILabel label = c as UILabel;
+            if (label != null) return "\"" + (label.text ?? string.Empty).Replace("\n", "\\n") + "\"";
+            UISprite sprite = c as UISprite;
+            if (sprite != null) return "[" + sprite.spriteName + "]";
+            return null;
+        }
+
+        /// <summary>The touch went to the object as NGUI's camera delivers it; one frame follows.</summary>
+        void Touch(bool delivered, string path)
+        {
+            if (!delivered) output.WriteLine(path + " does not take touches now");
+            Engine.Frame();
+        }
+
+        static void TypeText(GameObject go, string text)
+        {
+            UIInput input = go.GetComponent<UIInput>();
+            if (input == null) throw new HostException("no input at " + go.name);
+            input.value = text;
+            UICamera.Notify(go, "OnSubmit", null);
+        }
+
+        static void Send(GameObject go, string method, string arg)
+        {
+            int number;
+            object value = arg == null ? null : int.TryParse(arg, NumberStyles.Integer, CultureInfo.InvariantCulture, out number) ? (object)number : arg;
+            UICamera.Notify(go, method, value);
+        }
+    }
+
+    public class HostException : Exception
+    {
+        public HostException(string message) : base(message)
+        {
+        }
+    }
+}
