@@ -31,20 +31,42 @@ namespace Host
             "quit                  ends the program\n" +
             "A PATH names active objects from a root, separated by '/'; quote a part that holds spaces.";
 
+        /// <summary>The game's master data as the build ships it.</summary>
+        public static readonly string MasterDataFolder = Path.Combine(AppContext.BaseDirectory, "data", "MasterData");
+
+        /// <summary>Where the server stand-in keeps its users and characters between starts (the working folder).</summary>
+        public const string ServerStateFile = "GameServer.json";
+
         readonly TextWriter output;
+        GameServer.GameServer server;
 
         public GameHost(TextWriter output)
         {
             this.output = output;
         }
 
-        /// <summary>Starts the program: the tables, then the first scene and its first frame.</summary>
+        /// <summary>Starts the program: the server stand-in (unless the URL setting names a server), the
+        /// tables, then the first scene and its first frame.</summary>
         public void Start()
         {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable(WebAPI.ServerUrlSetting)))
+            {
+                server = GameServer.GameServer.Start(MasterDataFolder, ServerStateFile);
+                Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, server.Url);
+            }
             Engine.Reset();
             Tables.Fill();
             Engine.LoadScene(FirstScene);
             Engine.Frame();
+        }
+
+        /// <summary>Stops the server stand-in this host started, and forgets its URL.</summary>
+        public void Stop()
+        {
+            if (server == null) return;
+            server.Stop();
+            server = null;
+            Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, null);
         }
 
         /// <summary>Reads commands until quit or the end of the input.</summary>

@@ -11,6 +11,7 @@ namespace Host
             GameHost host = new GameHost(Console.Out);
             host.Start();
             host.Run(Console.In);
+            host.Stop();
             return 0;
         }
     }

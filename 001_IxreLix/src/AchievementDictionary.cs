@@ -1,7 +1,4 @@
 using UnityEngine;
-using PlayFab;
-using PlayFab.ClientModels;
-using Solleren.IteratorTasks.Unity;
 using IxreLix.Network;
 using Solleren.IteratorTasks;
 using IxreLix.UI;

@@ -604,7 +604,7 @@ public class AvatarModel : MonoBehaviour
 
     private void ResetBaseModel()
     {
-        if (Gender == GENDER.None)
+        if (Gender == GENDER.NONE)
         {
             throw new System.Exception("Gender is not set");
         }

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using IxreLix.Network;
 using Solleren.IteratorTasks;
-using NGUI_Extension;
 using UnityEngine;
 
 /// <summary>

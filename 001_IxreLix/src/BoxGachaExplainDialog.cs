@@ -1,5 +1,4 @@
 using UnityEngine;
-using Solleren.Patterns;
 using IxreLix.Network;
 
 /// <summary>

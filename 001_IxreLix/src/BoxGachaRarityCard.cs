@@ -39,12 +39,12 @@ public class BoxGachaRarityCard : Eagle.UI.UIBehaviour
         foreach (var obj in maleObjects)
         {
             // A gender that is neither male nor female hides both sets.
-            obj.SetActive(gender == (int)CHARACTER_GENDER.MALE);
+            obj.SetActive(gender == (int)IxreLix.Network.GENDER.MALE);
         }
 
         foreach (var obj in femaleObjects)
         {
-            obj.SetActive(gender == (int)CHARACTER_GENDER.FEMALE);
+            obj.SetActive(gender == (int)IxreLix.Network.GENDER.FEMALE);
         }
     }
 }

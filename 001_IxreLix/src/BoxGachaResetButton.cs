@@ -40,7 +40,7 @@ public class BoxGachaResetButton : UIBehaviour
         var client = webApi.Interface;
 
         // The code is chosen when the reset runs, so it follows the current character.
-        gachaCode = WebAPIManager.GetInstance().CharacterInfo.Gender == (int)CHARACTER_GENDER.MALE ? gachaCodeMale : gachaCodeFemale;
+        gachaCode = WebAPIManager.GetInstance().CharacterInfo.Gender == (int)GENDER.MALE ? gachaCodeMale : gachaCodeFemale;
         var task = client.BoxGachaResetAsync(
                     webApiManager.UserInfo.SelectedCharacterId,
                     gachaCode)

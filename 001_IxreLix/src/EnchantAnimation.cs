@@ -39,6 +39,7 @@ public class EnchantAnimation : MonoBehaviour {
 
     public void Awake() {
         animationEventReciever.onStartRandomAnimation += OnStartRandomAnimation;
+        animationEventReciever.onStopNumberAnimation += OnStopRandomAnimation;
         animationEventReciever.onStopIconAnimation += OnStopIconAnimation;
         animationEventReciever.onFinishAnimation += OnEnchantEffectEnd;
         animationEventReciever.onSkipPoint += OnSkipPoint;
@@ -102,8 +103,7 @@ public class EnchantAnimation : MonoBehaviour {
     }
 
     /// <summary>
-    /// Never subscribed in Awake, so the number animation is only stopped if something else calls
-    /// this.
+    /// Stops the number animation at the clip's OnStopNumberTextAnimation event.
     /// </summary>
     void OnStopRandomAnimation() {
         paramNumberAnimation.enabled = false;

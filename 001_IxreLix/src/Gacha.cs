@@ -171,7 +171,7 @@ public class Gacha : Eagle.UI.UIBehaviour {
 
         // Non-box gachas have nothing to fetch, so they count as loaded at once. A null GachaData
         // is treated the same way.
-        if (this.GachaData == null || this.GachaData.gacha_type != (int)GACHA_TYPE.BOX) {
+        if (this.GachaData == null || this.GachaData.gacha_type != (int)GACHA_TYPES.BOX) {
 		    LoadFinished = true;
 		    return;
         }
@@ -287,12 +287,6 @@ public class Gacha : Eagle.UI.UIBehaviour {
         
         TutorialManager.Instance.SendEvent("EXECUTE GACHA");
 
-        // The local count is lowered before the server replies, and the lowered value is what gets
-        // shared with the performance scene.
-        if (boxGachaInfo != null) {
-            boxGachaInfo.contents_num -= drawData.draw_count;
-        }
-
         // The dialog closes before the request starts, so a retry via the lambda re-sends the same
         // drawData with the dialog already closed.
         CloseExecuteDialog();
@@ -300,6 +294,12 @@ public class Gacha : Eagle.UI.UIBehaviour {
         manager.WebAPI.StartTask(manager.WebAPI.Interface.GachaExecuteAsync(manager.UserInfo.SelectedCharacterId, GachaData.code, drawData.code)
             .OnComplete(t => {
                 if (t.IsCompleted) {
+                    // The local count is lowered once the draw succeeded (a retry runs this method
+                    // again), and the lowered value is what gets shared with the performance scene.
+                    if (boxGachaInfo != null) {
+                        boxGachaInfo.contents_num -= drawData.draw_count;
+                    }
+
                     // These shared objects must all be registered before the scene load, because
                     // the performance scene reads them under these keys.
                     SharedObjectManager.Register(sharedKeyGachaData, GachaData);

@@ -26,7 +26,7 @@ public class GachaExecute {
     /// blocks a 5-draw.
     /// </summary>
     public static bool EnoughBoxGachaItem(GACHA_DATA gacha, GACHA_DRAW_TYPE_DATA data, int boxContentsItemNum) {
-        if (gacha.gacha_type != (int)GACHA_TYPE.BOX) {
+        if (gacha.gacha_type != (int)GACHA_TYPES.BOX) {
             return true;
         }
 

@@ -95,7 +95,7 @@ public class GachaItemCard : UIBehaviour
 	{
 		this.para1Sprite.spriteName = CharacterItemInfo.GetParamIconName(this.Item.GetMainParamType());
 
-		ATTACH_POINT subParamType = this.Item.GetSubParamType();
+		MAIN_PARAMETER subParamType = this.Item.GetSubParamType();
 
 		// A sub type of zero means no second parameter, so its icon is hidden rather than left on
 		// the prefab's default sprite.

@@ -338,7 +338,7 @@ public class GachaResultHUD : Eagle.UI.UIBehaviour
         // The handler is added once, because this runs only once per screen.
         resultListUI.onAnimationFinished += OnGachaResultListAnimationFinished;
         // Exactly 11 items use the ten-draw layout; any other count uses the single layout.
-        GachaResultList.eTYPE type = (itemInfoList.Count == 11) ? GachaResultList.eTYPE.GACHA_10TIMES : GachaResultList.eTYPE.GACHA_SINGLE;
+        GachaResultList.eTYPE type = (itemInfoList.Count == 11) ? GachaResultList.eTYPE.ELEVEN : GachaResultList.eTYPE.NORMAL;
         resultListUI.Show(type, itemInfoList);
     }
 
@@ -423,13 +423,6 @@ public class GachaResultHUD : Eagle.UI.UIBehaviour
         GACHA_DATA gachaData = SharedObjectManager.Get(Gacha.sharedKeyGachaData) as GACHA_DATA;
         GACHA_DRAW_TYPE_DATA gachaDrawTypeData = SharedObjectManager.Get(Gacha.sharedKeyGachaDrawTypeData) as GACHA_DRAW_TYPE_DATA;
         BOX_GACHA_DATA boxGachaInfo = SharedObjectManager.Get(Gacha.sharedKeyBoxGachaInfo) as BOX_GACHA_DATA;
-        if (boxGachaInfo != null)
-        {
-            // The local box count is reduced before the request and registered back only on
-            // success.
-            boxGachaInfo.contents_num -= gachaDrawTypeData.draw_count;
-        }
-
         // Only a CP shortfall is stopped here; other cost types go to the server.
         if (!GachaExecute.EnoughMoney(gachaDrawTypeData) && gachaDrawTypeData.cost_type == GACHA_COST_TYPE.CP)
         {
@@ -443,6 +436,12 @@ public class GachaResultHUD : Eagle.UI.UIBehaviour
                 // On failure nothing is registered and the scene stays.
                 if (t.IsCompleted)
                 {
+                    // The local box count is reduced only once the draw succeeded, and registered
+                    // back.
+                    if (boxGachaInfo != null)
+                    {
+                        boxGachaInfo.contents_num -= gachaDrawTypeData.draw_count;
+                    }
                     webAPIManager.UserInfo.UseGachaPoints(gachaDrawTypeData, t.Result.ItemList.Count);
                     // The performance scene reads these shared keys, so they are registered before
                     // it loads.

@@ -234,7 +234,7 @@ public class GolfCourseDebugHUD : UIBehaviour {
 	{
 		// Waits frame by frame until the ball has landed; a ball that never gets a ground type
 		// keeps this loop running.
-		while (this.GetGolfBall().GroundType == GroundType.NONE) {
+		while (this.GetGolfBall().GroundType == GroundType.None) {
 			yield return 0;
 		}
 

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Eagle.UI;
 using IxreLix.Network;
-using IxreLix.Service.User;
 using Eagle;
 
 /// <summary>

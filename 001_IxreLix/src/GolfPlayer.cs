@@ -6,6 +6,7 @@ using UnityEngine;
 using Eagle;
 using IxreLix.Network;
 using CharacterInfo = IxreLix.Network.CharacterInfo;
+using Gimmick = Eagle.Gimmick;
 
 /// <summary>
 /// Per-player shot state for one hole: club set, aim, assisted power, estimated landing point,

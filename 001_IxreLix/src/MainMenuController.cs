@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Solleren.IteratorTasks;
 using IxreLix.Network;
 using UnityEngine;
-using DG.Tweening;
 using Eagle;
 using Eagle.UI;
 using CharacterInfo = IxreLix.Network.CharacterInfo;

@@ -74,7 +74,7 @@ public class PlayPointLabel : MonoBehaviour
         }
         if (point >= 1)
         {
-            return "PpBg.3";
+            return "PpBg3";
         }
         if (point == 0)
         {

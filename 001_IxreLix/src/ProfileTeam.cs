@@ -25,9 +25,9 @@ public class ProfileTeam : Eagle.UI.UIBehaviour
 		GuildId = guildInfo.Id;
 		// Only master and sub-master get a badge; any other membership value hides the sprite, and
 		// nothing here shows it again.
-		if (memberShipType == (int)Solleren.Teams.MemberShip.Master) {
+		if (memberShipType == (int)GUILD_MEMBERSHIP_TYPE.MASTER) {
 			memberShipSprite.spriteName = TeamMember.MasterSpriteName;
-		} else if (memberShipType == (int)Solleren.Teams.MemberShip.SubMaster)  {
+		} else if (memberShipType == (int)GUILD_MEMBERSHIP_TYPE.SUBMASTER)  {
 			memberShipSprite.spriteName = TeamMember.SubMasterSpriteName;
 		} else {
 			memberShipSprite.gameObject.SetActive(false);

@@ -124,9 +124,9 @@ public class ProfileTopPanel : Eagle.UI.UIBehaviour
 	public void SetGuildInfo (GuildInfo guildInfo, int memberShipType)
 	{
 		teamNameLabel.text = guildInfo.Name;
-		if (memberShipType == (int)Solleren.Teams.MemberShip.Master) {
+		if (memberShipType == (int)GUILD_MEMBERSHIP_TYPE.MASTER) {
 			teamPositionLabel.text = TextManager.GetString ("PROFILE_MASTER");
-		} else if (memberShipType == (int)Solleren.Teams.MemberShip.SubMaster) {
+		} else if (memberShipType == (int)GUILD_MEMBERSHIP_TYPE.SUBMASTER) {
 			teamPositionLabel.text = TextManager.GetString ("PROFILE_SUBMASTER");
 		} else {
 			teamPositionLabel.text = TextManager.GetString ("PROFILE_MEMBER");

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PlayMakerHFR;
 using Eagle;
 using IxreLix.Network;
 

@@ -1,4 +1,3 @@
-using PlayMakerHFR;
 using UnityEngine;
 
 public class RealtimeHoleMiniMapBall : MonoBehaviour

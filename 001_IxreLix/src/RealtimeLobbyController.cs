@@ -4,7 +4,6 @@ using UnityEngine;
 using ExitGames.Client.Photon;
 using Eagle;
 using Eagle.Realtime;
-using Eagle.Sound;
 using IxreLix.Network;
 
 public class RealtimeLobbyController : Photon.MonoBehaviour {

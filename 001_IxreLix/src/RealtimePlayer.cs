@@ -334,7 +334,7 @@ public class RealtimePlayer
     // The state change and the cleared gimmick codes are sent together in one update.
     var props = new Dictionary<PlayerProperty, object>()
     {
-      { PlayerProperty.State, PlayerState.CupIn.ToString() },
+      { PlayerProperty.PlayerState, PlayerState.CupIn.ToString() },
       { PlayerProperty.GimmickCodes, new int[0] }
     };
     this.photonPlayer.SetProperty(props);

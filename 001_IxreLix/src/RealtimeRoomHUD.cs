@@ -223,7 +223,7 @@ public class RealtimeRoomHUD : UIBehaviour
 
     private void SetHolesetLabel(int realtimeHoleSetCode)
     {
-        RealtimeHoleSetData data = MasterDataManager.Instance.Get<RealtimeHoleSetTable>().Get(realtimeHoleSetCode);
+        REALTIME_HOLE_SET_DATA data = MasterDataManager.Instance.Get<RealtimeHoleSetTable>().Get(realtimeHoleSetCode);
         string fixedLabelText = data.name;
         this.holesetLabel.text = fixedLabelText.NewLineToSpace();
     }

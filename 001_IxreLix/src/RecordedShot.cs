@@ -49,9 +49,9 @@ public class RecordedShot {
             indexOffset++;
         }
 
-        // With offset 0, the first step breaks at once and Count is returned, which is one past
-        // the last index.
-        return this.PointList.Count - indexOffset;
+        // The last point walked past is the one reached; with offset 0 the first step breaks at
+        // once and the last index is returned.
+        return this.PointList.Count - indexOffset - 1;
     }
     public TimePoint GetFirst()
     {

@@ -70,6 +70,12 @@ public static class NGUITools
 		return null;
 	}
 
+	/// <summary>Whether the object is active in the hierarchy (NGUI's extension form: go.GetActive()).</summary>
+	public static bool GetActive(this GameObject go)
+	{
+		return go != null && go.activeInHierarchy;
+	}
+
 	/// <summary>Whether the behaviour is enabled and its object active.</summary>
 	public static bool GetActive(Behaviour mb)
 	{

@@ -40,6 +40,23 @@ public class UIPanel : MonoBehaviour
 		set { mClipOffset = value; }
 	}
 
+	[SerializeField] int mDepth = 0;
+	[SerializeField] string mSortingLayerName = string.Empty;
+
+	/// <summary>Draw order among panels: a higher depth is drawn over a lower one.</summary>
+	public int depth
+	{
+		get { return mDepth; }
+		set { mDepth = value; }
+	}
+
+	/// <summary>The sorting layer the panel's draw calls go to.</summary>
+	public string sortingLayerName
+	{
+		get { return mSortingLayerName; }
+		set { mSortingLayerName = value; }
+	}
+
 	/// <summary>Centre of the visible window in the panel's space.</summary>
 	internal Vector3 WindowCenter
 	{

@@ -112,6 +112,15 @@ public class UISprite : UIWidget
 		get { return mSpriteName; }
 		set { mSpriteName = value; }
 	}
+
+	[SerializeField] float mFillAmount = 1f;
+
+	/// <summary>How much of a filled sprite is drawn, 0 to 1.</summary>
+	public float fillAmount
+	{
+		get { return mFillAmount; }
+		set { mFillAmount = Mathf.Clamp01(value); }
+	}
 }
 
 /// <summary>NGUI's older nine-sliced sprite: a sprite.</summary>

@@ -53,6 +53,77 @@ namespace UnityEngine
     {
     }
 
+    public class SkinnedMeshRenderer : Renderer
+    {
+    }
+
+    /// <summary>A trail behind a moving object: only its length in seconds is kept (nothing is drawn).</summary>
+    public class TrailRenderer : Renderer
+    {
+        [SerializeField] float m_Time = 5f;
+
+        public float time
+        {
+            get { return m_Time; }
+            set { m_Time = value; }
+        }
+    }
+
+    /// <summary>A particle system emits nothing here; it is alive while playing, for its duration or, when it
+    /// loops, until stopped. It starts playing when created (Unity's play on awake).</summary>
+    public class ParticleSystem : Component
+    {
+        [SerializeField] float m_Duration = 5f;
+        [SerializeField] bool m_Loop = true;
+        bool playing = true;
+        float startTime = Time.time;
+
+        public float duration
+        {
+            get { return m_Duration; }
+        }
+
+        public bool loop
+        {
+            get { return m_Loop; }
+            set { m_Loop = value; }
+        }
+
+        public bool isPlaying
+        {
+            get { return IsAlive(); }
+        }
+
+        public void Play()
+        {
+            playing = true;
+            startTime = Time.time;
+        }
+
+        public void Stop()
+        {
+            playing = false;
+        }
+
+        public bool IsAlive()
+        {
+            return playing && (m_Loop || Time.time - startTime < m_Duration);
+        }
+    }
+
+    /// <summary>Mecanim animator: the state asked for is kept as the one playing (nothing moves).</summary>
+    public class Animator : Behaviour
+    {
+        internal string playingState { get; private set; }
+        internal float playingNormalizedTime { get; private set; }
+
+        public void Play(string stateName, int layer, float normalizedTime)
+        {
+            playingState = stateName;
+            playingNormalizedTime = normalizedTime;
+        }
+    }
+
     public enum MeshTopology { Triangles = 0, Quads = 2, Lines = 3, LineStrip = 4, Points = 5 }
 
     public class Mesh : Object
@@ -287,6 +358,27 @@ namespace UnityEngine
 
     public class PhysicMaterial : Object
     {
+        [SerializeField] float m_DynamicFriction = 0.6f;
+        [SerializeField] float m_StaticFriction = 0.6f;
+        [SerializeField] float m_Bounciness;
+
+        public float dynamicFriction
+        {
+            get { return m_DynamicFriction; }
+            set { m_DynamicFriction = value; }
+        }
+
+        public float staticFriction
+        {
+            get { return m_StaticFriction; }
+            set { m_StaticFriction = value; }
+        }
+
+        public float bounciness
+        {
+            get { return m_Bounciness; }
+            set { m_Bounciness = value; }
+        }
     }
 
     public class Collider : Component
@@ -317,6 +409,20 @@ namespace UnityEngine
         {
             get { return new Bounds(transform.position, Vector3.zero); }
         }
+
+        /// <summary>The rigidbody on this object or the nearest parent.</summary>
+        public Rigidbody attachedRigidbody
+        {
+            get
+            {
+                for (Transform t = transform; t != null; t = t.parent)
+                {
+                    Rigidbody rb = t.gameObject.GetComponent<Rigidbody>();
+                    if (rb != null) return rb;
+                }
+                return null;
+            }
+        }
     }
 
     public class BoxCollider : Collider
@@ -342,15 +448,261 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A body the physics stand-in (Physics.cs) moves in the fixed steps: gravity, forces by mode,
+    /// drag, and sleep once under the sleep thresholds for a while. It collides as a sphere.</summary>
     public class Rigidbody : Component
     {
-        public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
+        [SerializeField] float m_Mass = 1f;
+        [SerializeField] float m_Drag;
+        [SerializeField] float m_AngularDrag = 0.05f;
+        [SerializeField] bool m_UseGravity = true;
+        [SerializeField] bool m_IsKinematic;
+        [SerializeField] float m_SleepVelocity = 0.14f;
+        [SerializeField] float m_SleepAngularVelocity = 0.14f;
+        [SerializeField] float m_MaxAngularVelocity = 7f;
+
+        internal Vector3 linearVelocity;
+        internal Vector3 angularVelocityValue;
+        internal Vector3 pendingVelocity;
+        internal Vector3 pendingAcceleration;
+        internal Vector3 pendingAngularVelocity;
+        internal Vector3 pendingAngularAcceleration;
+        internal bool sleeping;
+        internal bool sleepRequested;
+        internal float sleepTimer;
+        internal readonly List<Collider> touching = new List<Collider>();
+        internal readonly List<Collider> triggers = new List<Collider>();
+        internal static readonly List<Rigidbody> WithContacts = new List<Rigidbody>();
+
+        public Rigidbody()
+        {
+            Physics.EnsureHooked();
+        }
+
+        public float mass
+        {
+            get { return m_Mass; }
+            set { m_Mass = value; }
+        }
+
+        public float drag
+        {
+            get { return m_Drag; }
+            set { m_Drag = value; }
+        }
+
+        public float angularDrag
+        {
+            get { return m_AngularDrag; }
+            set { m_AngularDrag = value; }
+        }
+
+        public bool useGravity
+        {
+            get { return m_UseGravity; }
+            set { m_UseGravity = value; }
+        }
+
+        public bool isKinematic
+        {
+            get { return m_IsKinematic; }
+            set { m_IsKinematic = value; }
+        }
+
+        public float sleepVelocity
+        {
+            get { return m_SleepVelocity; }
+            set { m_SleepVelocity = value; }
+        }
+
+        public float sleepAngularVelocity
+        {
+            get { return m_SleepAngularVelocity; }
+            set { m_SleepAngularVelocity = value; }
+        }
+
+        public float maxAngularVelocity
+        {
+            get { return m_MaxAngularVelocity; }
+            set { m_MaxAngularVelocity = value; }
+        }
+
+        public Vector3 velocity
+        {
+            get { return linearVelocity; }
+            set
+            {
+                linearVelocity = value;
+                if (value != Vector3.zero) WakeUp();
+            }
+        }
+
+        public Vector3 angularVelocity
+        {
+            get { return angularVelocityValue; }
+            set
+            {
+                angularVelocityValue = value;
+                if (value != Vector3.zero) WakeUp();
+            }
+        }
+
+        public Vector3 position
+        {
+            get { return transform.position; }
+            set { transform.position = value; }
+        }
+
+        public Quaternion rotation
+        {
+            get { return transform.rotation; }
+            set { transform.rotation = value; }
+        }
+
+        public void AddForce(Vector3 force)
+        {
+            AddForce(force, ForceMode.Force);
+        }
+
+        /// <summary>Applied in the next fixed step; wakes the body. A kinematic body takes no force.</summary>
+        public void AddForce(Vector3 force, ForceMode mode)
+        {
+            if (m_IsKinematic) return;
+            switch (mode)
+            {
+                case ForceMode.Force: pendingAcceleration += force / m_Mass; break;
+                case ForceMode.Acceleration: pendingAcceleration += force; break;
+                case ForceMode.Impulse: pendingVelocity += force / m_Mass; break;
+                case ForceMode.VelocityChange: pendingVelocity += force; break;
+            }
+            if (force != Vector3.zero) WakeUp();
+        }
+
+        public void AddTorque(Vector3 torque)
+        {
+            AddTorque(torque, ForceMode.Force);
+        }
+
+        /// <summary>As AddForce, through the body's inertia (a solid sphere of its collider's radius).</summary>
+        public void AddTorque(Vector3 torque, ForceMode mode)
+        {
+            if (m_IsKinematic) return;
+            float inertia = Inertia();
+            switch (mode)
+            {
+                case ForceMode.Force: pendingAngularAcceleration += torque / inertia; break;
+                case ForceMode.Acceleration: pendingAngularAcceleration += torque; break;
+                case ForceMode.Impulse: pendingAngularVelocity += torque / inertia; break;
+                case ForceMode.VelocityChange: pendingAngularVelocity += torque; break;
+            }
+            if (torque != Vector3.zero) WakeUp();
+        }
+
+        /// <summary>The body falls asleep (its velocities zeroed) in the next simulation step.</summary>
+        public void Sleep()
+        {
+            sleepRequested = true;
+        }
+
+        internal void FallAsleep()
+        {
+            sleeping = true;
+            sleepRequested = false;
+            sleepTimer = 0f;
+            linearVelocity = Vector3.zero;
+            angularVelocityValue = Vector3.zero;
+            ClearPending();
+        }
+
+        public bool IsSleeping()
+        {
+            return sleeping;
+        }
+
+        public void WakeUp()
+        {
+            sleeping = false;
+            sleepRequested = false;
+            sleepTimer = 0f;
+        }
+
+        internal void ClearPending()
+        {
+            pendingVelocity = Vector3.zero;
+            pendingAcceleration = Vector3.zero;
+            pendingAngularVelocity = Vector3.zero;
+            pendingAngularAcceleration = Vector3.zero;
+        }
+
+        float Inertia()
+        {
+            Vector3 offset;
+            float radius;
+            Shape(out offset, out radius);
+            return radius > 0f ? 0.4f * m_Mass * radius * radius : m_Mass;
+        }
+
+        /// <summary>The sphere the body collides as: its largest enabled sphere collider, else the sphere around
+        /// its other collider's bounds. Null when the body has no enabled collider.</summary>
+        internal Collider Shape(out Vector3 centerOffset, out float radius)
+        {
+            Collider best = null;
+            bool bestIsSphere = false;
+            centerOffset = Vector3.zero;
+            radius = 0f;
+            foreach (Collider c in gameObject.GetComponents<Collider>())
+            {
+                if (!c.enabled) continue;
+                SphereCollider sphere = c as SphereCollider;
+                bool isSphere = sphere != null;
+                float r;
+                Vector3 center;
+                if (isSphere)
+                {
+                    r = sphere.WorldRadius;
+                    center = transform.TransformPoint(sphere.center);
+                }
+                else
+                {
+                    Bounds b = c.bounds;
+                    r = Mathf.Max(b.extents.x, Mathf.Max(b.extents.y, b.extents.z));
+                    center = b.center;
+                }
+                if (best == null || (isSphere && !bestIsSphere) || (isSphere == bestIsSphere && r > radius))
+                {
+                    best = c;
+                    bestIsSphere = isSphere;
+                    radius = r;
+                    centerOffset = center - transform.position;
+                }
+            }
+            return best;
+        }
+
+        internal static void Track(Rigidbody rb)
+        {
+            bool any = rb.touching.Count > 0 || rb.triggers.Count > 0;
+            if (any && !WithContacts.Contains(rb)) WithContacts.Add(rb);
+            else if (!any) WithContacts.Remove(rb);
+        }
     }
 
     public class Collision
     {
+        public Collider collider { get; internal set; }
         public Rigidbody rigidbody { get; internal set; }
+        public ContactPoint[] contacts { get; internal set; }
+        public Vector3 relativeVelocity { get; internal set; }
+
+        public GameObject gameObject
+        {
+            get { return collider == null ? null : collider.gameObject; }
+        }
+
+        public Transform transform
+        {
+            get { return collider == null ? null : collider.transform; }
+        }
     }
 
     public static class Gizmos

@@ -63,6 +63,17 @@ namespace UnityEngine
             return new Vector3(0.5f + p.x / (2f * halfHeight * aspect), 0.5f + p.y / (2f * halfHeight), p.z);
         }
 
+        /// <summary>The world point at viewport (x, y) (0..1), position.z in front of the camera.</summary>
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            float aspect = Screen.height > 0 ? (float)Screen.width / Screen.height : 1f;
+            float halfHeight = m_Orthographic
+                ? m_OrthographicSize
+                : position.z * (float)Math.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
+            Vector3 p = new Vector3((position.x - 0.5f) * 2f * halfHeight * aspect, (position.y - 0.5f) * 2f * halfHeight, position.z);
+            return transform.position + transform.rotation * p;
+        }
+
         /// <summary>Pixels from the bottom-left of the screen; z is the distance in front of the camera.</summary>
         public Vector3 WorldToScreenPoint(Vector3 position)
         {

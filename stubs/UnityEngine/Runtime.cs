@@ -257,6 +257,13 @@ namespace UnityEngine
             return Engine.Prefabs.Keys.Where(k => k.StartsWith(prefix)).OrderBy(k => k).Select(k => Engine.LoadAsset(k, null)).ToArray();
         }
 
+        /// <summary>The registered assets in the folder that are of the type.</summary>
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            string prefix = path.TrimEnd('/') + "/";
+            return Engine.Prefabs.Keys.Where(k => k.StartsWith(prefix)).OrderBy(k => k).Select(k => Engine.LoadAsset(k, systemTypeInstance)).Where(o => o != null).ToArray();
+        }
+
         /// <summary>An editor call: a player gets null.</summary>
         public static Object LoadAssetAtPath(string assetPath, Type type)
         {
@@ -352,6 +359,28 @@ namespace UnityEngine
     {
         public AddComponentMenu(string menuName)
         {
+        }
+    }
+}
+
+namespace UnityEngine
+{
+    /// <summary>The device: this machine stands in for the phone.</summary>
+    public static class SystemInfo
+    {
+        /// <summary>Stable for this machine and user, as a phone's id is stable for the phone.</summary>
+        public static string deviceUniqueIdentifier
+        {
+            get
+            {
+                byte[] hash = System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(System.Environment.MachineName + "/" + System.Environment.UserName));
+                return System.Convert.ToHexString(hash).ToLowerInvariant();
+            }
+        }
+
+        public static string deviceModel
+        {
+            get { return "Stand-in device"; }
         }
     }
 }

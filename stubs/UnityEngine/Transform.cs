@@ -140,6 +140,14 @@ namespace UnityEngine
             rotation = q * rotation;
         }
 
+        /// <summary>Turns the transform about an axis through a world point, moving and rotating it.</summary>
+        public void RotateAround(Vector3 point, Vector3 axis, float angle)
+        {
+            Quaternion q = Quaternion.AngleAxis(angle, axis);
+            position = point + q * (position - point);
+            rotation = q * rotation;
+        }
+
         public void LookAt(Vector3 worldPosition)
         {
             LookAt(worldPosition, Vector3.up);

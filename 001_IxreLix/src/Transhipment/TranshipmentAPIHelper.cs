@@ -1,10 +1,10 @@
 using System;
 using UnityEngine;
 using IxreLix.Network;
-using Solleren.IteratorTasks;
 
 namespace Transhipment
 {
+using Solleren.IteratorTasks;
     /// <summary>
     /// Thin wrappers over WebAPIManager's singleton for the account transfer calls; each callback
     /// runs once per completed request.

@@ -1,5 +1,6 @@
 using IxreLix;
 using IxreLix.Network;
+using Eagle;
 using Solleren.IteratorTasks;
 
 namespace Transhipment

@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using IxreLix;
 using IxreLix.Network;
+using Eagle;
 using IxreLix.UI;
 using CharacterInfo = IxreLix.Network.CharacterInfo;
 
@@ -40,7 +41,7 @@ namespace Transhipment
 
 		public static TranshipmentUI Create(Transform parent)
 		{
-			var go = UIBehaviour.LoadChildUIFromPath(parent, uiPrefabPath); 
+			var go = Eagle.UI.UIBehaviour.LoadChildUIFromPath(parent, uiPrefabPath); 
 			return go.GetComponent<TranshipmentUI>();
 		}
 

@@ -6,6 +6,7 @@ using ExitGames.Client.Photon;
 
 namespace Eagle.Realtime
 {
+    using Debug = UnityEngine.Debug;
     public static class PhotonPlayerExtensions
     {
         /// <summary>

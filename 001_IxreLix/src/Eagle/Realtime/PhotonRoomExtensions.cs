@@ -6,6 +6,7 @@ using IxreLix.Network;
 
 namespace Eagle.Realtime
 {
+    using Debug = UnityEngine.Debug;
     public static class PhotonRoomExtensions
     {
         /// <summary>

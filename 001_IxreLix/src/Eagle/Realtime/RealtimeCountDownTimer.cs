@@ -1,4 +1,3 @@
-using Eagle.Utility;
 using System;
 using UnityEngine;
 

@@ -9,6 +9,7 @@ using Hashtable = ExitGames.Client.Photon.Hashtable;
 
 namespace Eagle.Realtime
 {
+	using Debug = UnityEngine.Debug;
 	public class RealtimeManager : Photon.MonoBehaviour
 	{
 		const string connectUsingSettings = "v1.6.4";

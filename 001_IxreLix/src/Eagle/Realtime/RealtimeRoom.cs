@@ -115,17 +115,17 @@ namespace Eagle.Realtime
     public IList<RealtimePlayer> PullOrderedPlayerList()
     {
       List<RealtimePlayer> playerList = PhotonNetwork.playerList.Select((p) => new RealtimePlayer(p)).ToList();
-      // The order comes from the shared PlayerIdList property, not from Photon's player list. An
+      // The order comes from the shared OrderedUserIdList property, not from Photon's player list. An
       // id whose player has left yields a null entry, so the result keeps the agreed order and
       // length.
-      int[] orderedPlayerIds = (int[])Room.GetProperty(RoomProperty.PlayerIdList);
+      int[] orderedPlayerIds = (int[])Room.GetProperty(RoomProperty.OrderedUserIdList);
       return orderedPlayerIds.Select((int id) => playerList.FirstOrDefault((RealtimePlayer p) => p.UserId == id)).ToList().AsReadOnly();
     }
 
     public void FixOrderedPlayerList(IList<RealtimePlayer> realtimePlayerList)
     {
       int[] playerIds = realtimePlayerList.Select(p => p.UserId).ToArray();
-      Room.SetProperty(RoomProperty.PlayerIdList, playerIds);
+      Room.SetProperty(RoomProperty.OrderedUserIdList, playerIds);
     }
 
     public int StartingMemberCount

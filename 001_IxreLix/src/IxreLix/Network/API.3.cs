@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using RenroVel;
-using Facebook;
 using LitJson;
 using UnityEngine;
 

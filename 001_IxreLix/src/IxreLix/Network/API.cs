@@ -106,7 +106,7 @@ namespace IxreLix.Network
             // ToJson and sent, so null and empty are not interchangeable here.
             if (headSubCharacterItemIdList != null)
             {
-                args["headSubCharacterItemIdList"] = this.ToJson(headSubCharacterItemIdList);
+                args["headSubCharacterItemIdList"] = ToJson(headSubCharacterItemIdList);
             }
             if (upperBodyMainCharacterItemId.HasValue)
             {
@@ -114,7 +114,7 @@ namespace IxreLix.Network
             }
             if (upperBodySubCharacterItemIdList != null)
             {
-                args["upperBodySubCharacterItemIdList"] = this.ToJson(upperBodySubCharacterItemIdList);
+                args["upperBodySubCharacterItemIdList"] = ToJson(upperBodySubCharacterItemIdList);
             }
             if (lowerBodyMainCharacterItemId.HasValue)
             {
@@ -122,7 +122,7 @@ namespace IxreLix.Network
             }
             if (lowerBodySubCharacterItemIdList != null)
             {
-                args["lowerBodySubCharacterItemIdList"] = this.ToJson(lowerBodySubCharacterItemIdList);
+                args["lowerBodySubCharacterItemIdList"] = ToJson(lowerBodySubCharacterItemIdList);
             }
             if (handsMainCharacterItemId.HasValue)
             {
@@ -130,7 +130,7 @@ namespace IxreLix.Network
             }
             if (handsSubCharacterItemIdList != null)
             {
-                args["handsSubCharacterItemIdList"] = this.ToJson(handsSubCharacterItemIdList);
+                args["handsSubCharacterItemIdList"] = ToJson(handsSubCharacterItemIdList);
             }
             if (feetMainCharacterItemId.HasValue)
             {
@@ -138,7 +138,7 @@ namespace IxreLix.Network
             }
             if (feetSubCharacterItemIdList != null)
             {
-                args["feetSubCharacterItemIdList"] = this.ToJson(feetSubCharacterItemIdList);
+                args["feetSubCharacterItemIdList"] = ToJson(feetSubCharacterItemIdList);
             }
             if (clubMainCharacterItemId.HasValue)
             {
@@ -146,7 +146,7 @@ namespace IxreLix.Network
             }
             if (clubSubCharacterItemIdList != null)
             {
-                args["clubSubCharacterItemIdList"] = this.ToJson(clubSubCharacterItemIdList);
+                args["clubSubCharacterItemIdList"] = ToJson(clubSubCharacterItemIdList);
             }
             if (accessoryMainCharacterItemId.HasValue)
             {
@@ -154,7 +154,7 @@ namespace IxreLix.Network
             }
             if (accessorySubCharacterItemIdList != null)
             {
-                args["accessorySubCharacterItemIdList"] = this.ToJson(accessorySubCharacterItemIdList);
+                args["accessorySubCharacterItemIdList"] = ToJson(accessorySubCharacterItemIdList);
             }
             string json = null;
             string errorText = null;
@@ -520,7 +520,7 @@ namespace IxreLix.Network
             args["baseCharacterItemId"] = (JsonData)baseCharacterItemId;
             // Unlike the equipment lists in ChangeCharacterEquipment, this list is sent
             // unconditionally, with no null check in front of it.
-            args["mergeCharacterItemIdList"] = this.ToJson(mergeCharacterItemIdList);
+            args["mergeCharacterItemIdList"] = ToJson(mergeCharacterItemIdList);
             string json = null;
             string errorText = null;
             foreach (object _x in this.PostTextFromWww(this.BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, (string x) => json = x, (string x) => errorText = x))

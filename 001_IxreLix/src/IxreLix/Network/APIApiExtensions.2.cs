@@ -36,8 +36,8 @@ namespace IxreLix.Network
 					holeId: holeId,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -81,8 +81,8 @@ namespace IxreLix.Network
 					stageNumber: stageNumber,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -120,8 +120,8 @@ namespace IxreLix.Network
 					stageNumber: stageNumber,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -161,8 +161,8 @@ namespace IxreLix.Network
 					mergeCharacterItemIdList: mergeCharacterItemIdList,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -201,8 +201,8 @@ namespace IxreLix.Network
 					token: token,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -236,8 +236,8 @@ namespace IxreLix.Network
 					masterHoleCode: masterHoleCode,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -273,8 +273,8 @@ namespace IxreLix.Network
 					trialEventStageNumber: trialEventStageNumber,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -309,8 +309,8 @@ namespace IxreLix.Network
 					trialStageNumber: trialStageNumber,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -345,8 +345,8 @@ namespace IxreLix.Network
 				return api.ConfirmUserAppReward(
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -386,8 +386,8 @@ namespace IxreLix.Network
 					signature: signature,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -424,8 +424,8 @@ namespace IxreLix.Network
 					receipt: receipt,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -479,8 +479,8 @@ namespace IxreLix.Network
 					fourthId: fourthId,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -515,8 +515,8 @@ namespace IxreLix.Network
 					masterCharacterCode: masterCharacterCode,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -554,8 +554,8 @@ namespace IxreLix.Network
 					masterHoleSetCode: masterHoleSetCode,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -593,8 +593,8 @@ namespace IxreLix.Network
 					autoApproval: autoApproval,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -631,8 +631,8 @@ namespace IxreLix.Network
 					stamp: stamp,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -666,8 +666,8 @@ namespace IxreLix.Network
 					characterId: characterId,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -703,8 +703,8 @@ namespace IxreLix.Network
 					invitedCharacterId: invitedCharacterId,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -738,8 +738,8 @@ namespace IxreLix.Network
 					masterHoleSetCode: masterHoleSetCode,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -774,8 +774,8 @@ namespace IxreLix.Network
 					nickname: nickname,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -809,8 +809,8 @@ namespace IxreLix.Network
 					loginId: loginId,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -846,8 +846,8 @@ namespace IxreLix.Network
 					masterHoleCode: masterHoleCode,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{
@@ -887,8 +887,8 @@ namespace IxreLix.Network
 					skillLevel: skillLevel,
 					success: success,
 					error: new RpcErrorHandler(ThrowOnError),
-					throwIfCancellationRequested: throwIfCancellationRequested,
-					progress: report
+					throwIfCancelRequested: throwIfCancellationRequested,
+					reportProgress: report
 				);
 			})
 			{

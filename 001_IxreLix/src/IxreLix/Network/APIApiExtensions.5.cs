@@ -1,6 +1,6 @@
+using System;
 namespace IxreLix.Network
 {
-	using System;
 	using Solleren.IteratorTasks;
 
 	/// <summary>

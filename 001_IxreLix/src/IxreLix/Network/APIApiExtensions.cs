@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Solleren.IteratorTasks;
 using IxreLix.Network;
 
 namespace IxreLix.Network
 {
+using Solleren.IteratorTasks;
 	public static partial class APIApiExtensions
 	{
 		/// <summary>

@@ -1,8 +1,8 @@
-using Solleren.IteratorTasks;
 using System;
 
 
 namespace IxreLix.Network {
+using Solleren.IteratorTasks;
 public static partial class APIApiExtensions {
 	/// <summary>
 	/// This method has no overload without a progress argument. Callers that want no progress

@@ -1,8 +1,8 @@
-using Solleren.IteratorTasks;
 using System;
 
 namespace IxreLix.Network
 {
+using Solleren.IteratorTasks;
     /// <summary>
     /// Provide some extension method for asyncrhonous RPC call.
     /// </summary>

@@ -5,9 +5,7 @@ using System.Security.Cryptography;
 using LitJson;
 using System;
 using IxreLix;
-using GeckoFromage.Rpc;
 using System.Collections.Generic;
-using UnityEngine.Analytics;
 
 namespace IxreLix.Network
 {

@@ -5,10 +5,10 @@ using System.Linq;
 using System;
 using LitJson;
 using Eagle;
-using Solleren.IteratorTasks;
 
 namespace IxreLix.Network
 {
+using Solleren.IteratorTasks;
 	[System.Serializable]
 	public class CharacterHoleInfo
 	{

@@ -297,7 +297,7 @@ namespace IxreLix.Network
 			// skill used" stays distinct from skill code 0.
 			if (jsonData.TryGetValue("skill", out skillData))
 			{
-				shotRecordInfo.Skill = (int?)skillData;
+				shotRecordInfo.Skill = skillData == null ? (int?)null : (int)skillData;
 			}
 			else
 			{
@@ -306,7 +306,7 @@ namespace IxreLix.Network
 			JsonData skillLevelData;
 			if (jsonData.TryGetValue("skillLevel", out skillLevelData))
 			{
-				shotRecordInfo.SkillLevel = (int?)skillLevelData;
+				shotRecordInfo.SkillLevel = skillLevelData == null ? (int?)null : (int)skillLevelData;
 			}
 			else
 			{

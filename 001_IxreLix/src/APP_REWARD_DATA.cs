@@ -1,0 +1,6 @@
+using System;
+
+[Serializable]
+public class APP_REWARD_DATA : DATA
+{
+}

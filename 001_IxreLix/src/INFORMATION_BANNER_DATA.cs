@@ -1,0 +1,6 @@
+using System;
+
+[Serializable]
+public class INFORMATION_BANNER_DATA : DATA
+{
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+
+namespace IxreLix.Network {
+    /// <summary>
+    /// Read only through Create and CreateList so far: no caller reads a field of it, so it
+    /// keeps none and the server's keys are ignored.
+    /// </summary>
+    [Serializable]
+    public class ReplayBattleRankLogInfo {
+        public ReplayBattleRankLogInfo() { }
+        public override string ToString() {
+            return "{}";
+        }
+        public static ReplayBattleRankLogInfo Create(LitJson.JsonData jsonData) {
+            if (jsonData == null) return null;
+            var dat = new ReplayBattleRankLogInfo();
+            return dat;
+        }
+        public static List<ReplayBattleRankLogInfo> CreateList(LitJson.JsonData jsonData) {
+            if (jsonData == null) return null;
+            var list = new List<ReplayBattleRankLogInfo>();
+            for (int i = 0; i < jsonData.Count; ++i) {
+                list.Add(Create(jsonData[i]));
+            }
+            return list;
+        }
+        public static ReplayBattleRankLogInfo Parse(string json) {
+            var jsonData = LitJson.JsonMapper.ToObject(json);
+            return Create(jsonData);
+        }
+        public static List<ReplayBattleRankLogInfo> ParseList(string json) {
+            var jsonData = LitJson.JsonMapper.ToObject(json);
+            return CreateList(jsonData);
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+
+namespace IxreLix.Network {
+    /// <summary>
+    /// Read only through Create and CreateList so far: no caller reads a field of it, so it
+    /// keeps none and the server's keys are ignored.
+    /// </summary>
+    [Serializable]
+    public class ReplayBattleRankingInfo {
+        public ReplayBattleRankingInfo() { }
+        public override string ToString() {
+            return "{}";
+        }
+        public static ReplayBattleRankingInfo Create(LitJson.JsonData jsonData) {
+            if (jsonData == null) return null;
+            var dat = new ReplayBattleRankingInfo();
+            return dat;
+        }
+        public static List<ReplayBattleRankingInfo> CreateList(LitJson.JsonData jsonData) {
+            if (jsonData == null) return null;
+            var list = new List<ReplayBattleRankingInfo>();
+            for (int i = 0; i < jsonData.Count; ++i) {
+                list.Add(Create(jsonData[i]));
+            }
+            return list;
+        }
+        public static ReplayBattleRankingInfo Parse(string json) {
+            var jsonData = LitJson.JsonMapper.ToObject(json);
+            return Create(jsonData);
+        }
+        public static List<ReplayBattleRankingInfo> ParseList(string json) {
+            var jsonData = LitJson.JsonMapper.ToObject(json);
+            return CreateList(jsonData);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using System;
+
+[Serializable]
+public class LOGIN_BONUS_DATA : DATA
+{
+}

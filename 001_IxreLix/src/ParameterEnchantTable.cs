@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+public class ParameterEnchantTable : TableBase<ParameterEnchantTable, PARAMETER_ENCHANT_DATA>
+{
+	private void _unusedAOTHint()
+	{
+		var l = new SortedList<int, PARAMETER_ENCHANT_DATA>() ;
+		l.Clear() ;
+	}
+
+	protected override void AddData(FieldReader reader)
+	{
+		var d = new PARAMETER_ENCHANT_DATA() ;
+		d.code = reader.Read_int("code") ;
+
+		// Rows with a zero code are skipped.
+		if(d.code == 0)
+		{
+			return ;
+		}
+
+		Add(d) ;
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// A scenario step of the trial stages. No code in the game reads any of its columns, so only the code is kept.
+/// </summary>
+[Serializable]
+public class TRIAL_STAGE_SCENARIO_DATA : DATA
+{
+}

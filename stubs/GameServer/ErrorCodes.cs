@@ -1,0 +1,28 @@
+// Stand-in for the game's server (not the real server): the error types and codes it reports in
+// {"rpcError":{...}}. The codes are this stand-in's own; the game only shows them.
+namespace GameServer
+{
+	public static class ErrorTypes
+	{
+		/// <summary>Back to the title (outdated client, invalid session).</summary>
+		public const string Restart = "RESTART";
+		/// <summary>The request is refused; the player stays and may retry.</summary>
+		public const string Retention = "RETENTION";
+		public const string Transition = "TRANSITION";
+		public const string Reload = "RELOAD";
+	}
+
+	public static class ErrorCodes
+	{
+		/// <summary>A missing or malformed argument.</summary>
+		public const int BadArgument = 400;
+		/// <summary>No session token, or one the server did not issue.</summary>
+		public const int InvalidSession = 401;
+		/// <summary>The object exists but is not the session user's.</summary>
+		public const int NotOwner = 403;
+		/// <summary>An unknown login id, character or item.</summary>
+		public const int NotFound = 404;
+		/// <summary>The client's version is older than the server accepts.</summary>
+		public const int OutdatedClient = 426;
+	}
+}

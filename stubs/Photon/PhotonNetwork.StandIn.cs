@@ -1,0 +1,169 @@
+// The host's side of the Photon stand-in (not part of PUN): the realtime server is not rebuilt, so the other
+// members of a room are stand-in players that the host (or a test) puts into rooms, and whose property
+// changes and RPCs it sends. What a stand-in does reaches this client as it would over the network: one
+// round trip later, on the player loop, as PUN's callbacks (OnPhotonPlayerConnected,
+// OnPhotonPlayerPropertiesChanged, OnPhotonCustomRoomPropertiesChanged, OnMasterClientSwitched,
+// OnPhotonPlayerDisconnected, the RPC itself). RPCs this client sends to the others are recorded in
+// StandInRPCs.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Hashtable = ExitGames.Client.Photon.Hashtable;
+
+public static partial class PhotonNetwork
+{
+    /// <summary>When true the server cannot be reached: ConnectUsingSettings ends in OnFailedToConnectToPhoton.</summary>
+    public static bool StandInServerDown;
+
+    /// <summary>Every RPC this client sent while stand-in players were in its room, with the values as sent.</summary>
+    public static readonly List<StandInRPC> StandInRPCs = new List<StandInRPC>();
+
+    /// <summary>A fresh server and client: no connection, rooms, stand-ins, queued messages or views.</summary>
+    public static void ResetStandIn()
+    {
+        state = ClientState.Disconnected;
+        localPlayer = new PhotonPlayer(true, string.Empty);
+        currentRoom = null;
+        rooms.Clear();
+        roomList = new RoomInfo[0];
+        roomListPending = false;
+        clockSynced = false;
+        incoming.Clear();
+        views.Clear();
+        if (handler != null) UnityEngine.Object.DestroyImmediate(handler.gameObject);
+        handler = null;
+        isMessageQueueRunning = true;
+        autoCleanUpPlayerObjects = true;
+        StandInServerDown = false;
+        StandInRPCs.Clear();
+    }
+
+    /// <summary>A room made by a stand-in player, who is its master client. It is listed in the lobby when
+    /// options.isVisible is set (with the properties of options.customRoomPropertiesForLobby).</summary>
+    public static PhotonPlayer CreateStandInRoom(string roomName, RoomOptions options, string playerName, Hashtable playerProperties)
+    {
+        if (FindRoom(roomName) != null) throw new InvalidOperationException("A game with the specified id already exist: " + roomName);
+        // The stand-in runs the same game, whose RealtimeManager.Connect turns autoCleanUpPlayerObjects off.
+        Room created = new Room(roomName, options ?? new RoomOptions(), false);
+        rooms.Add(created);
+        PhotonPlayer creator = NewStandIn(playerName, playerProperties);
+        created.Join(creator);
+        RoomChanged(created);
+        return creator;
+    }
+
+    /// <summary>A stand-in player joins this client's room (OnPhotonPlayerConnected when it arrives).</summary>
+    public static PhotonPlayer AddStandInPlayer(string playerName, Hashtable playerProperties)
+    {
+        if (currentRoom == null) throw new InvalidOperationException("The client is not in a room.");
+        return AddStandInPlayer(currentRoom.name, playerName, playerProperties);
+    }
+
+    /// <summary>A stand-in player joins the named room. Its actor number is given when the join arrives.</summary>
+    public static PhotonPlayer AddStandInPlayer(string roomName, string playerName, Hashtable playerProperties)
+    {
+        Room target = FindRoom(roomName);
+        if (target == null) throw new InvalidOperationException("Game does not exist: " + roomName);
+        if (IsFull(target)) throw new InvalidOperationException("Game full: " + roomName);
+        PhotonPlayer joining = NewStandIn(playerName, playerProperties);
+        if (target != currentRoom)
+        {
+            target.Join(joining);
+            RoomChanged(target);
+            return joining;
+        }
+        Arrive(() =>
+        {
+            if (!rooms.Contains(target)) return;
+            target.Join(joining);
+            RoomChanged(target);
+            if (target == currentRoom) SendMonoMessage("OnPhotonPlayerConnected", joining);
+        });
+        return joining;
+    }
+
+    /// <summary>A stand-in player leaves its room (OnMasterClientSwitched if it was the master, then
+    /// OnPhotonPlayerDisconnected).</summary>
+    public static void RemoveStandInPlayer(PhotonPlayer standIn)
+    {
+        Room from = standIn.room;
+        if (from == null) return;
+        if (from != currentRoom) StandInLeaves(standIn, from);
+        else Arrive(() => StandInLeaves(standIn, from));
+    }
+
+    /// <summary>A stand-in player sets its own custom properties (OnPhotonPlayerPropertiesChanged).</summary>
+    public static void SetStandInPlayerProperties(PhotonPlayer standIn, Hashtable properties)
+    {
+        Hashtable sent = PhotonWire.CopyStringKeys(properties);
+        Room from = standIn.room;
+        if (from == null || from != currentRoom)
+        {
+            standIn.Merge(sent);
+            return;
+        }
+        Arrive(() =>
+        {
+            standIn.Merge(sent);
+            if (standIn.room != null && standIn.room == currentRoom) SendMonoMessage("OnPhotonPlayerPropertiesChanged", standIn, sent);
+        });
+    }
+
+    /// <summary>A stand-in player sets custom properties of its room (OnPhotonCustomRoomPropertiesChanged).</summary>
+    public static void SetStandInRoomProperties(PhotonPlayer standIn, Hashtable properties)
+    {
+        Hashtable sent = PhotonWire.CopyStringKeys(properties);
+        Room from = standIn.room;
+        if (from == null) throw new InvalidOperationException("The stand-in player is not in a room.");
+        if (from != currentRoom)
+        {
+            from.Merge(sent);
+            return;
+        }
+        Arrive(() =>
+        {
+            from.Merge(sent);
+            if (from == currentRoom) SendMonoMessage("OnPhotonCustomRoomPropertiesChanged", sent);
+        });
+    }
+
+    /// <summary>A stand-in player calls an RPC on a view id; it runs on this client's view with that id, with
+    /// the stand-in as PhotonMessageInfo.sender. Nothing reaches this client outside the stand-in's room.</summary>
+    public static void SendStandInRPC(PhotonPlayer standIn, int viewID, string methodName, params object[] parameters)
+    {
+        Room from = standIn.room;
+        if (from == null || from != currentRoom) return;
+        object[] sent = (parameters ?? new object[0]).Select(a => PhotonWire.Copy(a)).ToArray();
+        Arrive(() =>
+        {
+            if (standIn.room != null && standIn.room == currentRoom && state == ClientState.InRoom) ExecuteRpc(viewID, methodName, sent, standIn);
+        });
+    }
+
+    static PhotonPlayer NewStandIn(string playerName, Hashtable playerProperties)
+    {
+        PhotonPlayer standIn = new PhotonPlayer(false, playerName);
+        standIn.Merge(PhotonWire.CopyStringKeys(playerProperties));
+        return standIn;
+    }
+}
+
+/// <summary>An RPC as the stand-in players in the room received it.</summary>
+public class StandInRPC
+{
+    public readonly PhotonPlayer Sender;
+    public readonly PhotonPlayer[] Receivers;
+    public readonly int ViewID;
+    public readonly string MethodName;
+    public readonly object[] Parameters;
+
+    public StandInRPC(PhotonPlayer sender, PhotonPlayer[] receivers, int viewID, string methodName, object[] parameters)
+    {
+        Sender = sender;
+        Receivers = receivers;
+        ViewID = viewID;
+        MethodName = methodName;
+        Parameters = parameters;
+    }
+}
