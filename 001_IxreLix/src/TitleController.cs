@@ -1,17 +1,17 @@
+using Eagle;
 using IxreLix.Network;
 using UnityEngine;
 
 /// <summary>
-/// タイトルコントローラ: the game's start. Checks the client version, logs in with the login id saved on
-/// this device (a new user first gets a login id, then a character), and shows who is logged in.
+/// タイトルコントローラ: the game's start. Checks the client version, loads the master data, the player
+/// parameters and the club distances, logs in with the login id saved on this device (a new user first
+/// gets a login id, then a character with a default name), shows who is logged in and goes on to the main
+/// menu.
 /// </summary>
 public class TitleController : MonoBehaviour
 {
 	/// <summary>The client version the server checks.</summary>
 	public const int Version = 1;
-
-	/// <summary>The name a new user's first character starts with.</summary>
-	public const string FirstCharacterName = "Player";
 
 	[SerializeField] UILabel userIdLabel;
 
@@ -29,10 +29,17 @@ public class TitleController : MonoBehaviour
 		{
 			if (t.IsCompleted)
 			{
-				Login();
+				LoadMasterData();
 			}
 		});
 		webAPI.StartTask(task, CheckVersion);
+	}
+
+	void LoadMasterData()
+	{
+		MasterDataManager.Instance.UpdateMasterData(() =>
+			PlayerParamMaster.Instance.UpdatePlayerParamMaster(() =>
+				ShotDistanceInfoManager.Instance.UpdateShotDistanceInfo(Login)));
 	}
 
 	void Login()
@@ -84,11 +91,14 @@ public class TitleController : MonoBehaviour
 		webAPI.StartTask(task, RegisterUser);
 	}
 
-	/// <summary>A user without a character gets one, then logs in again to receive it.</summary>
+	/// <summary>A user without a character gets one of either gender with a default name, then logs in
+	/// again to receive it.</summary>
 	void CreateCharacter()
 	{
 		WebAPI webAPI = WebAPIManager.GetInstance().WebAPI;
-		var task = webAPI.Interface.CreateCharacterAsync(FirstCharacterName, (int)GENDER.MALE).OnComplete(t =>
+		int gender = Random.Range((int)GENDER.MALE, (int)GENDER.FEMALE + 1);
+		string name = DefaultCharacterNameTable.GetRandomDefaultCharacterName(gender);
+		var task = webAPI.Interface.CreateCharacterAsync(name, gender).OnComplete(t =>
 		{
 			if (t.IsCompleted)
 			{
@@ -103,6 +113,6 @@ public class TitleController : MonoBehaviour
 		WebAPIManager manager = WebAPIManager.GetInstance();
 		userIdLabel.text = "ID " + manager.UserInfo.Id;
 		characterNameLabel.text = manager.CharacterInfo.Name;
-		Debug.Log("[Title] logged in as user " + manager.UserInfo.Id + ", character " + manager.CharacterInfo.Id + " " + manager.CharacterInfo.Name + "; the main menu needs the master data, which is not loaded yet");
+		SceneSelector.LoadMainMenu();
 	}
 }

@@ -474,9 +474,13 @@ namespace UnityEngine
                 else if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
                 {
                     if (depth >= FillDepth || chain.Contains(ft)) continue;
+                    // A field named as a prefab refers to an asset, which is not in the scene.
+                    bool building = BuildingAsset;
+                    bool prefab = f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0;
+                    BuildingAsset = building || prefab;
                     GameObject child = new GameObject(f.Name);
                     child.layer = host.layer;
-                    child.transform.SetParent(host.transform, false);
+                    if (!prefab) child.transform.SetParent(host.transform, false);
                     Object made = child;
                     if (ft == typeof(Transform)) made = child.transform;
                     else if (ft != typeof(GameObject)) made = child.AddComponent(ft);
@@ -484,6 +488,7 @@ namespace UnityEngine
                     chain.Add(ft);
                     Fill(child, depth + 1, chain);
                     chain.RemoveAt(chain.Count - 1);
+                    BuildingAsset = building;
                 }
                 else if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null)
                 {

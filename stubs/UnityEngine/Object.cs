@@ -33,11 +33,11 @@ namespace UnityEngine
             return instanceId;
         }
 
+        /// <summary>The same object; a destroyed object also equals null, as Unity compares them.</summary>
         public override bool Equals(object other)
         {
-            Object o = other as Object;
-            if (o == null && other != null) return false;
-            return this == o;
+            if (ReferenceEquals(this, other)) return true;
+            return other == null && isDestroyed;
         }
 
         static bool IsAlive(Object o)

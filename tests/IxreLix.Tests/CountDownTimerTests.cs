@@ -8,8 +8,8 @@ namespace IxreLix.Tests
         [Fact]
         public void ATrialTimeLimitShowsItsSecondsAndCountsDownFrameByFrameToTheFailedState()
         {
-            Game.Reset();
-            TrialStageObjectiveListUI list = Game.Build<TrialStageObjectiveListUI>("Objectives");
+            GameRun.Bare();
+            TrialStageObjectiveListUI list = GameRun.Build<TrialStageObjectiveListUI>("Objectives");
             CountDownTimer timer = new GameObject("Timer").AddComponent<CountDownTimer>();
 
             list.AddTimeLimit(timer, 2f);

@@ -1,5 +1,3 @@
-using System.IO;
-using Host;
 using Xunit;
 
 namespace IxreLix.Tests
@@ -9,16 +7,12 @@ namespace IxreLix.Tests
         [Fact]
         public void TheHostStartsIntoItsFirstSceneAndAnswersShowAndQuit()
         {
-            Game.Reset();
-            StringWriter output = new StringWriter();
-            GameHost host = new GameHost(output);
-            host.Start();
-
-            Assert.True(host.Execute("show"));
-            Assert.Contains("scene " + GameHost.FirstScene, output.ToString());
-            Assert.True(host.Execute("click Nowhere"));
-            Assert.Contains("no active object at Nowhere", output.ToString());
-            Assert.False(host.Execute("quit"));
+            using (GameRun run = GameRun.Start(onlyStart: true))
+            {
+                Assert.Contains("scene " + Host.GameHost.FirstScene, run.Do("show"));
+                Assert.Contains("no active object at Nowhere", run.Do("click Nowhere"));
+                Assert.False(run.Host.Execute("quit"));
+            }
         }
     }
 }

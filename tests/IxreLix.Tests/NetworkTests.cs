@@ -1,0 +1,234 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using IxreLix.Network;
+using Solleren.IteratorTasks;
+using UnityEngine;
+using Xunit;
+
+namespace IxreLix.Tests
+{
+    public class NetworkTests
+    {
+        static void Drive(IEnumerator call)
+        {
+            Stack<IEnumerator> stack = new Stack<IEnumerator>();
+            stack.Push(call);
+            while (stack.Count > 0)
+            {
+                if (!stack.Peek().MoveNext()) stack.Pop();
+                else if (stack.Peek().Current is IEnumerator) stack.Push((IEnumerator)stack.Peek().Current);
+            }
+        }
+
+        [Fact]
+        public void ANewUserStartsLogsInAndASecondStartLogsInAsTheSameUser()
+        {
+            string folder;
+            int userId;
+            string name;
+            using (GameRun run = GameRun.Start(onlyStart: true))
+            {
+                folder = run.Folder;
+                run.UntilLoggedIn();
+                WebAPIManager manager = WebAPIManager.GetInstance();
+                userId = manager.UserInfo.Id;
+                name = manager.CharacterInfo.Name;
+                Assert.False(string.IsNullOrEmpty(name));
+                Assert.Equal(manager.CharacterInfo.Id, manager.UserInfo.SelectedCharacterId);
+                string shown = run.Do("show");
+                Assert.Contains("userIdLabel  \"ID " + userId + "\"", shown);
+                Assert.Contains("characterNameLabel  \"" + name + "\"", shown);
+            }
+            using (GameRun again = GameRun.Start(folder, onlyStart: true))
+            {
+                again.UntilLoggedIn();
+                Assert.Equal(userId, WebAPIManager.GetInstance().UserInfo.Id);
+                Assert.Equal(name, WebAPIManager.GetInstance().CharacterInfo.Name);
+            }
+        }
+
+        [Fact]
+        public void ACallPostsItsArgumentsAndReadsTheAnswerOrTheError()
+        {
+            GameServer.GameServer server = GameServer.GameServer.Start(Host.GameHost.MasterDataFolder);
+            try
+            {
+                API api = new API(server.Url, server.Url);
+                CheckVersionResponse version = null;
+                Drive(api.CheckVersion((int)OS_TYPE.ANDROID, 1, r => version = r));
+                Assert.Equal(server.Url, version.ApiUrl);
+
+                string[] error = null;
+                Drive(api.LoginLogin("no such login id", "1", null, null, r => { }, (type, code, message, scene) => error = new[] { type, code.ToString(), message }, null, null));
+                Assert.Equal(API.RETENTION, error[0]);
+                Assert.Equal("404", error[1]);
+                Assert.False(string.IsNullOrEmpty(error[2]));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void AReplyThatIsNotJsonIsReportedAsRestartMinus100()
+        {
+            HttpListener listener = new HttpListener();
+            int port = new System.Random().Next(40000, 60000);
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            Thread answer = new Thread(() =>
+            {
+                HttpListenerContext context = listener.GetContext();
+                byte[] body = Encoding.UTF8.GetBytes("<html>maintenance</html>");
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            });
+            answer.Start();
+            try
+            {
+                API api = new API("http://127.0.0.1:" + port, null);
+                string[] error = null;
+                Drive(api.CheckVersion(null, 1, r => { }, (type, code, message, scene) => error = new[] { type, code.ToString(), message }, null, null));
+                Assert.Equal(new[] { API.RESTART, "-100" }, error.Take(2));
+                Assert.Contains("maintenance", error[2]);
+            }
+            finally
+            {
+                answer.Join(5000);
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void ATaskGivesItsResultFaultsOnAServerErrorAndTheOfferedRetryReissuesTheCall()
+        {
+            using (GameRun.BareWithServer())
+            {
+                WebAPI webAPI = WebAPIManager.GetInstance().WebAPI;
+
+                Task<CheckVersionResponse> ok = webAPI.Interface.CheckVersionAsync((int)OS_TYPE.ANDROID, 1);
+                webAPI.StartTask(ok);
+                GameRun.Frames(() => ok.IsDone);
+                Assert.True(ok.IsCompleted);
+                Assert.StartsWith("http://127.0.0.1:", ok.Result.ApiUrl);
+
+                int calls = 0;
+                Task<CheckVersionResponse> last = null;
+                Action call = null;
+                call = () =>
+                {
+                    calls++;
+                    last = webAPI.Interface.CheckVersionAsync((int)OS_TYPE.ANDROID, calls == 1 ? 0 : 1);
+                    webAPI.StartTask(last, call);
+                };
+                call();
+                GameRun.Frames(() => webAPI.LastError != null);
+                Assert.False(last.IsCompleted);
+                RpcException error = Assert.IsType<RpcException>(last.Error);
+                Assert.Equal(API.RESTART, error.ErrorType);
+                Assert.NotNull(webAPI.OfferedRetry);
+
+                webAPI.Retry();
+                GameRun.Frames(() => last.IsDone);
+                Assert.Equal(2, calls);
+                Assert.True(last.IsCompleted);
+            }
+        }
+
+        [Fact]
+        public void TheDummyAnswersWithItsSetValuesOrItsSetError()
+        {
+            APIDummy dummy = new APIDummy();
+            dummy.SetDummySuccess("CheckVersion", new ArrayList { "http://api", "http://assets" });
+            CheckVersionResponse answer = null;
+            Drive(dummy.CheckVersion(null, 1, r => answer = r));
+            Assert.Equal("http://api", answer.ApiUrl);
+            Assert.Equal("http://assets", answer.AssetUrl);
+
+            RpcError reported = null;
+            dummy.ErrorHandler = (type, code, message, scene) => reported = new RpcError(type, code, message, scene);
+            dummy.SetDummyError(new RpcError(API.RETENTION, 7, "refused", null));
+            bool succeeded = false;
+            Drive(dummy.CheckVersion(null, 1, r => succeeded = true));
+            Assert.False(succeeded);
+            Assert.Equal(7, reported.Code);
+            Assert.Equal("refused", reported.Message);
+        }
+
+        [Fact]
+        public void TheDummyServerAnswersFromASetHookAndPassesOtherCallsOnWithTheSharedErrorHandler()
+        {
+            APIDummy inner = new APIDummy();
+            APIDummyServer server = new APIDummyServer(inner);
+            server.CheckVersionLogic = request =>
+            {
+                request.Success(new CheckVersionResponse { ApiUrl = "hooked " + request.Version });
+                return Enumerable.Empty<object>().GetEnumerator();
+            };
+            CheckVersionResponse answer = null;
+            Drive(server.CheckVersion(null, 3, r => answer = r));
+            Assert.Equal("hooked 3", answer.ApiUrl);
+
+            string reported = null;
+            server.ErrorHandler = (type, code, message, scene) => reported = message;
+            inner.SetDummyError(new RpcError(API.RETENTION, 1, "from the inner api", null));
+            Drive(server.Login("token", r => { }));
+            Assert.Equal("from the inner api", reported);
+        }
+
+        [Fact]
+        public void RecordsCopyEveryFieldThroughTheirJson()
+        {
+            CharacterInfo character = new CharacterInfo();
+            foreach (System.Reflection.PropertyInfo p in typeof(CharacterInfo).GetProperties().Where(p => p.CanWrite))
+            {
+                Type t = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                p.SetValue(character, t == typeof(string) ? "Name \"quoted\"" : t == typeof(bool) ? (object)true : Convert.ChangeType(7, t));
+            }
+            CharacterInfo copy = character.DeepCopy();
+            Assert.NotSame(character, copy);
+            Assert.Equal(character.ToString(), copy.ToString());
+            Assert.Equal("Name \"quoted\"", copy.Name);
+            Assert.Equal(7, copy.GuildId);
+
+            CharacterEquipmentInfo equipment = CharacterEquipmentInfo.Parse(
+                "{\"head\":{\"characterId\":1,\"attachPoint\":1,\"mainCharacterItem\":{\"id\":5,\"masterItemCode\":101002000,\"skillLevel\":2},\"subCharacterItems\":[]}}");
+            CharacterEquipmentInfo equipmentCopy = equipment.DeepCopy();
+            Assert.Equal(equipment.ToString(), equipmentCopy.ToString());
+            Assert.Equal(101002000, equipmentCopy.Head.MainCharacterItem.MasterItemCode);
+            Assert.Equal(2, equipmentCopy.Head.MainCharacterItem.SkillLevel);
+        }
+
+        [Fact]
+        public void StampsListAndSaveTheirSlotsOnTheServer()
+        {
+            using (GameRun run = GameRun.Start(onlyStart: true))
+            {
+                run.UntilLoggedIn();
+                List<StampInfo> stamps = null;
+                int max = 0;
+                StampAPIHelper.LoadStampList((list, count) => { stamps = list; max = count; });
+                run.Until(() => stamps != null);
+                Assert.Equal(6, max);
+                Assert.Equal(new int?[] { 0, 1, 2 }, stamps.Select(s => s.Order).ToArray());
+
+                bool? saved = null;
+                StampAPIHelper.SaveStampPosition(new List<int?> { stamps[2].Code, null, stamps[0].Code }, ok => saved = ok);
+                run.Until(() => saved != null);
+                Assert.True(saved.Value);
+
+                stamps = null;
+                StampAPIHelper.LoadStampList((list, count) => stamps = list);
+                run.Until(() => stamps != null);
+                Assert.Equal(new int?[] { 2, null, 0 }, stamps.Select(s => s.Order).ToArray());
+            }
+        }
+    }
+}
