@@ -1,4 +1,5 @@
 // Stand-in for the game's server (not the real server): one character of a user in its memory.
+using System;
 using System.Collections.Generic;
 
 namespace GameServer
@@ -18,6 +19,10 @@ namespace GameServer
 			this.Mp = StartMp;
 			this.PrefsMp = StartMp;
 			this.Stamps = new List<OwnedStamp>();
+			this.Items = new List<CharacterItemRecord>();
+			this.Equipment = new List<EquipmentSlotRecord>();
+			this.UnlockedHoles = new List<CharacterHoleRecord>();
+			this.Presents = new List<PresentRecord>();
 		}
 
 		public int Id { get; set; }
@@ -32,8 +37,11 @@ namespace GameServer
 		public int RankPoints { get; set; }
 		public int MedalCount { get; set; }
 		public int TrophyCount { get; set; }
+		/// <summary>The guild the character belongs to, or null.</summary>
 		public int? GuildId { get; set; }
+		/// <summary>The game's GUILD_MEMBERSHIP_TYPE (0 general, 1 sub-master, 2 master) while in a guild, else null.</summary>
 		public int? GuildMembershipType { get; set; }
+		/// <summary>The number of Presents (kept by AddPresent).</summary>
 		public int PresentItemCount { get; set; }
 		public int Mp { get; set; }
 		public int PrefsMp { get; set; }
@@ -42,6 +50,30 @@ namespace GameServer
 
 		/// <summary>The chat stamps the character owns, each with its slot (or none).</summary>
 		public List<OwnedStamp> Stamps { get; set; }
+
+		/// <summary>The item copies the character owns (equipment and others).</summary>
+		public List<CharacterItemRecord> Items { get; set; }
+
+		/// <summary>What the character wears, one record per attach point that holds something.</summary>
+		public List<EquipmentSlotRecord> Equipment { get; set; }
+
+		/// <summary>The holes the character may play, with its records on them.</summary>
+		public List<CharacterHoleRecord> UnlockedHoles { get; set; }
+
+		/// <summary>The present box, oldest first.</summary>
+		public List<PresentRecord> Presents { get; set; }
+
+		/// <summary>The tutorial step the game saved last (0 before any).</summary>
+		public int TutorialStep { get; set; }
+
+		/// <summary>The number of login days on which the login bonus was given.</summary>
+		public int TotalLoginDays { get; set; }
+
+		/// <summary>The login bonus day (see PresentHandlers.LoginBonusDay) of the last bonus, or null before the first.</summary>
+		public DateTime? LastLoginBonusDay { get; set; }
+
+		/// <summary>True once the starting items, holes and present were given (see StarterKit).</summary>
+		public bool StarterKitGiven { get; set; }
 
 		/// <summary>The owned stamp with that item code, or null.</summary>
 		public OwnedStamp FindStamp(int code)
@@ -54,6 +86,52 @@ namespace GameServer
 				}
 			}
 			return null;
+		}
+
+		/// <summary>The owned copy with that id, or null.</summary>
+		public CharacterItemRecord FindItem(int id)
+		{
+			for (int i = 0; i < this.Items.Count; i++)
+			{
+				if (this.Items[i].Id == id)
+				{
+					return this.Items[i];
+				}
+			}
+			return null;
+		}
+
+		/// <summary>What is worn at that attach point, or null when nothing is.</summary>
+		public EquipmentSlotRecord FindSlot(int attachPoint)
+		{
+			for (int i = 0; i < this.Equipment.Count; i++)
+			{
+				if (this.Equipment[i].AttachPoint == attachPoint)
+				{
+					return this.Equipment[i];
+				}
+			}
+			return null;
+		}
+
+		/// <summary>The unlocked hole with that code, or null when it is locked.</summary>
+		public CharacterHoleRecord FindUnlockedHole(int masterHoleCode)
+		{
+			for (int i = 0; i < this.UnlockedHoles.Count; i++)
+			{
+				if (this.UnlockedHoles[i].MasterHoleCode == masterHoleCode)
+				{
+					return this.UnlockedHoles[i];
+				}
+			}
+			return null;
+		}
+
+		/// <summary>Puts the present into the box and counts it in PresentItemCount.</summary>
+		public void AddPresent(PresentRecord present)
+		{
+			this.Presents.Add(present);
+			this.PresentItemCount = this.Presents.Count;
 		}
 	}
 }

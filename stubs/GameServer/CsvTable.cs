@@ -48,7 +48,9 @@ namespace GameServer
 
 	/// <summary>
 	/// Reads a CSV file: comma separated, fields may be quoted ("a, b", "say ""hi"""), a quoted field may
-	/// span lines, a UTF-8 BOM is skipped, blank lines are skipped, the first row names the columns.
+	/// span lines, a UTF-8 BOM is skipped, blank lines are skipped, lines starting with '#' before the
+	/// header are comments (the server's own tables say what they are), the first other row names the
+	/// columns.
 	/// </summary>
 	public static class CsvTable
 	{
@@ -65,6 +67,10 @@ namespace GameServer
 				int rowLine = lineNumber;
 				List<string> fields = ReadRecord(text, ref position, ref lineNumber);
 				if (fields.Count == 1 && fields[0].Trim().Length == 0)
+				{
+					continue;
+				}
+				if (columns == null && fields[0].StartsWith("#", StringComparison.Ordinal))
 				{
 					continue;
 				}

@@ -9,6 +9,15 @@ namespace GameServer
 			SessionHandlers.Register(table);
 			CharacterHandlers.Register(table);
 			StampHandlers.Register(table);
+			HoleHandlers.Register(table);
+			EquipmentHandlers.Register(table);
+			PresentHandlers.Register(table);
+			FeatureHandlers.Register(table);
+			UserHandlers.Register(table);
+			ProfileHandlers.Register(table);
+			ReplayBattleHandlers.Register(table);
+			GuildHandlers.Register(table);
+			GuildMessageHandlers.Register(table);
 		}
 	}
 }

@@ -20,8 +20,10 @@ namespace GameServer
 		public const int InvalidSession = 401;
 		/// <summary>The object exists but is not the session user's.</summary>
 		public const int NotOwner = 403;
-		/// <summary>An unknown login id, character or item.</summary>
+		/// <summary>An unknown login id, character, item, guild or request; or nothing of that kind waiting.</summary>
 		public const int NotFound = 404;
+		/// <summary>The call does not fit the state: already in a guild, a guild full, a request no longer waiting.</summary>
+		public const int Conflict = 409;
 		/// <summary>The client's version is older than the server accepts.</summary>
 		public const int OutdatedClient = 426;
 	}

@@ -42,7 +42,7 @@ namespace GameServer
 			get { return this.url; }
 		}
 
-		/// <summary>The in-memory users and characters (lock on SyncRoot while reading them from outside).</summary>
+		/// <summary>The in-memory users, characters and guilds (lock on SyncRoot while using them from outside).</summary>
 		public ServerState State
 		{
 			get { return this.state; }
@@ -55,9 +55,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Starts a server whose master data is read from dataFolder (ItemTable.csv); a null folder or a
-		/// missing file gives a server without items. With a stateFile, the users and characters saved there
-		/// are read back, and every answered call saves them again.
+		/// Starts a server whose master data is read from dataFolder (ItemTable.csv, HoleTable.csv ...); a
+		/// null folder or a missing file gives a server without those rows. With a stateFile, the users,
+		/// characters and guilds saved there are read back, and every answered call saves them again.
 		/// </summary>
 		public static GameServer Start(string dataFolder, string stateFile = null)
 		{
@@ -91,6 +91,11 @@ namespace GameServer
 			this.masterData = masterData;
 			this.stateFile = stateFile;
 			this.state = ServerState.Load(stateFile);
+			// Characters saved before the server gave starting kits get theirs now.
+			foreach (CharacterRecord character in this.state.Characters)
+			{
+				StarterKit.Give(this.state, masterData, character);
+			}
 			this.endpoints = new EndpointTable();
 			Endpoints.Register(this.endpoints);
 			this.running = true;

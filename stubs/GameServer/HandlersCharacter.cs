@@ -27,7 +27,8 @@ namespace GameServer
 
 		/// <summary>
 		/// CreateCharacter. Args: name, masterCharacterCode (1 male, 2 female). Answer: characterId. The
-		/// new character is level 1, owns the first StartStampCount chat stamps in slots 0, 1, 2, and
+		/// new character is level 1, owns the first StartStampCount chat stamps in slots 0, 1, 2, gets its
+		/// StarterKit (starting equipment worn, the first hole set unlocked, a welcome present), and
 		/// becomes the selected one when the user had none. An empty name, a name over MaxNameLength, or
 		/// another code: RETENTION 400.
 		/// </summary>
@@ -54,6 +55,7 @@ namespace GameServer
 				stampCodes.Add(chatStamps[i].Code);
 			}
 			CharacterRecord character = request.State.CreateCharacter(request.User, name, gender, stampCodes);
+			StarterKit.Give(request.State, request.MasterData, character);
 			JsonData answer = Json.NewObject();
 			answer["characterId"] = character.Id;
 			return answer;

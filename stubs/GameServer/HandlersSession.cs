@@ -11,7 +11,7 @@ namespace GameServer
 		/// <summary>The answer's replayBattleDataCount (no replay battles yet).</summary>
 		public const int ReplayBattleDataCount = 0;
 
-		/// <summary>The answer's lastEnabledCourse (the first course).</summary>
+		/// <summary>The answer's lastEnabledCourse without a selected character (the first course).</summary>
 		public const int LastEnabledCourse = 1;
 
 		public static void Register(EndpointTable table)
@@ -58,8 +58,10 @@ namespace GameServer
 
 		/// <summary>
 		/// LoginLogin. Args: login_id; version, base_login, deviceInfo (optional, ignored). Answer: token,
-		/// userInfo, characterInfo and characterEquipmentInfo (of the selected character; both left out
-		/// without one), replayBattleDataCount, lastEnabledCourse. An unknown login id: RETENTION 404.
+		/// userInfo, characterInfo and characterEquipmentInfo (of the selected character, the same as
+		/// ListCharacterEquipment answers; both left out without one), replayBattleDataCount,
+		/// lastEnabledCourse (the highest course of the character's unlocked holes, see
+		/// HoleHandlers.LastEnabledCourseOf). An unknown login id: RETENTION 404.
 		/// </summary>
 		public static JsonData LoginLogin(ServerRequest request)
 		{
@@ -81,7 +83,7 @@ namespace GameServer
 			Json.SetOptional(answer, "characterInfo", Models.CharacterInfo(character));
 			Json.SetOptional(answer, "characterEquipmentInfo", Models.CharacterEquipmentInfo(character));
 			answer["replayBattleDataCount"] = ReplayBattleDataCount;
-			answer["lastEnabledCourse"] = LastEnabledCourse;
+			answer["lastEnabledCourse"] = character != null ? HoleHandlers.LastEnabledCourseOf(character, request.MasterData) : LastEnabledCourse;
 			return answer;
 		}
 	}

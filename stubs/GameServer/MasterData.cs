@@ -1,40 +1,164 @@
 // Stand-in for the game's server (not the real server): the master data it reads from the same data
-// folder the game ships (plain CSV, one file per table, header row = column names).
+// folder the game ships (plain CSV, one file per table, header row = column names), and the server's
+// own small tables, which are CSV files beside this file.
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace GameServer
 {
-	/// <summary>The tables the server uses. For now only ItemTable.csv (code, name, itemType, iconPath).</summary>
+	/// <summary>
+	/// The tables the server uses. From the game's data folder: ItemTable.csv (code, name, itemType,
+	/// iconPath, rarity, attachPoint, skillCode, seriesId, mainParamType, subParamType, maxParam),
+	/// HoleTable.csv (code, master_course_code), HoleSetTable.csv (code, master_hole_code),
+	/// CourseTable.csv (code). The server's own, from stubs/GameServer (see ServerTablesFolder):
+	/// FeatureFlags.csv (key, enabled, extra) and LoginBonusRewards.csv (day, masterItemCode, amount).
+	/// </summary>
 	public class MasterData
 	{
 		public const string ItemTableFile = "ItemTable.csv";
+		public const string HoleTableFile = "HoleTable.csv";
+		public const string HoleSetTableFile = "HoleSetTable.csv";
+		public const string CourseTableFile = "CourseTable.csv";
+		public const string FeatureFlagFile = "FeatureFlags.csv";
+		public const string LoginBonusRewardFile = "LoginBonusRewards.csv";
+
+		/// <summary>The folder of the server's own tables, as seen from a program's folder (the repository's layout).</summary>
 
 		private readonly List<ItemData> items = new List<ItemData>();
 		private readonly Dictionary<int, ItemData> itemsByCode = new Dictionary<int, ItemData>();
+		private readonly Dictionary<int, HoleData> holesByCode = new Dictionary<int, HoleData>();
+		private readonly List<HoleSetData> holeSets = new List<HoleSetData>();
+		private readonly List<int> courseCodes = new List<int>();
+		private readonly List<FeatureFlagData> featureFlags = new List<FeatureFlagData>();
+		private readonly List<LoginBonusRewardData> loginBonusRewards = new List<LoginBonusRewardData>();
 
-		/// <summary>Reads the tables in dataFolder; a null folder or a missing file gives an empty table.</summary>
+		/// <summary>
+		/// Reads the game's tables in dataFolder (a null folder or a missing file gives an empty table)
+		/// and the server's own tables from ServerTablesFolder (none when it is not found).
+		/// </summary>
 		public static MasterData Load(string dataFolder)
 		{
 			MasterData data = new MasterData();
-			if (dataFolder == null)
+			if (dataFolder != null)
 			{
-				return data;
+				data.LoadGameTables(dataFolder);
 			}
+			string serverFolder = ServerTablesFolder();
+			if (serverFolder != null)
+			{
+				data.LoadServerTables(serverFolder);
+			}
+			else
+			{
+				Console.Error.WriteLine("[GameServer stand-in] " + FeatureFlagFile + " not found: no feature flags and no login bonus rewards.");
+			}
+			return data;
+		}
+
+		/// <summary>The folder holding the server's own tables: they are copied beside the program.</summary>
+		public static string ServerTablesFolder()
+		{
+			return Path.Combine(AppContext.BaseDirectory, "GameServer");
+		}
+
+		private void LoadGameTables(string dataFolder)
+		{
 			string itemPath = Path.Combine(dataFolder, ItemTableFile);
 			if (File.Exists(itemPath))
 			{
 				foreach (CsvRow row in CsvTable.Read(itemPath))
 				{
-					data.AddItem(new ItemData(
+					ItemData item = new ItemData(
 						row.GetInt("code"),
 						row.GetString("name"),
 						row.GetInt("itemType"),
-						row.GetString("iconPath")));
+						row.GetString("iconPath"));
+					item.Rarity = row.GetInt("rarity");
+					item.AttachPoint = row.GetInt("attachPoint");
+					item.SkillCode = row.GetInt("skillCode");
+					item.SeriesId = row.GetInt("seriesId");
+					item.MainParamType = row.GetInt("mainParamType");
+					item.SubParamType = row.GetInt("subParamType");
+					item.MaxParam = row.GetInt("maxParam");
+					AddItem(item);
 				}
 			}
-			data.items.Sort(delegate(ItemData a, ItemData b) { return a.Code.CompareTo(b.Code); });
-			return data;
+			this.items.Sort(delegate(ItemData a, ItemData b) { return a.Code.CompareTo(b.Code); });
+
+			string holePath = Path.Combine(dataFolder, HoleTableFile);
+			if (File.Exists(holePath))
+			{
+				foreach (CsvRow row in CsvTable.Read(holePath))
+				{
+					HoleData hole = new HoleData(row.GetInt("code"), row.GetInt("master_course_code"));
+					if (this.holesByCode.ContainsKey(hole.Code))
+					{
+						throw new InvalidDataException(HoleTableFile + ": the hole code " + hole.Code + " appears twice.");
+					}
+					this.holesByCode.Add(hole.Code, hole);
+				}
+			}
+
+			string holeSetPath = Path.Combine(dataFolder, HoleSetTableFile);
+			if (File.Exists(holeSetPath))
+			{
+				foreach (CsvRow row in CsvTable.Read(holeSetPath))
+				{
+					List<int> holeCodes = new List<int>();
+					foreach (string part in row.GetString("master_hole_code").Split('|'))
+					{
+						int code;
+						if (int.TryParse(part.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out code))
+						{
+							holeCodes.Add(code);
+						}
+					}
+					this.holeSets.Add(new HoleSetData(row.GetInt("code"), holeCodes));
+				}
+			}
+			this.holeSets.Sort(delegate(HoleSetData a, HoleSetData b) { return a.Code.CompareTo(b.Code); });
+
+			string coursePath = Path.Combine(dataFolder, CourseTableFile);
+			if (File.Exists(coursePath))
+			{
+				foreach (CsvRow row in CsvTable.Read(coursePath))
+				{
+					this.courseCodes.Add(row.GetInt("code"));
+				}
+			}
+			this.courseCodes.Sort();
+		}
+
+		private void LoadServerTables(string folder)
+		{
+			string flagPath = Path.Combine(folder, FeatureFlagFile);
+			if (File.Exists(flagPath))
+			{
+				foreach (CsvRow row in CsvTable.Read(flagPath))
+				{
+					string key = row.GetString("key").Trim();
+					string extra = row.GetString("extra").Trim();
+					this.featureFlags.Add(new FeatureFlagData(key, row.GetInt("enabled") != 0, extra.Length > 0 ? extra : null));
+				}
+			}
+
+			string rewardPath = Path.Combine(folder, LoginBonusRewardFile);
+			if (File.Exists(rewardPath))
+			{
+				foreach (CsvRow row in CsvTable.Read(rewardPath))
+				{
+					LoginBonusRewardData reward = new LoginBonusRewardData(row.GetInt("day"), row.GetInt("masterItemCode"), row.GetInt("amount"));
+					// The game shows the item's name from its own ItemTable: a code it lacks would break the dialog.
+					if (this.items.Count > 0 && FindItem(reward.MasterItemCode) == null)
+					{
+						throw new InvalidDataException(LoginBonusRewardFile + ": day " + reward.Day + " gives the item " + reward.MasterItemCode + ", which " + ItemTableFile + " lacks.");
+					}
+					this.loginBonusRewards.Add(reward);
+				}
+			}
+			this.loginBonusRewards.Sort(delegate(LoginBonusRewardData a, LoginBonusRewardData b) { return a.Day.CompareTo(b.Day); });
 		}
 
 		private void AddItem(ItemData item)
@@ -78,6 +202,37 @@ namespace GameServer
 		public List<ItemData> ChatStamps()
 		{
 			return ItemsOfType(ItemData.ChatStamp);
+		}
+
+		/// <summary>The hole with that code, or null.</summary>
+		public HoleData FindHole(int code)
+		{
+			HoleData hole;
+			return this.holesByCode.TryGetValue(code, out hole) ? hole : null;
+		}
+
+		/// <summary>The hole sets, lowest code first.</summary>
+		public IList<HoleSetData> HoleSets
+		{
+			get { return this.holeSets.AsReadOnly(); }
+		}
+
+		/// <summary>The course codes, lowest first.</summary>
+		public IList<int> CourseCodes
+		{
+			get { return this.courseCodes.AsReadOnly(); }
+		}
+
+		/// <summary>The server's feature flags, in the file's order (enabled or not).</summary>
+		public IList<FeatureFlagData> FeatureFlags
+		{
+			get { return this.featureFlags.AsReadOnly(); }
+		}
+
+		/// <summary>The login bonus cycle, day 1 first; empty when the server gives no login bonus.</summary>
+		public IList<LoginBonusRewardData> LoginBonusRewards
+		{
+			get { return this.loginBonusRewards.AsReadOnly(); }
 		}
 	}
 }

@@ -74,12 +74,48 @@ namespace GameServer
 			return (string)value;
 		}
 
+		/// <summary>The boolean argument key, or null when missing or null; refused when not a boolean.</summary>
+		public bool? GetOptionalBool(string key)
+		{
+			if (!Has(key))
+			{
+				return null;
+			}
+			JsonData value = this.Args[key];
+			if (!value.IsBoolean)
+			{
+				throw BadArgument(key + " must be true or false.");
+			}
+			return (bool)value;
+		}
+
+		/// <summary>The boolean argument key; refused when missing, null or not a boolean.</summary>
+		public bool GetBool(string key)
+		{
+			bool? value = GetOptionalBool(key);
+			if (!value.HasValue)
+			{
+				throw BadArgument(key + " is required.");
+			}
+			return value.Value;
+		}
+
 		/// <summary>The array argument key as nullable integers; refused when missing or not such an array.</summary>
 		public List<int?> GetNullableIntList(string key)
 		{
 			if (!Has(key))
 			{
 				throw BadArgument(key + " is required.");
+			}
+			return GetOptionalNullableIntList(key);
+		}
+
+		/// <summary>The array argument key as nullable integers, or null when missing or null; refused when not such an array.</summary>
+		public List<int?> GetOptionalNullableIntList(string key)
+		{
+			if (!Has(key))
+			{
+				return null;
 			}
 			JsonData value = this.Args[key];
 			if (!value.IsArray)

@@ -1,5 +1,5 @@
-// Stand-in for the game's server (not the real server): its in-memory users and characters. Not
-// thread-safe by itself; the server runs every handler under one lock.
+// Stand-in for the game's server (not the real server): its in-memory users, characters, guilds, guild
+// requests and guild messages. Not thread-safe by itself; the server runs every handler under one lock.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,11 +14,32 @@ namespace GameServer
 
 		private readonly Dictionary<int, UserRecord> users = new Dictionary<int, UserRecord>();
 		private readonly Dictionary<int, CharacterRecord> characters = new Dictionary<int, CharacterRecord>();
+		private readonly Dictionary<int, GuildRecord> guilds = new Dictionary<int, GuildRecord>();
+		private readonly Dictionary<int, GuildRequestRecord> guildRequests = new Dictionary<int, GuildRequestRecord>();
+		private readonly List<GuildMessageRecord> guildMessages = new List<GuildMessageRecord>();
 		private readonly Random random = new Random();
 		private int nextUserId = 1;
 		private int nextCharacterId = 1;
+		private int nextItemId = 1;
+		private int nextPresentId = 1;
+		private int nextGuildId = 1;
+		private int nextGuildRequestId = 1;
+		private int nextGuildMessageId = 1;
 
-		/// <summary>The users and characters kept in the file, or an empty state when there is none.</summary>
+		public ServerState()
+		{
+			this.Clock = delegate { return DateTime.Now; };
+		}
+
+		/// <summary>The server's clock (local time); dates the server writes and the login bonus day follow it.</summary>
+		public Func<DateTime> Clock { get; set; }
+
+		public DateTime Now
+		{
+			get { return this.Clock(); }
+		}
+
+		/// <summary>The users, characters and guilds kept in the file, or an empty state when there is none.</summary>
 		public static ServerState Load(string file)
 		{
 			ServerState state = new ServerState();
@@ -35,15 +56,37 @@ namespace GameServer
 			{
 				state.characters.Add(character.Id, character);
 			}
+			// A file written before guilds were kept has no such lists.
+			foreach (GuildRecord guild in saved.Guilds ?? new List<GuildRecord>())
+			{
+				state.guilds.Add(guild.Id, guild);
+			}
+			foreach (GuildRequestRecord request in saved.GuildRequests ?? new List<GuildRequestRecord>())
+			{
+				state.guildRequests.Add(request.Id, request);
+			}
+			state.guildMessages.AddRange(saved.GuildMessages ?? new List<GuildMessageRecord>());
 			state.nextUserId = state.users.Keys.DefaultIfEmpty(0).Max() + 1;
 			state.nextCharacterId = state.characters.Keys.DefaultIfEmpty(0).Max() + 1;
+			state.nextItemId = state.characters.Values.SelectMany(c => c.Items).Select(i => i.Id).DefaultIfEmpty(0).Max() + 1;
+			state.nextPresentId = state.characters.Values.SelectMany(c => c.Presents).Select(p => p.Id).DefaultIfEmpty(0).Max() + 1;
+			state.nextGuildId = state.guilds.Keys.DefaultIfEmpty(0).Max() + 1;
+			state.nextGuildRequestId = state.guildRequests.Keys.DefaultIfEmpty(0).Max() + 1;
+			state.nextGuildMessageId = state.guildMessages.Select(m => m.Id).DefaultIfEmpty(0).Max() + 1;
 			return state;
 		}
 
-		/// <summary>Writes the users and characters to the file, so a later start of the server finds them.</summary>
+		/// <summary>Writes the users, characters and guilds to the file, so a later start of the server finds them.</summary>
 		public void Save(string file)
 		{
-			Saved saved = new Saved { Users = this.users.Values.ToList(), Characters = this.characters.Values.ToList() };
+			Saved saved = new Saved
+			{
+				Users = this.users.Values.ToList(),
+				Characters = this.characters.Values.ToList(),
+				Guilds = this.guilds.Values.ToList(),
+				GuildRequests = this.guildRequests.Values.ToList(),
+				GuildMessages = this.guildMessages.ToList(),
+			};
 			File.WriteAllText(file, JsonSerializer.Serialize(saved));
 		}
 
@@ -51,6 +94,9 @@ namespace GameServer
 		{
 			public List<UserRecord> Users { get; set; }
 			public List<CharacterRecord> Characters { get; set; }
+			public List<GuildRecord> Guilds { get; set; }
+			public List<GuildRequestRecord> GuildRequests { get; set; }
+			public List<GuildMessageRecord> GuildMessages { get; set; }
 		}
 
 		public IEnumerable<UserRecord> Users
@@ -170,6 +216,28 @@ namespace GameServer
 			return this.characters.TryGetValue(id, out character) ? character : null;
 		}
 
+		/// <summary>A new level-1 copy of item, now owned by character.</summary>
+		public CharacterItemRecord AddItemCopy(CharacterRecord character, ItemData item)
+		{
+			CharacterItemRecord copy = CharacterItemRecord.NewCopy(this.nextItemId++, item);
+			character.Items.Add(copy);
+			return copy;
+		}
+
+		/// <summary>A new present in character's box, dated now; its type follows the item (null: consumable).</summary>
+		public PresentRecord AddPresent(CharacterRecord character, int masterItemCode, ItemData item, int amount, string message)
+		{
+			PresentRecord present = new PresentRecord();
+			present.Id = this.nextPresentId++;
+			present.PresentType = PresentRecord.PresentTypeOf(item);
+			present.MasterItemCode = masterItemCode;
+			present.Amount = amount;
+			present.Message = message;
+			present.CreatedAt = this.Now;
+			character.AddPresent(present);
+			return present;
+		}
+
 		/// <summary>The user's selected character, or null when the user has none.</summary>
 		public CharacterRecord SelectedCharacterOf(UserRecord user)
 		{
@@ -178,6 +246,87 @@ namespace GameServer
 				return null;
 			}
 			return FindCharacter(user.SelectedCharacterId.Value);
+		}
+
+		public IEnumerable<GuildRecord> Guilds
+		{
+			get { return this.guilds.Values; }
+		}
+
+		/// <summary>A new guild without members, dated now.</summary>
+		public GuildRecord CreateGuild(string name, string comment, bool autoApprove, bool recommended)
+		{
+			GuildRecord guild = new GuildRecord();
+			guild.Id = this.nextGuildId++;
+			guild.Name = name;
+			guild.Comment = comment;
+			guild.AutoApprove = autoApprove;
+			guild.Recommended = recommended;
+			guild.CreatedAt = this.Now;
+			this.guilds.Add(guild.Id, guild);
+			return guild;
+		}
+
+		public GuildRecord FindGuild(int id)
+		{
+			GuildRecord guild;
+			return this.guilds.TryGetValue(id, out guild) ? guild : null;
+		}
+
+		/// <summary>The characters in the guild: the master first, then sub-masters, then the others, each by id.</summary>
+		public List<CharacterRecord> MembersOf(int guildId)
+		{
+			return this.characters.Values
+				.Where(c => c.GuildId == guildId)
+				.OrderByDescending(c => c.GuildMembershipType ?? 0)
+				.ThenBy(c => c.Id)
+				.ToList();
+		}
+
+		/// <summary>A new request of the character to join the guild, with that status, dated now.</summary>
+		public GuildRequestRecord CreateGuildRequest(int guildId, int characterId, int status)
+		{
+			GuildRequestRecord request = new GuildRequestRecord();
+			request.Id = this.nextGuildRequestId++;
+			request.GuildId = guildId;
+			request.CharacterId = characterId;
+			request.Status = status;
+			request.CreatedAt = this.Now;
+			this.guildRequests.Add(request.Id, request);
+			return request;
+		}
+
+		public GuildRequestRecord FindGuildRequest(int id)
+		{
+			GuildRequestRecord request;
+			return this.guildRequests.TryGetValue(id, out request) ? request : null;
+		}
+
+		/// <summary>All guild requests, oldest first.</summary>
+		public List<GuildRequestRecord> GuildRequests
+		{
+			get { return this.guildRequests.Values.OrderBy(r => r.Id).ToList(); }
+		}
+
+		/// <summary>A new message in the guild's chat, dated now.</summary>
+		public GuildMessageRecord AddGuildMessage(int guildId, int characterId, string message, bool stamp, bool alert)
+		{
+			GuildMessageRecord record = new GuildMessageRecord();
+			record.Id = this.nextGuildMessageId++;
+			record.GuildId = guildId;
+			record.CharacterId = characterId;
+			record.Message = message;
+			record.Stamp = stamp;
+			record.Alert = alert;
+			record.CreatedAt = this.Now;
+			this.guildMessages.Add(record);
+			return record;
+		}
+
+		/// <summary>The guild's chat, newest first.</summary>
+		public List<GuildMessageRecord> GuildMessagesOf(int guildId)
+		{
+			return this.guildMessages.Where(m => m.GuildId == guildId).OrderByDescending(m => m.Id).ToList();
 		}
 
 		private string NewInviteCode()
