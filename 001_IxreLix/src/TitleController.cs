@@ -5,8 +5,8 @@ using UnityEngine;
 /// <summary>
 /// タイトルコントローラ: the game's start. Checks the client version, loads the master data, the player
 /// parameters and the club distances, logs in with the login id saved on this device (a new user first
-/// gets a login id, then a character with a default name), shows who is logged in and goes on to the main
-/// menu.
+/// gets a login id, then a character with a default name), shows who is logged in, reads the character's
+/// seen menu badges and goes on to the main menu.
 /// </summary>
 public class TitleController : MonoBehaviour
 {
@@ -113,6 +113,8 @@ public class TitleController : MonoBehaviour
 		WebAPIManager manager = WebAPIManager.GetInstance();
 		userIdLabel.text = "ID " + manager.UserInfo.Id;
 		characterNameLabel.text = manager.CharacterInfo.Name;
+		// The character's seen versions of the menu buttons, for their "new" badges.
+		NewBadgeManager.Instance.LoadSaveDataFromPrefs();
 		SceneSelector.LoadMainMenu();
 	}
 }

@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Eagle;
+using IxreLix.Network;
+using Solleren.IteratorTasks;
+using UnityEngine;
+using Xunit;
+
+namespace IxreLix.Tests
+{
+    public class MainMenuTests
+    {
+        static T Call<T>(Task<T> task)
+        {
+            WebAPIManager.GetInstance().WebAPI.StartTask(task);
+            GameRun.Frames(() => task.IsDone);
+            Assert.True(task.IsCompleted, "the call failed: " + task.Error);
+            return task.Result;
+        }
+
+        static void ReloadMainMenu(GameRun run)
+        {
+            SceneSelector.LoadMainMenu();
+            run.Until(() => GameObject.Find("LoadingParamObject") != null);
+            run.Until(() => GameObject.Find("LoadingParamObject") == null && Application.loadedLevelName == "MainMenu", 900);
+        }
+
+        [Fact]
+        public void TheProgramStartsIntoTheMainMenuAndShowsWhatItsCallsAnswered()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                string shown = run.Do("show");
+                Assert.Contains("scene MainMenu", shown);
+                Assert.Contains("presentBoxCountLabel  \"1\"", shown);
+                Assert.Contains("nameLabel  \"" + WebAPIManager.GetInstance().CharacterInfo.Name + "\"", shown);
+                Assert.True(PlayerPrefs.HasKey("cleared_hole_8"));
+                List<CharacterHoleInfo> holes = (List<CharacterHoleInfo>)SharedObjectManager.Get(Hole.sharedKeyUnlockHoleList);
+                Assert.Equal(new[] { 1001, 1002, 1003 }, holes.Select(h => h.MasterHoleCode).OrderBy(c => c));
+                Assert.True(EnabledFeatures.Instance.IsFeatureEnabled("AnnounceRealtimeBattle"));
+                Assert.Equal(1, UnityEngine.Object.FindObjectOfType<MainMenuAvatarList>().AvatarCount);
+                Assert.Empty(Engine.Errors);
+            }
+        }
+
+        [Fact]
+        public void AGuildAdminSeesJoinRequestsAndTheMembersAvatars()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                WebAPIManager manager = WebAPIManager.GetInstance();
+                APIInterface api = manager.WebAPI.Interface;
+                int guildId = Call(api.CreateGuildAsync(manager.CharacterInfo.Id, "Eagles", "hello", true, false)).GuildInfo.Id;
+
+                API other = new API(Environment.GetEnvironmentVariable(WebAPI.ServerUrlSetting), null);
+                string loginId = Call(other.GameLoginAsync("another device", string.Empty)).LoginId;
+                other.AddCommonParameter("token", Call(other.LoginLoginAsync(loginId, "1", null, null)).Token);
+                int otherId = Call(other.CreateCharacterAsync("Rival", (int)GENDER.FEMALE)).CharacterId;
+                Assert.True(Call(other.CreateGuildRequestApplyAsync(guildId, otherId)).Success);
+
+                manager.CharacterInfo = Call(api.GetCharacterInfoAsync(manager.CharacterInfo.Id)).CharacterInfo;
+                ReloadMainMenu(run);
+                Assert.Contains("joinPersonsLabel  \"1\"", run.Do("show \"Main Menu HUD(Clone)\""));
+
+                int requestId = Call(api.ListGuildRequestsAsync(guildId, manager.CharacterInfo.Id)).ApplyList[0].Id;
+                Call(api.ApproveGuildRequestAsync(manager.CharacterInfo.Id, requestId));
+                ReloadMainMenu(run);
+                run.Do("wait 4");
+                Assert.Equal(2, UnityEngine.Object.FindObjectOfType<MainMenuAvatarList>().AvatarCount);
+                Assert.Contains("nameLabel  \"Rival\"", run.Do("show \"Main Menu HUD(Clone)\""));
+            }
+        }
+
+        [Fact]
+        public void TheNoticeAndTheLoginBonusComeOnceADay()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                Assert.Contains("Notice Web Panel(Clone)", run.Do("show"));
+                run.Do("send \"UI Root (2D)/Camera/Notice Web Panel(Clone)\" OnCloseButton");
+                run.Do("frames 10");
+                string shown = run.Do("show");
+                Assert.DoesNotContain("Notice Web Panel(Clone)", shown);
+                Assert.Contains("presentBoxCountLabel  \"2\"", shown);
+
+                ReloadMainMenu(run);
+                shown = run.Do("show");
+                Assert.DoesNotContain("Notice Web Panel(Clone)", shown);
+                Assert.Contains("presentBoxCountLabel  \"2\"", shown);
+
+                PlayerPrefsManager.SetDateTime<PlayerPrefsManager.CharacterKey>(PlayerPrefsManager.CharacterKey.NoticeShowLastTime, DateTime.Now.AddDays(-1));
+                ReloadMainMenu(run);
+                Assert.Contains("Notice Web Panel(Clone)", run.Do("show"));
+            }
+        }
+
+        [Fact]
+        public void AButtonShowsNewUntilClickedAndEventBadgesCycleTheirLabels()
+        {
+            string folder;
+            using (GameRun run = GameRun.Start())
+            {
+                folder = run.Folder;
+                GameObject singlePlayNew = GameObject.Find("Main Menu HUD(Clone)/Camera/Golf Play Menu/Single Play Button/Badge/New");
+                Assert.True(singlePlayNew.activeSelf);
+                run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Menu/Single Play Button\"");
+                Assert.False(singlePlayNew.activeSelf);
+
+                UISprite label = GameObject.Find("Main Menu HUD(Clone)").transform.Find("Camera/Golf Play Button/Badge/Event Badge/Label").GetComponent<UISprite>();
+                string first = label.spriteName;
+                run.Do("wait 4");
+                Assert.NotEqual(first, label.spriteName);
+                Assert.Equal(new[] { "Update Campaing", "Update Event" }, new[] { first, label.spriteName }.OrderBy(n => n));
+            }
+            using (GameRun again = GameRun.Start(folder))
+            {
+                Transform camera = GameObject.Find("Main Menu HUD(Clone)").transform.Find("Camera");
+                Assert.False(camera.Find("Golf Play Menu/Single Play Button/Badge/New").gameObject.activeSelf);
+                Assert.True(camera.Find("Golf Play Button/Badge/New").gameObject.activeSelf);
+            }
+        }
+    }
+}
