@@ -6,8 +6,8 @@ using UnityEngine;
 
 /// <summary>
 /// A master-data table: rows keyed by code, in code order. LoadFromField reads the table's CSV file from
-/// the master data (a header row of column names, then one row a line; a cell holding a comma, a quote or
-/// a line break is quoted, with quotes doubled) and hands each row to AddData.
+/// the master data (a header row of column names, then one row a line, see CsvReader) and hands each row
+/// to AddData.
 /// </summary>
 public abstract class TableBase<TTable, TData>
 	where TTable : TableBase<TTable, TData>, new()
@@ -61,7 +61,7 @@ public abstract class TableBase<TTable, TData>
 	public void LoadFromField(string csv)
 	{
 		FieldReader reader = new FieldReader();
-		foreach (string[] cells in ReadRows(csv))
+		foreach (string[] cells in CsvReader.ReadRows(csv))
 		{
 			if (!reader.IsValidField())
 			{
@@ -70,65 +70,6 @@ public abstract class TableBase<TTable, TData>
 			}
 			reader.SetLine(cells);
 			AddData(reader);
-		}
-	}
-
-	static IEnumerable<string[]> ReadRows(string csv)
-	{
-		List<string> cells = new List<string>();
-		StringBuilder cell = new StringBuilder();
-		bool quoted = false;
-		for (int i = 0; i < csv.Length; i++)
-		{
-			char c = csv[i];
-			if (quoted)
-			{
-				if (c == '"' && i + 1 < csv.Length && csv[i + 1] == '"')
-				{
-					cell.Append('"');
-					i++;
-				}
-				else if (c == '"')
-				{
-					quoted = false;
-				}
-				else
-				{
-					cell.Append(c);
-				}
-			}
-			else if (c == '"')
-			{
-				quoted = true;
-			}
-			else if (c == ',')
-			{
-				cells.Add(cell.ToString());
-				cell.Clear();
-			}
-			else if (c == '\n' || c == '\r')
-			{
-				if (c == '\r' && i + 1 < csv.Length && csv[i + 1] == '\n')
-				{
-					i++;
-				}
-				cells.Add(cell.ToString());
-				cell.Clear();
-				if (cells.Count > 1 || cells[0].Length > 0)
-				{
-					yield return cells.ToArray();
-				}
-				cells.Clear();
-			}
-			else if (c != '\uFEFF')
-			{
-				cell.Append(c);
-			}
-		}
-		cells.Add(cell.ToString());
-		if (cells.Count > 1 || cells[0].Length > 0)
-		{
-			yield return cells.ToArray();
 		}
 	}
 }
