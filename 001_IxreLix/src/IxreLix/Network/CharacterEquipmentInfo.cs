@@ -32,10 +32,6 @@ namespace IxreLix.Network {
         public CharacterAttachPointInfo Hair { get; set; }
         public CharacterAttachPointInfo Face { get; set; }
         /// <summary>
-        /// The equipment an equip screen registered (SharedObjectManager.Register, under this type's
-        /// name) to be written to the server at the next scene change; null when none is registered.
-        /// </summary>
-        /// <summary>
         /// The enchant effect shown around the avatar: set only on dummy data (equipment sets); the
         /// server's records carry none, so 0 for real equipment.
         /// </summary>
@@ -139,6 +135,10 @@ namespace IxreLix.Network {
             if (slot == null || slot.SubCharacterItems == null) return new List<int?>();
             return slot.SubCharacterItems.Select(i => i == null ? (int?)null : i.Id).ToList();
         }
+        /// <summary>
+        /// The equipment an equip screen registered (SharedObjectManager.Register, under this type's
+        /// name) to be written to the server at the next scene change; null when none is registered.
+        /// </summary>
         public static CharacterEquipmentInfo GetRegisteredEquipmentInfo() {
             return SharedObjectManager.Get<CharacterEquipmentInfo>();
         }
