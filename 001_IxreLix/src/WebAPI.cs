@@ -78,9 +78,9 @@ public class WebAPI
 
 	/// <summary>
 	/// Runs the task. dataLoadReqCtg shows the loading indicator while it runs; an exclusive task waits
-	/// until no other exclusive task runs. When it fails, its retry is offered (Retry re-issues the
-	/// call); a TRANSITION error moves to its target scene, and a RESTART error with no retry to the
-	/// Error scene.
+	/// until no other exclusive task runs. When it fails, a TRANSITION error moves to its target scene;
+	/// else its retry is offered in a dialog whose button re-issues the call (Retry), and a RESTART error
+	/// with no retry goes to the Error scene.
 	/// </summary>
 	public void StartTask(Task task, Action retry, bool dataLoadReqCtg, bool exclusive)
 	{
@@ -122,16 +122,18 @@ public class WebAPI
 		LastError = error;
 		OfferedRetry = retry;
 		RpcException rpcError = error as RpcException;
-		Debug.LogWarning("[API] task failed: " + (rpcError != null ? rpcError.ErrorType + " " + rpcError.Code + " " : string.Empty) + (error == null ? "cancelled" : error.Message));
-		if (rpcError == null)
-		{
-			return;
-		}
-		if (rpcError.ErrorType == API.TRANSITION && !string.IsNullOrEmpty(rpcError.TargetScene))
+		string message = error == null ? "cancelled" : error.Message;
+		Debug.LogWarning("[API] task failed: " + (rpcError != null ? rpcError.ErrorType + " " + rpcError.Code + " " : string.Empty) + message);
+		if (rpcError != null && rpcError.ErrorType == API.TRANSITION && !string.IsNullOrEmpty(rpcError.TargetScene))
 		{
 			Application.LoadLevel(rpcError.TargetScene);
 		}
-		else if (rpcError.ErrorType == API.RESTART && retry == null)
+		else if (retry != null)
+		{
+			// The player retries until the server accepts the call.
+			YesNoDialogPanel.Open(string.Empty, message, Retry, null, YesNoDialogPanel.DIALOG_TYPE.YES_ONLY);
+		}
+		else if (rpcError != null && rpcError.ErrorType == API.RESTART)
 		{
 			Application.LoadLevel("Error");
 		}

@@ -107,6 +107,62 @@ namespace IxreLix.Tests
         }
 
         [Fact]
+        public void AFailedCallShowsItsMessageAndTheDialogsButtonRetriesItUntilTheMainMenu()
+        {
+            // Before the server stand-in sits a proxy that answers an HTML page while the server is "down".
+            GameServer.GameServer server = GameServer.GameServer.Start(Host.GameHost.MasterDataFolder);
+            HttpListener proxy = new HttpListener();
+            int port = new System.Random().Next(40000, 60000);
+            proxy.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            proxy.Start();
+            bool down = true;
+            Thread serve = new Thread(() =>
+            {
+                System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
+                while (proxy.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = proxy.GetContext(); } catch (HttpListenerException) { return; }
+                    byte[] body = Encoding.UTF8.GetBytes("<html>maintenance</html>");
+                    if (!Volatile.Read(ref down))
+                    {
+                        System.Net.Http.HttpRequestMessage forward = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, server.Url + context.Request.RawUrl);
+                        forward.Content = new System.Net.Http.StreamContent(context.Request.InputStream);
+                        forward.Content.Headers.TryAddWithoutValidation("Content-Type", context.Request.ContentType);
+                        foreach (string header in context.Request.Headers.AllKeys.Where(h => h.StartsWith("X-"))) forward.Headers.TryAddWithoutValidation(header, context.Request.Headers[header]);
+                        body = client.Send(forward).Content.ReadAsByteArrayAsync().Result;
+                    }
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            });
+            serve.Start();
+            Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, "http://127.0.0.1:" + port);
+            try
+            {
+                using (GameRun run = GameRun.Start(onlyStart: true))
+                {
+                    run.Until(() => GameObject.Find("YesNo Dialog Panel(Clone)") != null);
+                    string shown = run.Do("show \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)\"");
+                    Assert.Contains("Json parse Error", shown);
+                    Assert.Equal("Title", Application.loadedLevelName);
+
+                    Volatile.Write(ref down, false);
+                    run.Do("click \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)/rightButton\"");
+                    run.Until(() => Application.loadedLevelName == "MainMenu", 900);
+                    Assert.Null(GameObject.Find("YesNo Dialog Panel(Clone)"));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, null);
+                proxy.Stop();
+                serve.Join(5000);
+                server.Stop();
+            }
+        }
+
+        [Fact]
         public void ATaskGivesItsResultFaultsOnAServerErrorAndTheOfferedRetryReissuesTheCall()
         {
             using (GameRun.BareWithServer())
