@@ -1,6 +1,6 @@
 // Stand-in for the NGUI UI kit's EventDelegate (not the real kit; nothing is drawn): a callback kept in the
 // event lists of buttons, tweens, sliders and inputs. It calls either a delegate or a method found by name on
-// a target behaviour, whose arguments may be read from other objects' fields when it runs.
+// a target behaviour (or a static one of its class), whose arguments may be read from other objects' fields when it runs.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
@@ -98,7 +98,7 @@ public class EventDelegate
 	MethodInfo FindMethod()
 	{
 		if (mTarget == null || string.IsNullOrEmpty(mMethodName)) return null;
-		const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+		const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 		for (System.Type t = mTarget.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 		{
 			foreach (MethodInfo m in t.GetMethods(flags))

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's built-in components and assets that the game names (the engine is not part
-// of this project; nothing is drawn, animated or played): renderers, meshes, legacy animation, colliders and
-// rigidbodies hold the state the game sets and reads.
+// of this project; nothing is drawn or played): renderers, meshes, colliders and rigidbodies hold the state
+// the game sets and reads; legacy animation runs its clips' time and events, moving nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -257,8 +257,10 @@ namespace UnityEngine
 
     /// <summary>Legacy animation: clips play over their length in game time and fire their events by name;
     /// nothing moves.</summary>
-    public class Animation : Behaviour
+    public class Animation : MonoBehaviour
     {
+        /// <summary>Plays the default clip whenever the component is enabled.</summary>
+        public bool playAutomatically = true;
         [SerializeField] AnimationClip m_Clip;
         [SerializeField] AnimationClip[] m_Clips = new AnimationClip[0];
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
@@ -334,6 +336,11 @@ namespace UnityEngine
 
         public void Sample()
         {
+        }
+
+        void OnEnable()
+        {
+            if (playAutomatically) Play();
         }
 
         void Update()

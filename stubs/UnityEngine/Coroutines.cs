@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's coroutine scheduler and Invoke timers (the engine is not part of this
 // project): yield null/0 resumes next frame, WaitForSeconds after game time, WaitForFixedUpdate after a fixed
 // step, WaitForEndOfFrame at the end of the frame; a nested IEnumerator, a Coroutine, an AsyncOperation or a
-// WWW is waited for until it is done.
+// WWW is waited for until it is done (a coroutine that ends resumes the one waiting for it at once).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -76,6 +76,8 @@ namespace UnityEngine
                 if (!co.routine.MoveNext())
                 {
                     Finish(co);
+                    // As in Unity, a coroutine waiting for this one goes on at once.
+                    foreach (Coroutine parent in running.Where(c => c.waitingFor == co).ToArray()) Step(parent);
                     return;
                 }
                 current = co.routine.Current;

@@ -463,6 +463,8 @@ namespace UnityEngine
                 object value = f.GetValue(target);
                 Type ft = f.FieldType;
                 if (value is Object && !((Object)value).isDestroyed) continue;
+                // A field hidden from the inspector is one a scene file leaves empty.
+                if (value == null && f.GetCustomAttribute<HideInInspector>() != null) continue;
                 if (value != null && !(value is Object))
                 {
                     if (ft.IsSerializable && ft.IsClass && ft != typeof(string) && !ft.IsArray && !ft.IsGenericType && depth < FillDepth) FillObject(value, host, depth + 1, chain);
