@@ -23,6 +23,8 @@ namespace GameServer
 			this.Equipment = new List<EquipmentSlotRecord>();
 			this.UnlockedHoles = new List<CharacterHoleRecord>();
 			this.Presents = new List<PresentRecord>();
+			this.BoxGachaDrawn = new Dictionary<int, List<int>>();
+			this.GachaLog = new List<GachaLogRecord>();
 		}
 
 		public int Id { get; set; }
@@ -62,6 +64,12 @@ namespace GameServer
 
 		/// <summary>The present box, oldest first.</summary>
 		public List<PresentRecord> Presents { get; set; }
+
+		/// <summary>Per box gacha code, the lineup codes of the copies drawn from its box since the last reset.</summary>
+		public Dictionary<int, List<int>> BoxGachaDrawn { get; set; }
+
+		/// <summary>The items the character drew, oldest first.</summary>
+		public List<GachaLogRecord> GachaLog { get; set; }
 
 		/// <summary>The tutorial step the game saved last (0 before any).</summary>
 		public int TutorialStep { get; set; }

@@ -12,7 +12,7 @@ namespace GameServer
 	/// The tables the server uses. From the game's data folder: ItemTable.csv (code, name, itemType,
 	/// iconPath, rarity, attachPoint, skillCode, seriesId, mainParamType, subParamType, maxParam),
 	/// HoleTable.csv (code, master_course_code), HoleSetTable.csv (code, master_hole_code),
-	/// CourseTable.csv (code). The server's own, from stubs/GameServer (see ServerTablesFolder):
+	/// CourseTable.csv (code), the gacha tables (GachaData). The server's own, from stubs/GameServer (see ServerTablesFolder):
 	/// FeatureFlags.csv (key, enabled, extra) and LoginBonusRewards.csv (day, masterItemCode, amount).
 	/// </summary>
 	public class MasterData
@@ -33,6 +33,7 @@ namespace GameServer
 		private readonly List<int> courseCodes = new List<int>();
 		private readonly List<FeatureFlagData> featureFlags = new List<FeatureFlagData>();
 		private readonly List<LoginBonusRewardData> loginBonusRewards = new List<LoginBonusRewardData>();
+		private Dictionary<int, GachaData> gachas = new Dictionary<int, GachaData>();
 
 		/// <summary>
 		/// Reads the game's tables in dataFolder (a null folder or a missing file gives an empty table)
@@ -129,6 +130,7 @@ namespace GameServer
 				}
 			}
 			this.courseCodes.Sort();
+			this.gachas = GachaData.Load(dataFolder);
 		}
 
 		private void LoadServerTables(string folder)
@@ -202,6 +204,13 @@ namespace GameServer
 		public List<ItemData> ChatStamps()
 		{
 			return ItemsOfType(ItemData.ChatStamp);
+		}
+
+		/// <summary>The gacha with that code (GachaData), or null.</summary>
+		public GachaData FindGacha(int code)
+		{
+			GachaData gacha;
+			return this.gachas.TryGetValue(code, out gacha) ? gacha : null;
 		}
 
 		/// <summary>The hole with that code, or null.</summary>

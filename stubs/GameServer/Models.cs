@@ -193,6 +193,17 @@ namespace GameServer
 			return json;
 		}
 
+		/// <summary>GachaLogInfo (keys as its Create reads them): id, masterGachaDrawTypeCode, masterItemCode, createdAt.</summary>
+		public static JsonData GachaLogInfo(GachaLogRecord log)
+		{
+			JsonData json = Json.NewObject();
+			json["id"] = log.Id;
+			json["masterGachaDrawTypeCode"] = log.DrawTypeCode;
+			json["masterItemCode"] = log.ItemCode;
+			json["createdAt"] = DateTimeText(log.CreatedAt);
+			return json;
+		}
+
 		/// <summary>FeatureFlagInfo (keys as its Create reads them): key, extra (left out when the flag has none).</summary>
 		public static JsonData FeatureFlagInfo(FeatureFlagData flag)
 		{

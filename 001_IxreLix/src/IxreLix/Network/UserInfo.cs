@@ -37,26 +37,22 @@ namespace IxreLix.Network {
         }
         /// <summary>
         /// Takes the price of a draw the server accepted from the balance it was paid with (the same
-        /// balance GachaExecute.EnoughMoney checks). cost_value buys draw_count items; when fewer items
-        /// came (a box with fewer left), only their share is paid.
+        /// balance GachaExecute.EnoughMoney checks). Gacha points buy the items one by one, cost_value
+        /// each (as GachaExecuteButton counts what they buy); the other balances pay cost_value a draw.
         /// </summary>
         public void UseGachaPoints(GACHA_DRAW_TYPE_DATA drawData, int itemCount) {
-            int cost = drawData.cost_value;
-            if (drawData.draw_count > 0 && itemCount < drawData.draw_count) {
-                cost = drawData.cost_value * itemCount / drawData.draw_count;
-            }
             switch (drawData.cost_type) {
             case GACHA_COST_TYPE.FREE:
-                GachaPoints -= cost;
+                GachaPoints -= drawData.cost_value * itemCount;
                 break;
             case GACHA_COST_TYPE.CP:
-                Cp -= cost;
+                Cp -= drawData.cost_value;
                 break;
             case GACHA_COST_TYPE.TICKET:
-                RaidGachaTickets -= cost;
+                RaidGachaTickets -= drawData.cost_value;
                 break;
             case GACHA_COST_TYPE.BOX_TICKET:
-                BoxGachaTickets -= cost;
+                BoxGachaTickets -= drawData.cost_value;
                 break;
             }
         }
