@@ -148,7 +148,11 @@ namespace Host
                 Set(result, "touchScreenLabel", Inactive(Child(hud, "Touch Screen Label", typeof(UILabel))));
                 Set(result, "backGachaTopButton", Inactive(MessageButton(hud, "Back Gacha Top Button", hud.gameObject, "LoadGachaTop")));
                 Set(result, "gachaButton", Inactive(MessageButton(hud, "One More Button", hud.gameObject, "OnClickOneMoreButton")));
-                Set(result, "homeButton", Inactive(MessageButton(hud, "Home Button", hud.gameObject, "OnPressHomeButton")));
+                // The home button: a tap goes to the main menu, a hold opens its sub menu.
+                Transform home = Child(hud, "Home Button", typeof(UIButton), typeof(UISprite), typeof(GachaHomeButton));
+                Child(home, "Long Press Effect", typeof(InstantiateLongPressEffect));
+                home.GetComponent<GachaHomeButton>().subMenuRoot = Inactive(Child(home, "Sub Menu"));
+                Set(result, "homeButton", Inactive(home));
             };
         }
 
