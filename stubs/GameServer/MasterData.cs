@@ -12,8 +12,9 @@ namespace GameServer
 	/// The tables the server uses. From the game's data folder: ItemTable.csv (code, name, itemType,
 	/// iconPath, rarity, attachPoint, skillCode, seriesId, mainParamType, subParamType, maxParam),
 	/// HoleTable.csv (code, master_course_code), HoleSetTable.csv (code, master_hole_code),
-	/// CourseTable.csv (code), the gacha tables (GachaData). The server's own, from stubs/GameServer (see ServerTablesFolder):
-	/// FeatureFlags.csv (key, enabled, extra) and LoginBonusRewards.csv (day, masterItemCode, amount).
+	/// CourseTable.csv (code), the gacha tables (GachaData). The server's own, from stubs/GameServer (see
+	/// ServerTablesFolder): FeatureFlags.csv (key, enabled, extra) and LoginBonusRewards.csv (day,
+	/// masterItemCode, amount).
 	/// </summary>
 	public class MasterData
 	{

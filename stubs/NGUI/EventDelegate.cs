@@ -1,6 +1,7 @@
 // Stand-in for the NGUI UI kit's EventDelegate (not the real kit; nothing is drawn): a callback kept in the
 // event lists of buttons, tweens, sliders and inputs. It calls either a delegate or a method found by name on
-// a target behaviour (or a static one of its class), whose arguments may be read from other objects' fields when it runs.
+// a target behaviour (or a static one of its class), whose arguments may be read from other objects' fields
+// when it runs.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
