@@ -336,7 +336,8 @@ namespace UnityEngine
         {
         }
 
-        void Update()
+        /// <summary>Plays the clips on by a frame; the engine runs it after the behaviours' Update.</summary>
+        internal void Step()
         {
             foreach (AnimationState s in states.Values.Where(x => x.enabled).ToArray())
             {

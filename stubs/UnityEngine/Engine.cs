@@ -241,6 +241,10 @@ namespace UnityEngine
                     Time.EndFixedStep();
                 }
                 Call("Update");
+                foreach (GameObject go in objects.ToArray())
+                {
+                    if (!go.isAsset && go.activeInHierarchy) foreach (Animation animation in go.GetComponents<Animation>()) if (animation.enabled) animation.Step();
+                }
                 Coroutines.Resume(Coroutines.Wait.Frame);
                 Invokes.Run();
                 Call("LateUpdate");
