@@ -127,6 +127,12 @@ public class AvatarAnimation : MonoBehaviour
 		PlayWithoutClub("HomePose");
 	}
 
+	/// <summary>Message: the locker room's pose (the profile's avatar).</summary>
+	private void SetMotionLockerPose()
+	{
+		PlayWithoutClub("LockerPose");
+	}
+
 	#endregion
 
 	private void Play(string motion)

@@ -3,7 +3,8 @@ using IxreLix.Network;
 
 /// <summary>
 /// The five parameters a character's equipment adds up to: every worn item (the main and the sub items
-/// of each slot) gives its main value to its main parameter and its sub value to its sub parameter.
+/// of each slot) gives its main value to its main parameter, its sub value to its sub parameter and an
+/// enchanted value to the enchanted parameter.
 /// </summary>
 public class EquipmentAttributeCalculator
 {
@@ -41,6 +42,7 @@ public class EquipmentAttributeCalculator
 			}
 			Add(data.GetMainParamType(), item.GetMainParam());
 			Add(data.GetSubParamType(), item.GetSubParam());
+			Add(item.GetEnchantParamType(), item.GetEnchantParam());
 		}
 	}
 

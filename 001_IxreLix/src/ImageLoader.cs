@@ -69,8 +69,14 @@ public static class ImageLoader
 		cache.Clear();
 	}
 
+	/// <summary>No path (a blank stamp slot) shows no image.</summary>
 	private static void LoadResource(string path, UITexture texture)
 	{
+		if (string.IsNullOrEmpty(path))
+		{
+			texture.mainTexture = null;
+			return;
+		}
 		Texture image;
 		if (!cache.TryGetValue(path, out image) || image == null)
 		{

@@ -12,6 +12,8 @@ public class ParameterEnchantRandomSeedTable : TableBase<ParameterEnchantRandomS
 	{
 		var d = new PARAMETER_ENCHANT_RANDOM_SEED_DATA() ;
 		d.code = reader.Read_int("code") ;
+		d.param_type = reader.Read_int("param_type") ;
+		d.weight = reader.Read_int("weight") ;
 
 		// Rows with a zero code are skipped.
 		if(d.code == 0)

@@ -91,6 +91,7 @@ public class ProfileHUD : UIBehaviour
 
 	public void SetInfo (CharacterInfo characterInfo, CharacterEquipmentInfo characterEquipmentInfo, GuildInfo guildInfo, List<CharacterHoleInfo> unlockedHoles, List<CharacterTrialStageLogInfo> trialStageLogs, List<ReplayBattleRankLogInfo> battleRankLogs, List<AllEventScoreLogInfo> eventLogs)
 	{
+		this.characterInfo = characterInfo;
 		var unlockedHoleCount = unlockedHoles.Count ();
 		// Every course has 18 holes, so 4 courses gives 72.
 		var holeCount = CharacterHoleInfo.lastCourseId * 18;
@@ -107,7 +108,6 @@ public class ProfileHUD : UIBehaviour
 		guildId = guildInfo.Id;
 		// A null membership type is treated as 0, which shows the plain member label.
 		topPanel.SetGuildInfo (guildInfo, characterInfo.GuildMembershipType ?? 0);
-		this.characterInfo = characterInfo;
 
 		equipmentPanel.SetInfo (characterEquipmentInfo, characterInfo.Level);
 		medalPanel.SetInfo (characterInfo, holeCount, unlockedHoleCount, unlockedHoles);

@@ -38,7 +38,21 @@ namespace GameServer
 			return copy;
 		}
 
-		private void AddToParam(int paramType, int value)
+		/// <summary>The value this copy carries for a param type (0 for NoParam).</summary>
+		public int Param(int paramType)
+		{
+			switch (paramType)
+			{
+				case ItemData.SkillPowerParam: return this.Skill;
+				case ItemData.PowerParam: return this.Power;
+				case ItemData.ControlParam: return this.Control;
+				case ItemData.SpinParam: return this.Spin;
+				case ItemData.StabilityParam: return this.Stability;
+				default: return 0;
+			}
+		}
+
+		public void AddToParam(int paramType, int value)
 		{
 			switch (paramType)
 			{

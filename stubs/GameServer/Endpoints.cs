@@ -11,6 +11,7 @@ namespace GameServer
 			StampHandlers.Register(table);
 			HoleHandlers.Register(table);
 			EquipmentHandlers.Register(table);
+			CompositionHandlers.Register(table);
 			PresentHandlers.Register(table);
 			FeatureHandlers.Register(table);
 			UserHandlers.Register(table);

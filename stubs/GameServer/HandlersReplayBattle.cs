@@ -1,5 +1,8 @@
 // Stand-in for the game's server (not the real server): a character's replay battle records. The server
 // holds no replay battles yet, so every character has none.
+using System;
+using System.Globalization;
+using System.Linq;
 using LitJson;
 
 namespace GameServer
@@ -39,14 +42,23 @@ namespace GameServer
 
 		/// <summary>
 		/// ListRankingHistory. Args: characterId (any character). Answer: week and period (the ranking
-		/// chart points as ChartPointInfo): both [].
+		/// chart points as ChartPointInfo, newest first). The server keeps no past rankings, so each holds
+		/// one point: this week's (dated its Monday, "M/d"), the character's place by rank points among all
+		/// characters (1 + those with more points), out of range while it has no rank points.
 		/// </summary>
 		public static JsonData ListRankingHistory(ServerRequest request)
 		{
-			CharacterHandlers.ExistingCharacter(request, request.GetInt("characterId"));
+			CharacterRecord character = CharacterHandlers.ExistingCharacter(request, request.GetInt("characterId"));
+			DateTime today = request.State.Now.Date;
+			JsonData point = Json.NewObject();
+			point["date"] = today.AddDays(-(((int)today.DayOfWeek + 6) % 7)).ToString("M/d", CultureInfo.InvariantCulture);
+			point["value"] = 1 + request.State.Characters.Count(c => c.RankPoints > character.RankPoints);
+			point["outOfRange"] = character.RankPoints == 0;
 			JsonData answer = Json.NewObject();
 			answer["week"] = Json.NewArray();
+			answer["week"].Add(point);
 			answer["period"] = Json.NewArray();
+			answer["period"].Add(point);
 			return answer;
 		}
 	}

@@ -41,6 +41,7 @@ namespace GameServer
 		public static MasterData Load(string dataFolder)
 		{
 			MasterData data = new MasterData();
+			data.DataFolder = dataFolder;
 			if (dataFolder != null)
 			{
 				data.LoadGameTables(dataFolder);
@@ -170,6 +171,9 @@ namespace GameServer
 			this.items.Add(item);
 			this.itemsByCode.Add(item.Code, item);
 		}
+
+		/// <summary>The game's data folder the tables were read from (null for none); handlers read further tables there.</summary>
+		public string DataFolder { get; private set; }
 
 		/// <summary>All items, lowest code first.</summary>
 		public IList<ItemData> Items

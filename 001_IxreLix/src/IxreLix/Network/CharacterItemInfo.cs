@@ -48,11 +48,10 @@ namespace IxreLix.Network {
             return GetSkillInfo().GetIconName();
         }
         /// <summary>
-        /// The icon background of this item. The record carries no enchant values, so this is the
-        /// plain background of the item's rarity.
+        /// The icon background of this item: its rarity's, marked when the copy is enchanted.
         /// </summary>
         public string GetIconBackgroundSpriteName() {
-            return GetIconBackgroundSpriteName(GetItemData(), false);
+            return GetIconBackgroundSpriteName(GetItemData(), GetEnchantParamType() != MAIN_PARAMETER.NONE);
         }
         /// <summary>
         /// The value of this copy's main stat (0 when the item has none).

@@ -1,0 +1,192 @@
+// Stand-in for the game's server (not the real server): a character's items, enchanting one with a
+// material and combining materials into one, by the game's ParameterEnchant* and Merge* tables.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using LitJson;
+
+namespace GameServer
+{
+	public static class CompositionHandlers
+	{
+		/// <summary>Items below this rarity take no part in an enchant (the game's Composition2HUD.EnchantMinRarity).</summary>
+		public const int EnchantMinRarity = 3;
+
+		private static readonly Random random = new Random();
+
+		public static void Register(EndpointTable table)
+		{
+			table.AddWithSession("/inventory/list", ListCharacterItems);
+			table.AddWithSession("/equipment/enchant", EnchantEquipment);
+			table.AddWithSession("/equipment/combine", CombineEquipment);
+		}
+
+		/// <summary>
+		/// ListCharacterItems. Args: characterId (the session user's). Answer: items (every copy the
+		/// character owns, oldest first, as CharacterItemInfo).
+		/// </summary>
+		public static JsonData ListCharacterItems(ServerRequest request)
+		{
+			CharacterRecord character = CharacterHandlers.OwnCharacter(request, request.GetInt("characterId"));
+			JsonData answer = Json.NewObject();
+			answer["items"] = Models.ListOf(character.Items, Models.CharacterItemInfo);
+			return answer;
+		}
+
+		/// <summary>
+		/// EnchantEquipment. Args: characterId (the session user's), baseCharacterItemId, mergeCharacterItemId.
+		/// The base (rarity EnchantMinRarity or more, with a skill, worn on head to feet) gets one parameter
+		/// it has neither as main nor as sub parameter, picked by ParameterEnchantRandomSeedTable's weights,
+		/// valued from min_value to max_value of the ParameterEnchantTable row of the material's rarity; an
+		/// earlier enchant is replaced. The material (rarity EnchantMinRarity or more, no skill, a main
+		/// parameter) is used up, taken off where it is worn, and the row's gold is paid. Answer:
+		/// characterItemInfo (the base), characterEquipmentInfo. A copy not owned: RETENTION 403; another
+		/// base or material: RETENTION 400; too little gold: RETENTION 409; nothing changes then.
+		/// </summary>
+		public static JsonData EnchantEquipment(ServerRequest request)
+		{
+			CharacterRecord character = CharacterHandlers.OwnCharacter(request, request.GetInt("characterId"));
+			CharacterItemRecord baseItem = OwnedItem(character, request.GetInt("baseCharacterItemId"));
+			CharacterItemRecord material = OwnedItem(character, request.GetInt("mergeCharacterItemId"));
+			ItemData baseData = request.MasterData.FindItem(baseItem.Code);
+			ItemData materialData = request.MasterData.FindItem(material.Code);
+			if (baseData.Rarity < EnchantMinRarity || baseData.SkillCode <= 0 || baseData.AttachPoint < StarterKit.Head || baseData.AttachPoint > StarterKit.Feet)
+			{
+				throw ServerRequest.BadArgument("The item " + baseItem.Id + " cannot be enchanted.");
+			}
+			if (materialData.Rarity < EnchantMinRarity || materialData.SkillCode > 0 || materialData.MainParamType == ItemData.NoParam)
+			{
+				throw ServerRequest.BadArgument("The item " + material.Id + " is no enchant material.");
+			}
+			CsvRow enchant = RowOf(request, "ParameterEnchantTable.csv", "material_rarity", materialData.Rarity);
+			int gold = enchant.GetInt("gold");
+			Pay(character, gold);
+			List<CsvRow> seeds = Table(request, "ParameterEnchantRandomSeedTable.csv").FindAll(delegate(CsvRow seed)
+			{
+				int type = seed.GetInt("param_type");
+				return seed.GetInt("weight") > 0 && type != baseData.MainParamType && type != baseData.SubParamType;
+			});
+			int total = 0;
+			seeds.ForEach(delegate(CsvRow seed) { total += seed.GetInt("weight"); });
+			int pick = random.Next(total);
+			CsvRow picked = seeds.Find(delegate(CsvRow seed) { pick -= seed.GetInt("weight"); return pick < 0; });
+			for (int type = ItemData.SkillPowerParam; type <= ItemData.StabilityParam; type++)
+			{
+				if (type != baseData.MainParamType && type != baseData.SubParamType)
+				{
+					baseItem.AddToParam(type, -baseItem.Param(type));
+				}
+			}
+			baseItem.AddToParam(picked.GetInt("param_type"), random.Next(enchant.GetInt("min_value"), enchant.GetInt("max_value") + 1));
+			UseUp(character, material);
+			character.Gold -= gold;
+			return Answer(character, baseItem);
+		}
+
+		/// <summary>
+		/// CombineEquipment. Args: characterId (the session user's), baseCharacterItemId,
+		/// mergeCharacterItemIdList (one or more other equipment copies). The base gains a level for each
+		/// level of the materials, up to the max_level of MergeLevelupTable for its rarity; each level
+		/// gained adds MergeParameterUpgradeTable's main_up and sub_up to its main and sub parameters and
+		/// costs MergeConstantTable's gold_per_level. The materials are used up. Answer: characterItemInfo
+		/// (the base), characterEquipmentInfo. A copy not owned: RETENTION 403; no material, a copy twice,
+		/// the base among them or no equipment: RETENTION 400; a base at its max level or too little
+		/// gold: RETENTION 409; nothing changes then.
+		/// </summary>
+		public static JsonData CombineEquipment(ServerRequest request)
+		{
+			CharacterRecord character = CharacterHandlers.OwnCharacter(request, request.GetInt("characterId"));
+			CharacterItemRecord baseItem = OwnedItem(character, request.GetInt("baseCharacterItemId"));
+			ItemData baseData = request.MasterData.FindItem(baseItem.Code);
+			List<CharacterItemRecord> materials = new List<CharacterItemRecord>();
+			int levels = 0;
+			foreach (int? id in request.GetNullableIntList("mergeCharacterItemIdList"))
+			{
+				CharacterItemRecord material = OwnedItem(character, id ?? 0);
+				if (material == baseItem || materials.Contains(material) || request.MasterData.FindItem(material.Code).ItemType != ItemData.Equipment)
+				{
+					throw ServerRequest.BadArgument("The item " + material.Id + " cannot be combined into " + baseItem.Id + ".");
+				}
+				materials.Add(material);
+				levels += material.Level;
+			}
+			if (materials.Count == 0 || baseData.MainParamType == ItemData.NoParam)
+			{
+				throw ServerRequest.BadArgument("Nothing to combine.");
+			}
+			int maxLevel = RowOf(request, "MergeLevelupTable.csv", "rarity", baseData.Rarity).GetInt("max_level");
+			if (baseItem.Level >= maxLevel)
+			{
+				throw RpcErrorException.Retention(ErrorCodes.Conflict, "The item is at its highest level.");
+			}
+			levels = Math.Min(levels, maxLevel - baseItem.Level);
+			int gold = levels * Table(request, "MergeConstantTable.csv")[0].GetInt("gold_per_level");
+			Pay(character, gold);
+			CsvRow upgrade = RowOf(request, "MergeParameterUpgradeTable.csv", "rarity", baseData.Rarity);
+			baseItem.Level += levels;
+			baseItem.AddToParam(baseData.MainParamType, levels * upgrade.GetInt("main_up"));
+			baseItem.AddToParam(baseData.SubParamType, levels * upgrade.GetInt("sub_up"));
+			materials.ForEach(delegate(CharacterItemRecord material) { UseUp(character, material); });
+			character.Gold -= gold;
+			return Answer(character, baseItem);
+		}
+
+		private static CharacterItemRecord OwnedItem(CharacterRecord character, int id)
+		{
+			CharacterItemRecord item = character.FindItem(id);
+			if (item == null)
+			{
+				throw RpcErrorException.Retention(ErrorCodes.NotOwner, "The item " + id + " is not yours.");
+			}
+			return item;
+		}
+
+		private static void Pay(CharacterRecord character, int gold)
+		{
+			if (character.Gold < gold)
+			{
+				throw RpcErrorException.Retention(ErrorCodes.Conflict, "Not enough gold: " + gold + " needed, " + character.Gold + " held.");
+			}
+		}
+
+		/// <summary>The copy leaves the character's items and whatever slot wears it.</summary>
+		private static void UseUp(CharacterRecord character, CharacterItemRecord item)
+		{
+			character.Items.Remove(item);
+			foreach (EquipmentSlotRecord slot in character.Equipment)
+			{
+				slot.SubItemIds.Remove(item.Id);
+				if (slot.MainItemId == item.Id)
+				{
+					slot.MainItemId = null;
+				}
+			}
+			character.Equipment.RemoveAll(delegate(EquipmentSlotRecord slot) { return !slot.MainItemId.HasValue && slot.SubItemIds.Count == 0; });
+		}
+
+		private static JsonData Answer(CharacterRecord character, CharacterItemRecord item)
+		{
+			JsonData answer = Json.NewObject();
+			answer["characterItemInfo"] = Models.CharacterItemInfo(item);
+			answer["characterEquipmentInfo"] = Models.CharacterEquipmentInfo(character);
+			return answer;
+		}
+
+		/// <summary>A table of the game's data folder.</summary>
+		private static List<CsvRow> Table(ServerRequest request, string file)
+		{
+			return CsvTable.Read(Path.Combine(request.MasterData.DataFolder, file));
+		}
+
+		/// <summary>The row whose column holds the value; none: RETENTION 400.</summary>
+		private static CsvRow RowOf(ServerRequest request, string file, string column, int value)
+		{
+			CsvRow row = Table(request, file).Find(delegate(CsvRow r) { return r.GetInt(column) == value; });
+			if (row == null)
+			{
+				throw ServerRequest.BadArgument(file + " has no row for " + column + " " + value + ".");
+			}
+			return row;
+		}
+	}
+}

@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Eagle;
+using GameServer;
+using Host;
+using IxreLix.Network;
+using Solleren.IteratorTasks;
+using UnityEngine;
+using Xunit;
+using CharacterItemRecord = GameServer.CharacterItemRecord;
+
+namespace IxreLix.Tests
+{
+    public class EquipmentTests
+    {
+        /// <summary>Changes the server stand-in's record of the playing character, as its own state would.</summary>
+        internal static void OnServer(GameRun run, Action<ServerState, CharacterRecord> change)
+        {
+            GameServer.GameServer server = (GameServer.GameServer)typeof(GameHost).GetField("server", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(run.Host);
+            lock (server.SyncRoot)
+            {
+                change(server.State, server.State.FindCharacter(WebAPIManager.GetInstance().CharacterInfo.Id));
+            }
+        }
+
+        internal static CharacterItemRecord Give(ServerState state, CharacterRecord character, int itemCode)
+        {
+            return state.AddItemCopy(character, GameServer.MasterData.Load(GameHost.MasterDataFolder).FindItem(itemCode));
+        }
+
+        internal static T Call<T>(Task<T> task)
+        {
+            WebAPIManager.GetInstance().WebAPI.StartTask(task);
+            GameRun.Frames(() => task.IsDone);
+            Assert.True(task.IsCompleted, "the call failed: " + task.Error);
+            return task.Result;
+        }
+
+        static string Text(string path)
+        {
+            return GameObject.Find(path).GetComponent<UILabel>().text;
+        }
+
+        const string Screen = "UI Root (2D)/Camera/Composition/";
+        const string FirstCard = Screen + "Select Item Root/Item Card Table/grid/Item Card Page(Clone)/Card 1";
+
+        [Fact]
+        public void TheTotalsFollowTheWornItemsAndChangeWithThem()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                WebAPIManager manager = WebAPIManager.GetInstance();
+                EquipmentAttributeCalculator worn = manager.CharacterEquipmentInfo.calculator;
+                // The starter items each carry half their 20 on their main parameter; no skill power gives 50 MP.
+                Assert.Equal(new[] { 0, 20, 10, 10, 20, 60, 50 }, new[] { worn.SkillPower, worn.Power, worn.Control, worn.Spin, worn.Stability, worn.TotalParam, worn.Mp });
+                Assert.Contains("golfPowerLabel  \"60\"", run.Do("show \"Main Menu HUD(Clone)\""));
+
+                // An equip screen puts on the Eagle Bracelet (skill power 35, spin 17); the next scene change saves it.
+                CharacterItemRecord bracelet = null;
+                OnServer(run, (state, character) => bracelet = Give(state, character, 107030000));
+                CharacterEquipmentInfo changed = manager.CharacterEquipmentInfo.DeepCopy();
+                changed.Accessory.MainCharacterItem = new CharacterItemInfo(bracelet.Id, bracelet.Code, bracelet.Level, bracelet.SkillLevel, bracelet.Skill, bracelet.Power, bracelet.Control, bracelet.Stability, bracelet.Spin);
+                SharedObjectManager.Register(changed);
+                SceneSelector.LoadMainMenu();
+                run.Until(() => GameObject.Find("LoadingParamObject") != null);
+                run.Until(() => GameObject.Find("LoadingParamObject") == null && Application.loadedLevelName == "MainMenu", 900);
+                Assert.Contains("golfPowerLabel  \"112\"", run.Do("show \"Main Menu HUD(Clone)\""));
+                Assert.Equal(55, manager.CharacterEquipmentInfo.calculator.Mp);
+
+                run.Do("wait 1");
+                run.Do("click \"Main Menu Avatar List(Clone)/avatarRoot/Main Menu Avatar(Clone)\"");
+                run.Do("click \"Main Menu HUD(Clone)/Camera/Mini Profile Window/Profile Button\"");
+                run.Until(() => GameObject.Find("Profile HUD(Clone)") != null);
+                run.Do("wait 2");
+                string top = run.Do("show \"UI Root (2D)/Camera/Profile HUD(Clone)/Top Panel\"");
+                Assert.Contains("parameterTotalLabel  \"112\"", top);
+                Assert.Contains("parameterSkillLabel  \"35\"", top);
+                Assert.Contains("parameterSpinLabel  \"27\"", top);
+                Assert.Contains("parameterPowerLabel  \"20\"", top);
+                run.Do("click \"UI Root (2D)/Camera/Profile HUD(Clone)/Top Panel/Equipment Button\"");
+                run.Do("wait 2");
+                string detail = run.Do("show \"UI Root (2D)/Camera/Profile HUD(Clone)/equipmentPanel\"");
+                Assert.Contains("Acce1 Equip Label  \"Eagle Bracelet\"", detail);
+                Assert.Contains("Total Para Label  \"112\"", detail);
+            }
+        }
+
+        [Fact]
+        public void AnEnchantPicksBaseAndMaterialShowsThePreviewAndTheServersResultAndNeedsTheGold()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                // The Birdie Shirt (power and stability, a skill) as base, the Eagle Bracelet (no skill, rarity 4) as material.
+                CharacterItemRecord shirt = null, bracelet = null;
+                OnServer(run, (state, character) =>
+                {
+                    shirt = Give(state, character, 102020000);
+                    bracelet = Give(state, character, 107030000);
+                    character.Gold = 1500;
+                });
+                run.Do("click \"Main Menu HUD(Clone)/Camera/Property Menu/Composition Button\"");
+                run.Until(() => Application.loadedLevelName == "Composition" && !SceneSelector.NowLoading(), 900);
+                Assert.Equal("Birdie Shirt", GameObject.Find(FirstCard).GetComponent<SelectableItemCard>().Item.GetItemData().name);
+
+                run.Do("click \"" + FirstCard + "\"");
+                Assert.Equal("Birdie Shirt", Text(Screen + "Confirmation/basePanel/itemNameLabel"));
+                Assert.Equal("Eagle Bracelet", GameObject.Find(FirstCard).GetComponent<SelectableItemCard>().Item.GetItemData().name);
+                run.Do("click \"" + FirstCard + "\"");
+                Assert.Equal("Eagle Bracelet", Text(Screen + "Confirmation/materialPanel/itemNameLabel"));
+                // The shirt has power and stability already: the enchant may give skill power, control or spin.
+                string[] ranges = { "paramLabelSkillPower", "paramLabelPower", "paramLabelControl", "paramLabelSpin", "paramLabelStability", "goldLabel" };
+                Assert.Equal(new[] { "+10~25", "", "+10~25", "+10~25", "", "2000" }, ranges.Select(r => Text(Screen + "Parameter Panel/" + r)));
+
+                run.Do("click \"" + Screen + "Confirmation/Combined Button\"");
+                run.Until(() => GameObject.Find(Screen + "Confirmation/Combined Button") != null);
+                Assert.IsType<RpcException>(WebAPIManager.GetInstance().WebAPI.LastError);
+                OnServer(run, (state, character) =>
+                {
+                    Assert.Contains(bracelet, character.Items);
+                    Assert.Equal(0, shirt.Skill + shirt.Control + shirt.Spin);
+                    character.Gold = 2500;
+                });
+
+                run.Do("click \"" + Screen + "Confirmation/Combined Button\"");
+                run.Until(() => GameObject.Find(Screen + "Enchant Animation") != null);
+                int enchanted = 0;
+                OnServer(run, (state, character) =>
+                {
+                    Assert.DoesNotContain(bracelet, character.Items);
+                    Assert.Equal(500, character.Gold);
+                    enchanted = shirt.Skill + shirt.Control + shirt.Spin;
+                });
+                Assert.InRange(enchanted, 10, 25);
+                run.Do("wait 6");
+                Assert.Equal(enchanted.ToString(), Text(Screen + "Enchant Animation/enchantValue"));
+                Assert.Equal(enchanted.ToString(), Text(Screen + "Enchant Animation/paramNumberAnimation"));
+                run.Do("wait 8");
+                Assert.Null(GameObject.Find(Screen + "Enchant Animation"));
+                CharacterItemInfo listed = GameObject.Find(FirstCard).GetComponent<SelectableItemCard>().Item;
+                Assert.Equal(shirt.Id, listed.Id);
+                Assert.Equal(enchanted, listed.GetEnchantParam());
+                Assert.Equal("Icon Bg Rare3 Enchant", listed.GetIconBackgroundSpriteName());
+            }
+        }
+
+        [Fact]
+        public void CombiningLevelsTheBaseUpToItsRaritysCapForGoldAndUsesTheMaterialsUp()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                WebAPIManager manager = WebAPIManager.GetInstance();
+                int worn = manager.CharacterEquipmentInfo.Head.MainCharacterItem.Id;
+                // The Birdie Cap (rarity 3, up to level 20): stability 25 and control 12 at level 1.
+                CharacterItemRecord cap = null, first = null, second = null;
+                OnServer(run, (state, character) =>
+                {
+                    cap = Give(state, character, 101020000);
+                    first = Give(state, character, 102002000);
+                    first.Level = 12;
+                    second = Give(state, character, 103002000);
+                    second.Level = 9;
+                    character.Gold = 2000;
+                });
+                CombineEquipmentResponse combined = Call(manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { first.Id, worn }));
+                Assert.Equal(new[] { 14, 25 + 13 * 2, 12 + 13 }, new[] { combined.CharacterItemInfo.Level, combined.CharacterItemInfo.Stability, combined.CharacterItemInfo.Control });
+                Assert.Null(combined.CharacterEquipmentInfo.Head.MainCharacterItem);
+
+                combined = Call(manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { second.Id }));
+                Assert.Equal(20, combined.CharacterItemInfo.Level);
+                OnServer(run, (state, character) =>
+                {
+                    Assert.Equal(2000 - 1300 - 600, character.Gold);
+                    Assert.Equal(new[] { cap.Id }, character.Items.Select(i => i.Id).Intersect(new[] { cap.Id, first.Id, second.Id, worn }));
+                    second = Give(state, character, 103002000);
+                });
+
+                Task<CombineEquipmentResponse> atCap = manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { second.Id });
+                manager.WebAPI.StartTask(atCap);
+                run.Until(() => atCap.IsDone);
+                Assert.Equal(409, ((RpcException)atCap.Error).Code);
+            }
+        }
+    }
+}
