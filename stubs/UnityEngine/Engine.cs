@@ -190,9 +190,12 @@ namespace UnityEngine
             obj.isDestroyed = true;
         }
 
+        /// <summary>The object's behaviours hear OnDisable and OnDestroy while their siblings still stand, as in Unity.</summary>
         static void DestroyTree(GameObject go, bool active)
         {
-            foreach (Component c in go.components.ToArray()) DestroyComponent(c, active);
+            Component[] components = go.components.ToArray();
+            foreach (Component c in components) DestroyComponent(c, active, false);
+            foreach (Component c in components) c.isDestroyed = true;
             foreach (Transform child in go.transform.children.ToArray())
             {
                 DestroyTree(child.gameObject, active && child.gameObject.activeSelfFlag);
@@ -201,7 +204,7 @@ namespace UnityEngine
             objects.Remove(go);
         }
 
-        static void DestroyComponent(Component c, bool active)
+        static void DestroyComponent(Component c, bool active, bool mark = true)
         {
             if (c.isDestroyed) return;
             MonoBehaviour mb = c as MonoBehaviour;
@@ -213,7 +216,7 @@ namespace UnityEngine
                 Invokes.Cancel(mb, null);
                 behaviours.Remove(mb);
             }
-            c.isDestroyed = true;
+            c.isDestroyed = mark;
         }
 
         // ---------------------------------------------------------------- the player loop
