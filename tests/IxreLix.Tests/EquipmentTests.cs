@@ -57,16 +57,21 @@ namespace IxreLix.Tests
                 Assert.Equal(new[] { 0, 20, 10, 10, 20, 60, 50 }, new[] { worn.SkillPower, worn.Power, worn.Control, worn.Spin, worn.Stability, worn.TotalParam, worn.Mp });
                 Assert.Contains("golfPowerLabel  \"60\"", run.Do("show \"Main Menu HUD(Clone)\""));
 
-                // An equip screen puts on the Eagle Bracelet (skill power 35, spin 17); the next scene change saves it.
+                // An equip screen puts on the Eagle Bracelet (skill power 35, spin 17, enchanted with control 8); the next
+                // scene change saves it.
                 CharacterItemRecord bracelet = null;
-                OnServer(run, (state, character) => bracelet = Give(state, character, 107030000));
+                OnServer(run, (state, character) =>
+                {
+                    bracelet = Give(state, character, 107030000);
+                    bracelet.Control = 8;
+                });
                 CharacterEquipmentInfo changed = manager.CharacterEquipmentInfo.DeepCopy();
                 changed.Accessory.MainCharacterItem = new CharacterItemInfo(bracelet.Id, bracelet.Code, bracelet.Level, bracelet.SkillLevel, bracelet.Skill, bracelet.Power, bracelet.Control, bracelet.Stability, bracelet.Spin);
                 SharedObjectManager.Register(changed);
                 SceneSelector.LoadMainMenu();
                 run.Until(() => GameObject.Find("LoadingParamObject") != null);
                 run.Until(() => GameObject.Find("LoadingParamObject") == null && Application.loadedLevelName == "MainMenu", 900);
-                Assert.Contains("golfPowerLabel  \"112\"", run.Do("show \"Main Menu HUD(Clone)\""));
+                Assert.Contains("golfPowerLabel  \"120\"", run.Do("show \"Main Menu HUD(Clone)\""));
                 Assert.Equal(55, manager.CharacterEquipmentInfo.calculator.Mp);
 
                 run.Do("wait 1");
@@ -75,15 +80,15 @@ namespace IxreLix.Tests
                 run.Until(() => GameObject.Find("Profile HUD(Clone)") != null);
                 run.Do("wait 2");
                 string top = run.Do("show \"UI Root (2D)/Camera/Profile HUD(Clone)/Top Panel\"");
-                Assert.Contains("parameterTotalLabel  \"112\"", top);
+                Assert.Contains("parameterTotalLabel  \"120\"", top);
                 Assert.Contains("parameterSkillLabel  \"35\"", top);
                 Assert.Contains("parameterSpinLabel  \"27\"", top);
-                Assert.Contains("parameterPowerLabel  \"20\"", top);
+                Assert.Contains("parameterControlLabel  \"18\"", top);
                 run.Do("click \"UI Root (2D)/Camera/Profile HUD(Clone)/Top Panel/Equipment Button\"");
                 run.Do("wait 2");
                 string detail = run.Do("show \"UI Root (2D)/Camera/Profile HUD(Clone)/equipmentPanel\"");
                 Assert.Contains("Acce1 Equip Label  \"Eagle Bracelet\"", detail);
-                Assert.Contains("Total Para Label  \"112\"", detail);
+                Assert.Contains("Total Para Label  \"120\"", detail);
             }
         }
 
