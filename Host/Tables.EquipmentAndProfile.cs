@@ -48,7 +48,6 @@ namespace Host
         {
             Engine.Scenes["Composition"] = () =>
             {
-                // The screen's controller comes last, so that the panels have started when its first call answers.
                 GameObject hud = Child(SceneUI().transform, "Composition").gameObject;
                 Button(hud.transform, "Back Button", hud, "OnPressReturnButton");
 
@@ -76,6 +75,7 @@ namespace Host
                 effect.GetComponent<Animation>().clip = clip;
                 Button(effect, "Skip Button", effect.gameObject, "Skip");
 
+                // The screen's controller comes last, so that the panels have started when its first call answers.
                 Composition2HUD controller = hud.AddComponent<Composition2HUD>();
                 Set(controller, "selectItemRoot", select.GetComponent<EnchantSelectItemRoot>());
                 Set(controller, "parameterPanel", parameter.GetComponent<EnchantParameterPanel>());
