@@ -23,6 +23,8 @@ namespace GameServer
 			this.Equipment = new List<EquipmentSlotRecord>();
 			this.UnlockedHoles = new List<CharacterHoleRecord>();
 			this.Presents = new List<PresentRecord>();
+			this.EventPoints = new List<EventPointRecord>();
+			this.Achievements = new List<string>();
 		}
 
 		public int Id { get; set; }
@@ -62,6 +64,12 @@ namespace GameServer
 
 		/// <summary>The present box, oldest first.</summary>
 		public List<PresentRecord> Presents { get; set; }
+
+		/// <summary>The character's points in the events (see EventHandlers).</summary>
+		public List<EventPointRecord> EventPoints { get; set; }
+
+		/// <summary>The keys of the achievements the server inserted for the character.</summary>
+		public List<string> Achievements { get; set; }
 
 		/// <summary>The tutorial step the game saved last (0 before any).</summary>
 		public int TutorialStep { get; set; }

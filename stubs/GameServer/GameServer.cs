@@ -1,6 +1,7 @@
 // Stand-in for the game's server (not the real server): an HTTP server on 127.0.0.1 that answers the
 // game's API calls from a small in-memory state. This file holds the listener and the dispatch.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -216,6 +217,8 @@ namespace GameServer
 			lock (this.sync)
 			{
 				answer = Dispatch(endpoint, path, body, token);
+				// The game keeps its clock (event periods ...) from this header: it tells the server's clock.
+				context.Response.Headers.Set("Date", this.state.Now.ToUniversalTime().ToString("r", CultureInfo.InvariantCulture));
 				if (this.stateFile != null)
 				{
 					this.state.Save(this.stateFile);

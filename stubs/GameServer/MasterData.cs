@@ -21,6 +21,8 @@ namespace GameServer
 		public const string HoleTableFile = "HoleTable.csv";
 		public const string HoleSetTableFile = "HoleSetTable.csv";
 		public const string CourseTableFile = "CourseTable.csv";
+		public const string EventTableFile = "EventTable.csv";
+		public const string EventRewardTableFile = "EventRewardTable.csv";
 		public const string FeatureFlagFile = "FeatureFlags.csv";
 		public const string LoginBonusRewardFile = "LoginBonusRewards.csv";
 
@@ -31,6 +33,7 @@ namespace GameServer
 		private readonly Dictionary<int, HoleData> holesByCode = new Dictionary<int, HoleData>();
 		private readonly List<HoleSetData> holeSets = new List<HoleSetData>();
 		private readonly List<int> courseCodes = new List<int>();
+		private readonly List<EventData> events = new List<EventData>();
 		private readonly List<FeatureFlagData> featureFlags = new List<FeatureFlagData>();
 		private readonly List<LoginBonusRewardData> loginBonusRewards = new List<LoginBonusRewardData>();
 
@@ -129,6 +132,29 @@ namespace GameServer
 				}
 			}
 			this.courseCodes.Sort();
+
+			string eventPath = Path.Combine(dataFolder, EventTableFile);
+			string eventRewardPath = Path.Combine(dataFolder, EventRewardTableFile);
+			if (File.Exists(eventPath) && File.Exists(eventRewardPath))
+			{
+				foreach (CsvRow row in CsvTable.Read(eventPath))
+				{
+					this.events.Add(new EventData(row.GetInt("code"), EventTime(row, "event_announce_at"), EventTime(row, "event_start_at"), EventTime(row, "event_expire_at")));
+				}
+				foreach (CsvRow row in CsvTable.Read(eventRewardPath))
+				{
+					EventData data = FindEvent(row.GetInt("master_event_code"));
+					if (data != null && !data.PointTypes.Contains(row.GetInt("point_type")))
+					{
+						data.PointTypes.Add(row.GetInt("point_type"));
+					}
+				}
+			}
+		}
+
+		private static DateTime EventTime(CsvRow row, string column)
+		{
+			return DateTime.Parse(row.GetString(column), CultureInfo.InvariantCulture);
 		}
 
 		private void LoadServerTables(string folder)
@@ -221,6 +247,18 @@ namespace GameServer
 		public IList<int> CourseCodes
 		{
 			get { return this.courseCodes.AsReadOnly(); }
+		}
+
+		/// <summary>The events, in EventTable's order.</summary>
+		public IList<EventData> Events
+		{
+			get { return this.events.AsReadOnly(); }
+		}
+
+		/// <summary>The event with that code, or null.</summary>
+		public EventData FindEvent(int code)
+		{
+			return this.events.Find(delegate(EventData e) { return e.Code == code; });
 		}
 
 		/// <summary>The server's feature flags, in the file's order (enabled or not).</summary>

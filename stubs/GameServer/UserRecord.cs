@@ -18,5 +18,7 @@ namespace GameServer
 		public int BoxGachaTickets { get; set; }
 		public string InviteCode { get; set; }
 		public string TranshipmentCode { get; set; }
+		/// <summary>The password saved for moving the account to another device with TranshipmentCode; null until one is saved.</summary>
+		public string TranshipmentPassword { get; set; }
 	}
 }
