@@ -99,7 +99,7 @@ public class TeamInformationPanel : MonoBehaviour
 		// Leader controls and manager card prefabs are used only when the shown team is the
 		// player's own and the membership type is 2; any other team, or a null type, gets the
 		// ordinary member prefabs.
-		bool flag = currentGuildId == wAPIManager.CharacterInfo.GuildId.Value && guildMembershipType.GetValueOrDefault() == 2 && guildMembershipType.HasValue;
+		bool flag = currentGuildId == wAPIManager.CharacterInfo.GuildId && guildMembershipType.GetValueOrDefault() == 2 && guildMembershipType.HasValue;
 		foreach (GameObject masterOnlyObject in masterOnlyObjects)
 		{
 			masterOnlyObject.SetActive(flag);
@@ -111,7 +111,7 @@ public class TeamInformationPanel : MonoBehaviour
 	private void DisableTeamMemberOnlyObjects()
 	{
 		WebAPIManager wAPIManager = WebAPIManager.GetInstance();
-		bool flag = currentGuildId == wAPIManager.CharacterInfo.GuildId.Value;
+		bool flag = currentGuildId == wAPIManager.CharacterInfo.GuildId;
 		foreach (GameObject teamMemberOnlyObject in teamMemberOnlyObjects)
 		{
 			teamMemberOnlyObject.SetActive(flag);

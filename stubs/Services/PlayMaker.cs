@@ -1,8 +1,11 @@
 // Stand-in for the PlayMaker visual scripting kit (not the real kit): a PlayMakerFSM keeps its variables by
 // name (GetFsmGameObject/GetFsmObject give the same variable for a name, made on first use) and records the
 // events sent to it. The state graphs themselves (made in the PlayMaker editor) are not here, so no state
-// runs and an event changes nothing, as an event that no transition takes does in PlayMaker.
+// runs and an event changes nothing, as an event that no transition takes does in PlayMaker; only the "Call
+// Static Method" actions that a prefab's graph holds (staticCalls, filled by the host's tables) run on
+// their event. A tap on the FSM's object comes as the event ClickEvent, as PlayMaker's NGUI proxy sends it.
 using System.Collections.Generic;
+using System.Linq;
 using HutongGames.PlayMaker;
 using UnityEngine;
 
@@ -18,9 +21,34 @@ public class PlayMakerFSM : MonoBehaviour
         get { return variables; }
     }
 
+    /// <summary>The event a tap on the FSM's object sends.</summary>
+    public const string ClickEvent = "NGUI / ON CLICK";
+
+    /// <summary>A "Call Static Method" action: on eventName, the method named "Namespace.Class.Method"
+    /// runs without arguments.</summary>
+    [System.Serializable]
+    public class StaticCall
+    {
+        public string eventName;
+        public string method;
+    }
+
+    public List<StaticCall> staticCalls = new List<StaticCall>();
+
     public void SendEvent(string eventName)
     {
         ReceivedEvents.Add(eventName);
+        foreach (StaticCall call in staticCalls.Where(c => c.eventName == eventName).ToList())
+        {
+            int dot = call.method.LastIndexOf('.');
+            System.Type type = System.AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(call.method.Substring(0, dot))).First(t => t != null);
+            type.GetMethod(call.method.Substring(dot + 1), System.Type.EmptyTypes).Invoke(null, null);
+        }
+    }
+
+    void OnClick()
+    {
+        SendEvent(ClickEvent);
     }
 }
 

@@ -368,12 +368,13 @@ namespace UnityEngine
     /// <summary>The device: this machine stands in for the phone.</summary>
     public static class SystemInfo
     {
-        /// <summary>Stable for this machine and user, as a phone's id is stable for the phone.</summary>
+        /// <summary>Stable for this machine, user and working folder (which holds the device's saved data), as a
+        /// phone's id is stable for the phone: another working folder is another phone.</summary>
         public static string deviceUniqueIdentifier
         {
             get
             {
-                byte[] hash = System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(System.Environment.MachineName + "/" + System.Environment.UserName));
+                byte[] hash = System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(System.Environment.MachineName + "/" + System.Environment.UserName + "/" + System.IO.Directory.GetCurrentDirectory()));
                 return System.Convert.ToHexString(hash).ToLowerInvariant();
             }
         }

@@ -1,0 +1,194 @@
+using System.Collections.Generic;
+using System.Linq;
+using IxreLix.UI;
+using Transhipment;
+using UnityEngine;
+
+namespace Host
+{
+    public static partial class Tables
+    {
+        /// <summary>The event screen and its member ranking, the drive-contest result, the guild chat, the Guild
+        /// scene's team panel and the account transfer windows.</summary>
+        static partial void FillEvents()
+        {
+            // The event screen: the HUD on the UI root (it looks for the camera below it), its buttons and the
+            // return to the main menu (EventHUDRoot).
+            Engine.Scenes["Event"] = () =>
+            {
+                Transform root = SceneUI().transform.parent;
+                EventHUD hud = root.gameObject.AddComponent<EventHUD>();
+                root.gameObject.AddComponent<EventHUDRoot>();
+                Set(hud, "noticeWebPanelPrefab", Resources.Load("UIs/Shareds/Notice Web Panel"));
+                Set(hud, "eventRewardItemViews", Enumerable.Range(1, 5).Select(i => Child(root, "Reward " + i, typeof(EventRewardItemView)).GetComponent<EventRewardItemView>()).ToList());
+                Set(hud, "battleStartButton", MessageButton(root, "Battle Start Button", root.gameObject, "LoadReplayCourseSelect"));
+                Set(hud, "teamRankingButton", MessageButton(root, "Team Ranking Button", root.gameObject, "OnTeamRankingButton"));
+                Transform rank = Child(root, "Rank");
+                Set(hud, "rankObject", rank.gameObject);
+                Set(hud, "eventRewardItemView", Child(rank, "Ranking Reward", typeof(EventRewardItemView)).GetComponent<EventRewardItemView>());
+                MessageButton(root, "Detail Button", root.gameObject, "OnDetailButton");
+                MessageButton(root, "Return Button", root.gameObject, "OnPressReturnButton");
+            };
+            Engine.Scenes["EventRanking"] = () =>
+            {
+                Transform root = SceneUI().transform.parent;
+                Set(root.gameObject.AddComponent<EventRankingHUD>(), "memberLabelPrefab", Resources.Load("UIs/EventHUD/Event Member Label"));
+                MessageButton(root, "Return Button", root.gameObject, "OnPressReturnButton");
+            };
+            Prefab("UIs/EventHUD/Event Member Label", () => Widget("Event Member Label", typeof(EventMemberLabel)));
+
+            // The drive-contest result, shown over the course after a drive-contest hole: its views start
+            // hidden; the touch panel's button is pointed at the HUD by the HUD itself.
+            Prefab("UIs/GolfCourseHUD/DriconEventResultHUD", () =>
+            {
+                GameObject hud = Widget("Dricon Event Result HUD", typeof(DriconEventResultHUD));
+                DriconEventResultHUD result = hud.GetComponent<DriconEventResultHUD>();
+                Transform touch = Child(hud.transform, "Touch Screen");
+                Child(touch, "Touch Area", typeof(UIButton), typeof(UIButtonMessage));
+                Set(result, "touchScreenMessagePanel", touch.gameObject);
+                Set(result, "driconScoreView", Child(hud.transform, "Score View", typeof(DriconEventStageResultScore)).gameObject);
+                Set(result, "rewardItemView", Child(hud.transform, "Reward View", typeof(DriconEventStageResultReward)).gameObject);
+                Set(result, "nextTargetView", Child(hud.transform, "Next Target View", typeof(DriconEventStageResultNextTarget)).gameObject);
+                Set(result, "retryMessageView", Child(hud.transform, "Retry Message View").gameObject);
+                Transform home = Child(hud.transform, "Home Button View");
+                StaticCallButton(home, "Home Button", "Eagle.SceneSelector.LoadMainMenu");
+                Set(result, "homeButtonView", home.gameObject);
+                foreach (Transform view in hud.transform) view.gameObject.SetActive(false);
+                return hud;
+            });
+
+            // The guild chat: the same window in the main menu, the Guild scene and the screens that load it.
+            Prefab(GuildChatUI.chatUIPath, () => Widget("Chat Container", typeof(GuildChatUI)));
+            Prefab("UIs/GuildChatUI/2DParts/Day Separator", () =>
+            {
+                GameObject separator = Widget("Day Separator", typeof(DaySeparator));
+                Child(separator.transform, "Day Label", typeof(UILabel));
+                return separator;
+            });
+            Prefab("UIs/GuildChatUI/2DParts/Player Message", () => ChatRow("Player Message", ChatMessage.AlignmentType.Right));
+            Prefab("UIs/GuildChatUI/2DParts/Others Message", () => ChatRow("Others Message", ChatMessage.AlignmentType.Left));
+            Prefab("UIs/GuildChatUI/2DParts/Alert Message", () => ChatRow("Alert Message", ChatMessage.AlignmentType.Left));
+            Prefab("UIs/GuildChatUI/2DParts/Stamp Card", () => Widget("Stamp Card", typeof(StampSubmitCard)));
+            Engine.SceneValues[typeof(GuildChatUI)] = c =>
+            {
+                Transform chat = c.transform;
+                Set(c, "positionTweens", new List<TweenPosition> { Child(chat, "Chat Window", typeof(TweenPosition)).GetComponent<TweenPosition>() });
+                Transform panel = Child(chat, "Messages Panel", typeof(UIPanel), typeof(UIScrollView));
+                Set(c, "messagesPanel", panel.GetComponent<UIScrollView>());
+                Set(c, "messagesTable", Child(panel, "Messages", typeof(UITable)).GetComponent<UITable>());
+                Set(c, "chatDaySeparatorPrefab", Resources.Load("UIs/GuildChatUI/2DParts/Day Separator"));
+                Set(c, "playerMessagePrefab", Resources.Load("UIs/GuildChatUI/2DParts/Player Message"));
+                Set(c, "othersMessagePrefab", Resources.Load("UIs/GuildChatUI/2DParts/Others Message"));
+                Set(c, "alertsMessagePrefab", Resources.Load("UIs/GuildChatUI/2DParts/Alert Message"));
+                UIInput input = Child(chat, "Message Input", typeof(UIInput)).GetComponent<UIInput>();
+                input.onSubmit.Add(new EventDelegate((MonoBehaviour)c, "OnChatMessageSubmit"));
+                Set(c, "messageInput", input);
+                Set(c, "submitButton", MessageButton(chat, "Submit Button", chat.gameObject, "OnChatMessageSubmit").GetComponent<UIButton>());
+                Set(c, "switchingModeButton", MessageButton(chat, "Stamp Mode Button", chat.gameObject, "OnSwitchingButton").GetComponent<UIButton>());
+                Set(c, "reloadButton", MessageButton(chat, "Reload Button", chat.gameObject, "OnReloadMessages").GetComponent<UIButton>());
+                StampSubmitPanel stamps = Child(chat, "Stamp Panel", typeof(StampSubmitPanel)).GetComponent<StampSubmitPanel>();
+                Set(stamps, "stampSubmitCardPrefab", Resources.Load<StampSubmitCard>("UIs/GuildChatUI/2DParts/Stamp Card"));
+                Set(stamps, "grid", Child(stamps.transform, "Grid", typeof(UIGrid)).GetComponent<UIGrid>());
+                stamps.gameObject.SetActive(false);
+                Set(c, "stampSubmitPanel", stamps);
+
+                // A tap on the toggle opens or closes the window; the frame's height tween then ends in
+                // OnToggleTweenFinished. The "new" badge and the mini window of the latest message start hidden.
+                GameObject toggle = MessageButton(chat, "Chat Toggle Button", null, "ToggleChatWindow");
+                toggle.AddComponent<BoxCollider>();
+                ChatToggleButton toggleButton = toggle.AddComponent<ChatToggleButton>();
+                Set(toggleButton, "toggleButton", toggle.GetComponent<UIButton>());
+                TweenHeight height = Child(chat, "Chat Frame", typeof(UISprite), typeof(TweenHeight)).GetComponent<TweenHeight>();
+                height.onFinished.Add(new EventDelegate(toggleButton, "OnToggleTweenFinished"));
+                Set(toggleButton, "tweenHeight", height);
+                GameObject badge = Child(toggle.transform, "New", typeof(UISprite)).gameObject;
+                badge.SetActive(false);
+                Set(toggleButton, "toggleButtonNew", badge);
+                MiniChatMessageWindow mini = Child(chat, "Mini Message Window", typeof(MiniChatMessageWindow), typeof(TweenPosition)).GetComponent<MiniChatMessageWindow>();
+                Set(mini, "tween", mini.GetComponent<TweenPosition>());
+                mini.gameObject.SetActive(false);
+                Set(toggleButton, "miniMessageWindow", mini);
+                Set(c, "chatToggleButton", toggleButton);
+            };
+
+            // The Guild scene: the team shown (the player's own, or the one registered under
+            // GuildInfo.displayGuildIdKey) with its member cards and, for another team, the join button; and
+            // the guild chat.
+            Engine.Scenes["Guild"] = () =>
+            {
+                Transform panel = Child(SceneUI().transform, "Team Information", typeof(TeamInformationPanel));
+                TeamInformationPanel info = panel.GetComponent<TeamInformationPanel>();
+                Transform list = Child(panel, "Member List", typeof(UIPanel), typeof(UIScrollView));
+                Transform members = Child(list, "Members", typeof(UITable), typeof(UIDragScrollView));
+                Set(info, "memberListTable", members.GetComponent<UITable>());
+                foreach (string card in new[] { "teamManagementOtherPrefab", "teamManagementSelfPrefab", "teamMemberOtherPrefab", "teamMemberSelfPrefab" })
+                {
+                    Set(info, card, Resources.Load("UIs/Guild/Team Member"));
+                }
+                GameObject join = MessageButton(panel, "Join Button", panel.gameObject, "OnJoinTeam");
+                Set(info, "joinButtonLabel", Child(join.transform, "Label", typeof(UILabel)).GetComponent<UILabel>());
+                Set(info, "otherTeamMemberOnlyObjects", new List<GameObject> { join });
+                new GameObject("GuildChat", typeof(GuildChatUI));
+            };
+            Prefab("UIs/Guild/Team Member", () => Widget("Team Member", typeof(TeamMember)));
+
+            // The account transfer: one window per step of TranshipmentUI's flow, opened from the main menu's
+            // sub menu (the Main Menu HUD's Transhipment Button).
+            Prefab("UIs/TranshipmentUI/TranshipmentUI", () =>
+            {
+                GameObject ui = Widget("TranshipmentUI", typeof(TranshipmentUI));
+                TranshipmentUI flow = ui.GetComponent<TranshipmentUI>();
+                Set(flow, "windowFromTitle", TransferWindow("Transhipment From Title", new string[0], new string[0]));
+                Set(flow, "windowFromSubMenu", TransferWindow("Transhipment Menu", new string[0], new string[0]));
+                Set(flow, "windowSaveTranshipmentPassword", TransferWindow("Save Password", new[] { "Name", "Level", "Code" }, new[] { "Password" }));
+                Set(flow, "windowConfirmSaveTranshipmentPassword", TransferWindow("Password Saved", new[] { "Code", "Password" }, new string[0]));
+                Set(flow, "windowRestoreAccount", TransferWindow("Restore Account", new string[0], new[] { "Code", "Password" }));
+                Set(flow, "windowConfirmRestoreAccount", TransferWindow("Confirm Restore", new[] { "Name", "Level" }, new string[0]));
+                return ui;
+            });
+        }
+
+        /// <summary>A button that sends method to target (to itself when target is null) when tapped.</summary>
+        static GameObject MessageButton(Transform parent, string name, GameObject target, string method)
+        {
+            Transform button = Child(parent, name, typeof(UIButton), typeof(UIButtonMessage));
+            UIButtonMessage message = button.GetComponent<UIButtonMessage>();
+            message.target = target ?? button.gameObject;
+            message.functionName = method;
+            return button.gameObject;
+        }
+
+        /// <summary>A menu button whose tap reaches a static method ("Namespace.Class.Method") as the game's
+        /// prefabs reach SceneSelector: a PlayMaker FSM on it with a "Call Static Method" action.</summary>
+        static GameObject StaticCallButton(Transform parent, string name, string method)
+        {
+            Transform button = Child(parent, name, typeof(UIButton), typeof(PlayMakerFSM));
+            button.GetComponent<PlayMakerFSM>().staticCalls.Add(new PlayMakerFSM.StaticCall { eventName = PlayMakerFSM.ClickEvent, method = method });
+            return button.gameObject;
+        }
+
+        static GameObject ChatRow(string name, ChatMessage.AlignmentType alignment)
+        {
+            GameObject row = Widget(name, typeof(ChatMessage));
+            Set(row.GetComponent<ChatMessage>(), "alignment", alignment);
+            return row;
+        }
+
+        /// <summary>A window of the account transfer flow: its labels and inputs (in the order the flow fills and
+        /// reads them), its failure message (hidden), and the submit, other and cancel buttons.</summary>
+        static GameObject TransferWindow(string name, string[] labels, string[] inputs)
+        {
+            GameObject window = Widget(name, typeof(ModalWindow));
+            ModalWindow modal = window.GetComponent<ModalWindow>();
+            Set(modal, "textLabels", labels.Select(l => Child(window.transform, l + " Label", typeof(UILabel)).GetComponent<UILabel>()).ToArray());
+            Set(modal, "inputs", inputs.Select(i => Child(window.transform, i + " Input", typeof(UIInput)).GetComponent<UIInput>()).ToArray());
+            GameObject failed = Child(window.transform, "Failed Label", typeof(UILabel)).gameObject;
+            failed.SetActive(false);
+            Set(modal, "failedLabels", new[] { failed });
+            MessageButton(window.transform, "Submit Button", window, "OnSubmit");
+            MessageButton(window.transform, "Other Button", window, "OnOtherClick");
+            MessageButton(window.transform, "Cancel Button", window, "OnCancel");
+            return window;
+        }
+    }
+}
