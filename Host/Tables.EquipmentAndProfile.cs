@@ -9,19 +9,6 @@ namespace Host
 {
     public static partial class Tables
     {
-        /// <summary>A menu button as the game's prefabs have it: a tap opens a screen through one of
-        /// SceneSelector's static Load methods (in the game a PlayMaker action of the button does that).</summary>
-        public class SceneButton : MonoBehaviour
-        {
-            public string loadMethod;
-
-            void OnClick()
-            {
-                MethodInfo load = typeof(Eagle.SceneSelector).GetMethod(loadMethod);
-                load.Invoke(null, load.GetParameters().Select(p => p.HasDefaultValue ? p.DefaultValue : null).ToArray());
-            }
-        }
-
         /// <summary>The composition (enchant) screen, the profile with its detail panels and the ranking chart,
         /// the stamp slots screen, and the main menu's buttons to them.</summary>
         static partial void FillEquipmentAndProfile()
@@ -31,11 +18,11 @@ namespace Host
             {
                 GameObject hud = (GameObject)mainMenuHud();
                 Transform camera = hud.transform.GetChild(0);
-                Node(camera, "Property Menu/Composition Button", typeof(UIButton), typeof(SceneButton)).GetComponent<SceneButton>().loadMethod = "LoadComposition";
-                Node(camera, "Property Menu/Stamp Button", typeof(UIButton), typeof(SceneButton)).GetComponent<SceneButton>().loadMethod = "LoadStampEquip";
+                StaticCallButton(Path(camera, "Property Menu"), "Composition Button", "Eagle.SceneSelector.LoadComposition");
+                StaticCallButton(Path(camera, "Property Menu"), "Stamp Button", "Eagle.SceneSelector.LoadStampEquip");
                 Transform window = Child(camera, "Mini Profile Window");
                 Set(hud.GetComponent<MainMenuHUD>(), "miniProfileWindow", window.gameObject);
-                Button(window, "Profile Button", hud, "OnClickMiniProfile");
+                MessageButton(window, "Profile Button", hud, "OnClickMiniProfile");
                 return hud;
             });
 
@@ -49,7 +36,7 @@ namespace Host
             Engine.Scenes["Composition"] = () =>
             {
                 GameObject hud = Child(SceneUI().transform, "Composition").gameObject;
-                Button(hud.transform, "Back Button", hud, "OnPressReturnButton");
+                MessageButton(hud.transform, "Back Button", hud, "OnPressReturnButton");
 
                 Transform select = Child(hud.transform, "Select Item Root", typeof(EnchantSelectItemRoot));
                 Set(select.GetComponent<EnchantSelectItemRoot>(), "itemFilterButton", ChoiceButton<ItemFilterButton, CharacterItemInfo.FilterType>(select, "Filter Button"));
@@ -61,7 +48,7 @@ namespace Host
                 Transform parameter = Child(hud.transform, "Parameter Panel", typeof(EnchantParameterPanel));
 
                 Transform confirmation = Child(hud.transform, "Confirmation", typeof(EnchantCombinedConfirmationRoot));
-                Set(confirmation.GetComponent<EnchantCombinedConfirmationRoot>(), "combinedButton", Button(confirmation, "Combined Button", hud, "OnClickCombined").gameObject);
+                Set(confirmation.GetComponent<EnchantCombinedConfirmationRoot>(), "combinedButton", MessageButton(confirmation, "Combined Button", hud, "OnClickCombined").gameObject);
 
                 // The effect's clip: the jingle, the random icon and digits, their stops, the skip point
                 // (CompositionEnchant.AnimationSkipFrameTime) and the end, over 13 s.
@@ -73,7 +60,7 @@ namespace Host
                     clip.AddEvent(new AnimationEvent { time = e.Item1, functionName = e.Item2 });
                 }
                 effect.GetComponent<Animation>().clip = clip;
-                Button(effect, "Skip Button", effect.gameObject, "Skip");
+                MessageButton(effect, "Skip Button", effect.gameObject, "Skip");
 
                 // The screen's controller comes last, so that the panels have started when its first call answers.
                 Composition2HUD controller = hud.AddComponent<Composition2HUD>();
@@ -99,7 +86,7 @@ namespace Host
             Set(button.GetComponent<T>(), "itemList", list.gameObject);
             foreach (TValue value in Enum.GetValues(typeof(TValue)))
             {
-                Transform choice = Button(list, value.ToString(), button.gameObject, "OnSelectItem");
+                Transform choice = MessageButton(list, value.ToString(), button.gameObject, "OnSelectItem");
                 choice.gameObject.AddComponent<UILabel>().text = value.ToString();
             }
             return button.GetComponent<T>();
@@ -111,19 +98,19 @@ namespace Host
             {
                 GameObject hud = Widget("Profile HUD", typeof(ProfileHUD));
                 ProfileHUD profile = hud.GetComponent<ProfileHUD>();
-                Set(profile, "closeButton", Button(hud.transform, "Close Button", hud, "OnPressReturnButton").gameObject);
-                Set(profile, "backButton", Button(hud.transform, "Back Button", hud, "OnPressReturnButton").gameObject);
+                Set(profile, "closeButton", MessageButton(hud.transform, "Close Button", hud, "OnPressReturnButton").gameObject);
+                Set(profile, "backButton", MessageButton(hud.transform, "Back Button", hud, "OnPressReturnButton").gameObject);
                 profile.transform.Find("Back Button").gameObject.SetActive(false);
 
                 Transform top = Child(hud.transform, "Top Panel", typeof(ProfileTopPanel));
                 Set(profile, "topPanel", top.GetComponent<ProfileTopPanel>());
                 Child(top, "Class");
                 Set(top.GetComponent<ProfileTopPanel>(), "avatarModel", Child(top, "Avatar", typeof(AvatarModel), typeof(AvatarAnimation)).GetComponent<AvatarModel>());
-                Set(profile, "teamButton", Button(top, "Team Button", hud, "OnClickTeamDetail").gameObject);
-                Set(profile, "eventButton", Button(top, "Event Button", hud, "OnClickEventDetail").GetComponent<UIButton>());
+                Set(profile, "teamButton", MessageButton(top, "Team Button", hud, "OnClickTeamDetail").gameObject);
+                Set(profile, "eventButton", MessageButton(top, "Event Button", hud, "OnClickEventDetail").GetComponent<UIButton>());
                 foreach (string detail in new[] { "Equipment", "Class", "Medal", "Trophy", "Stamp" })
                 {
-                    Button(top, detail + " Button", hud, "OnClick" + detail + "Detail");
+                    MessageButton(top, detail + " Button", hud, "OnClick" + detail + "Detail");
                 }
 
                 Transform equipment = DetailPanel(profile, "equipmentPanel", typeof(ProfileEquipmentPanel));
@@ -190,15 +177,15 @@ namespace Host
             {
                 GameObject hud = Widget("Ranking Transition HUD", typeof(RankingTransitionHUD));
                 Transform toggle = Child(hud.transform, "Ranking Switch", typeof(ToggleSwitch));
-                Set(toggle.GetComponent<ToggleSwitch>(), "normal", Button(toggle, "Week", toggle.gameObject, "OnNormalClick").gameObject);
-                Set(toggle.GetComponent<ToggleSwitch>(), "toggle", Button(toggle, "Period", toggle.gameObject, "OnToggleClick").gameObject);
+                Set(toggle.GetComponent<ToggleSwitch>(), "normal", MessageButton(toggle, "Week", toggle.gameObject, "OnNormalClick").gameObject);
+                Set(toggle.GetComponent<ToggleSwitch>(), "toggle", MessageButton(toggle, "Period", toggle.gameObject, "OnToggleClick").gameObject);
                 toggle.Find("Week").gameObject.AddComponent<UISprite>();
                 toggle.Find("Period").gameObject.AddComponent<UISprite>();
                 Set(hud.GetComponent<RankingTransitionHUD>(), "rankingSwitchRoot", toggle.GetComponent<ToggleSwitch>());
                 Transform chart = Child(hud.transform, "Line Chart", typeof(LineChart));
                 Set(hud.GetComponent<RankingTransitionHUD>(), "lineChart", chart.GetComponent<LineChart>());
                 Set(chart.GetComponent<LineChart>(), "horizontalLabelList", Enumerable.Range(1, 7).Select(i => Child(chart, "Date " + i, typeof(UILabel)).GetComponent<UILabel>()).ToList());
-                Set(hud.GetComponent<RankingTransitionHUD>(), "backButton", Button(hud.transform, "Back Button", hud, "OnClickCloseButton").gameObject);
+                Set(hud.GetComponent<RankingTransitionHUD>(), "backButton", MessageButton(hud.transform, "Back Button", hud, "OnClickCloseButton").gameObject);
                 return hud;
             });
             Prefab("UIs/RankingTransitionHUD/Chart Dot", () =>
@@ -255,7 +242,7 @@ namespace Host
                 Set(hud, "camera2D", root.GetComponentInChildren<UICamera>());
                 Set(hud, "headerPrefab", Resources.Load("UIs/HeaderUI/Header UI"));
                 Set(hud, "cardPrefab", Resources.Load<StampSubmitCard>("UIs/StampEquipHUD/Stamp Card"));
-                Button(root.transform, "Close Button", root, "OnClickCloseButton");
+                MessageButton(root.transform, "Close Button", root, "OnClickCloseButton");
                 return root;
             });
             Prefab("UIs/StampEquipHUD/Stamp Card", () =>
@@ -274,16 +261,6 @@ namespace Host
             Transform node = Path(parent, path);
             foreach (Type t in components) node.gameObject.AddComponent(t);
             return node;
-        }
-
-        /// <summary>A button whose tap sends the function to the target, as a prefab's UIButtonMessage does.</summary>
-        static Transform Button(Transform parent, string name, GameObject target, string function)
-        {
-            Transform button = Child(parent, name, typeof(UIButton), typeof(UIButtonMessage));
-            UIButtonMessage message = button.GetComponent<UIButtonMessage>();
-            message.target = target;
-            message.functionName = function;
-            return button;
         }
     }
 }

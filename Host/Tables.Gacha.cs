@@ -258,15 +258,6 @@ namespace Host
         }
 
         /// <summary>A button that sends function to target when clicked (a UIButtonMessage).</summary>
-        static Transform MessageButton(Transform parent, string name, GameObject target, string function)
-        {
-            Transform button = Child(parent, name, typeof(UIButton), typeof(UIButtonMessage));
-            UIButtonMessage message = button.GetComponent<UIButtonMessage>();
-            message.target = target;
-            message.functionName = function;
-            return button;
-        }
-
         static GameObject Inactive(Transform t)
         {
             t.gameObject.SetActive(false);

@@ -25,6 +25,8 @@ namespace GameServer
 			this.Presents = new List<PresentRecord>();
 			this.BoxGachaDrawn = new Dictionary<int, List<int>>();
 			this.GachaLog = new List<GachaLogRecord>();
+			this.EventPoints = new List<EventPointRecord>();
+			this.Achievements = new List<string>();
 		}
 
 		public int Id { get; set; }
@@ -72,6 +74,11 @@ namespace GameServer
 
 		/// <summary>The items the character drew, oldest first.</summary>
 		public List<GachaLogRecord> GachaLog { get; set; }
+		/// <summary>The character's points in the events (see EventHandlers).</summary>
+		public List<EventPointRecord> EventPoints { get; set; }
+
+		/// <summary>The keys of the achievements the server inserted for the character.</summary>
+		public List<string> Achievements { get; set; }
 
 		/// <summary>The tutorial step the game saved last (0 before any).</summary>
 		public int TutorialStep { get; set; }

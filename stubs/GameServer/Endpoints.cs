@@ -20,6 +20,7 @@ namespace GameServer
 			GuildHandlers.Register(table);
 			GuildMessageHandlers.Register(table);
 			GachaHandlers.Register(table);
+			EventHandlers.Register(table);
 		}
 	}
 }
