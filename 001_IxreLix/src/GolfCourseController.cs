@@ -237,6 +237,7 @@ public class GolfCourseController : MonoBehaviour
 	/// <summary>The game mode started the hole (the server knows of it): the hole's title, then the first turn.</summary>
 	private void OnStartHole()
 	{
+		SceneSelector.CloseNowLoading();
 		state = TurnState.Appearance;
 		if (GolfCourseBGM != null)
 		{

@@ -34,6 +34,7 @@ public class GolfCourseLoader : MonoBehaviour
         LoadOneShotEffect();
         LoadSkillEffect();
         LoadGolfCourseResultEffect();
+        LoadGolfCourseDebugHUD();
 
         // The skill effect and gimmick setup read the HUD, so the HUD must load before them. It
         // starts hidden until the mode shows it.

@@ -60,6 +60,12 @@ namespace GameServer
 		/// <summary>The holes the character may play, with its records on them.</summary>
 		public List<CharacterHoleRecord> UnlockedHoles { get; set; }
 
+		/// <summary>The key of the hole play started last (StartHole) and not finished yet, or null.</summary>
+		public string HoleSessionKey { get; set; }
+
+		/// <summary>The HoleTable code of the hole that HoleSessionKey plays.</summary>
+		public int HoleSessionHoleCode { get; set; }
+
 		/// <summary>The present box, oldest first.</summary>
 		public List<PresentRecord> Presents { get; set; }
 

@@ -4,19 +4,22 @@ using System.Collections.Generic;
 
 namespace GameServer
 {
-	/// <summary>One HoleTable row: the hole's code and the course it belongs to.</summary>
+	/// <summary>One HoleTable row: the hole's code, the course it belongs to and its par.</summary>
 	public class HoleData
 	{
-		public HoleData(int code, int courseCode)
+		public HoleData(int code, int courseCode, int par)
 		{
 			this.Code = code;
 			this.CourseCode = courseCode;
+			this.Par = par;
 		}
 
 		public int Code { get; private set; }
 
 		/// <summary>master_course_code (a CourseTable code).</summary>
 		public int CourseCode { get; private set; }
+
+		public int Par { get; private set; }
 	}
 
 	/// <summary>One HoleSetTable row: a set of holes played in a row.</summary>

@@ -11,8 +11,8 @@ namespace GameServer
 	/// <summary>
 	/// The tables the server uses. From the game's data folder: ItemTable.csv (code, name, itemType,
 	/// iconPath, rarity, attachPoint, skillCode, seriesId, mainParamType, subParamType, maxParam),
-	/// HoleTable.csv (code, master_course_code), HoleSetTable.csv (code, master_hole_code),
-	/// CourseTable.csv (code). The server's own, from stubs/GameServer (see ServerTablesFolder):
+	/// HoleTable.csv (code, master_course_code, par), HoleSetTable.csv (code, master_hole_code),
+	/// CourseTable.csv (code), LevelTable.csv (code, experience). The server's own, from stubs/GameServer (see ServerTablesFolder):
 	/// FeatureFlags.csv (key, enabled, extra) and LoginBonusRewards.csv (day, masterItemCode, amount).
 	/// </summary>
 	public class MasterData
@@ -21,6 +21,7 @@ namespace GameServer
 		public const string HoleTableFile = "HoleTable.csv";
 		public const string HoleSetTableFile = "HoleSetTable.csv";
 		public const string CourseTableFile = "CourseTable.csv";
+		public const string LevelTableFile = "LevelTable.csv";
 		public const string FeatureFlagFile = "FeatureFlags.csv";
 		public const string LoginBonusRewardFile = "LoginBonusRewards.csv";
 
@@ -31,6 +32,7 @@ namespace GameServer
 		private readonly Dictionary<int, HoleData> holesByCode = new Dictionary<int, HoleData>();
 		private readonly List<HoleSetData> holeSets = new List<HoleSetData>();
 		private readonly List<int> courseCodes = new List<int>();
+		private readonly SortedList<int, int> levelExperience = new SortedList<int, int>();
 		private readonly List<FeatureFlagData> featureFlags = new List<FeatureFlagData>();
 		private readonly List<LoginBonusRewardData> loginBonusRewards = new List<LoginBonusRewardData>();
 
@@ -92,7 +94,7 @@ namespace GameServer
 			{
 				foreach (CsvRow row in CsvTable.Read(holePath))
 				{
-					HoleData hole = new HoleData(row.GetInt("code"), row.GetInt("master_course_code"));
+					HoleData hole = new HoleData(row.GetInt("code"), row.GetInt("master_course_code"), row.GetInt("par"));
 					if (this.holesByCode.ContainsKey(hole.Code))
 					{
 						throw new InvalidDataException(HoleTableFile + ": the hole code " + hole.Code + " appears twice.");
@@ -129,6 +131,15 @@ namespace GameServer
 				}
 			}
 			this.courseCodes.Sort();
+
+			string levelPath = Path.Combine(dataFolder, LevelTableFile);
+			if (File.Exists(levelPath))
+			{
+				foreach (CsvRow row in CsvTable.Read(levelPath))
+				{
+					this.levelExperience[row.GetInt("code")] = row.GetInt("experience");
+				}
+			}
 		}
 
 		private void LoadServerTables(string folder)
@@ -209,6 +220,34 @@ namespace GameServer
 		{
 			HoleData hole;
 			return this.holesByCode.TryGetValue(code, out hole) ? hole : null;
+		}
+
+		/// <summary>The hole that follows in the HoleTable (the next higher code), or null after the last.</summary>
+		public HoleData NextHole(int code)
+		{
+			HoleData next = null;
+			foreach (HoleData hole in this.holesByCode.Values)
+			{
+				if (hole.Code > code && (next == null || hole.Code < next.Code))
+				{
+					next = hole;
+				}
+			}
+			return next;
+		}
+
+		/// <summary>
+		/// The level a character's total experience reaches from its level: a LevelTable row gives the
+		/// total experience that level needs to go on to the next; a level without a row is the cap.
+		/// </summary>
+		public int LevelFor(int level, int experience)
+		{
+			int needed;
+			while (this.levelExperience.TryGetValue(level, out needed) && experience >= needed)
+			{
+				level++;
+			}
+			return level;
 		}
 
 		/// <summary>The hole sets, lowest code first.</summary>

@@ -1,6 +1,6 @@
 // Stand-in for the NGUI UI kit's button components (not the real kit; nothing is drawn): UIButton,
-// UIButtonMessage, UIButtonScale, UIEventTrigger and UIToggle. They react to the touch messages that
-// UICamera delivers to their object (OnPress(bool), OnClick()) the way NGUI's do.
+// UIButtonMessage, UIButtonActivate, UIButtonScale, UIEventTrigger and UIToggle. They react to the touch
+// messages that UICamera delivers to their object (OnPress(bool), OnClick()) the way NGUI's do.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -131,20 +131,33 @@ public class UIButtonMessage : MonoBehaviour
 	}
 }
 
+/// <summary>Shows (or hides, with state false) the target when the button is clicked.</summary>
+public class UIButtonActivate : MonoBehaviour
+{
+	public GameObject target;
+	public bool state = true;
+
+	void OnClick()
+	{
+		if (enabled && target != null) target.SetActive(state);
+	}
+}
+
 /// <summary>NGUI scales the button while it is pressed; nothing is drawn here, so it does nothing.</summary>
 public class UIButtonScale : MonoBehaviour
 {
 }
 
-/// <summary>Runs its event lists when its object is released or clicked.</summary>
+/// <summary>Runs its event lists when its object is pressed, released or clicked.</summary>
 public class UIEventTrigger : MonoBehaviour
 {
+	public List<EventDelegate> onPress = new List<EventDelegate>();
 	public List<EventDelegate> onRelease = new List<EventDelegate>();
 	public List<EventDelegate> onClick = new List<EventDelegate>();
 
 	void OnPress(bool pressed)
 	{
-		if (!pressed) EventDelegate.Execute(onRelease);
+		EventDelegate.Execute(pressed ? onPress : onRelease);
 	}
 
 	void OnClick()

@@ -48,10 +48,12 @@ public class EventDelegate
 	}
 
 	// What a scene keeps: the target and method name, and the bound arguments (the engine copies these on
-	// Instantiate). A delegate given in code is not kept, as in Unity.
+	// Instantiate). A delegate given in code is not kept, as in Unity, but for a static method: the host's
+	// prefab tables name one (the call a prefab's button makes) by its class and name.
 	[SerializeField] MonoBehaviour mTarget;
 	[SerializeField] string mMethodName;
 	[SerializeField] Parameter[] mParameters;
+	[SerializeField] string mStaticClass;
 
 	/// <summary>Removed from its list after it has run once.</summary>
 	public bool oneShot = false;
@@ -65,6 +67,11 @@ public class EventDelegate
 	public EventDelegate(Callback call)
 	{
 		mCallback = call;
+		if (call != null && call.Target == null)
+		{
+			mStaticClass = call.Method.DeclaringType.AssemblyQualifiedName;
+			mMethodName = call.Method.Name;
+		}
 	}
 
 	public EventDelegate(MonoBehaviour target, string methodName)
@@ -97,6 +104,10 @@ public class EventDelegate
 
 	MethodInfo FindMethod()
 	{
+		if (mTarget == null && !string.IsNullOrEmpty(mStaticClass))
+		{
+			return System.Type.GetType(mStaticClass).GetMethod(mMethodName, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
+		}
 		if (mTarget == null || string.IsNullOrEmpty(mMethodName)) return null;
 		const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 		for (System.Type t = mTarget.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)

@@ -102,22 +102,24 @@ namespace IxreLix.Tests
             using (GameRun run = GameRun.Start())
             {
                 folder = run.Folder;
-                GameObject singlePlayNew = GameObject.Find("Main Menu HUD(Clone)/Camera/Golf Play Menu/Single Play Button/Badge/New");
-                Assert.True(singlePlayNew.activeSelf);
-                run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Menu/Single Play Button\"");
-                Assert.False(singlePlayNew.activeSelf);
-
                 UISprite label = GameObject.Find("Main Menu HUD(Clone)").transform.Find("Camera/Golf Play Button/Badge/Event Badge/Label").GetComponent<UISprite>();
                 string first = label.spriteName;
                 run.Do("wait 4");
                 Assert.NotEqual(first, label.spriteName);
                 Assert.Equal(new[] { "Update Campaing", "Update Event" }, new[] { first, label.spriteName }.OrderBy(n => n));
+
+                run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
+                GameObject singlePlayNew = GameObject.Find("Main Menu HUD(Clone)/Camera/Golf Play Menu/Single Play Button/Badge/New");
+                Assert.True(singlePlayNew.activeSelf);
+                run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Menu/Single Play Button\"");
+                Assert.False(singlePlayNew.activeSelf);
             }
             using (GameRun again = GameRun.Start(folder))
             {
                 Transform camera = GameObject.Find("Main Menu HUD(Clone)").transform.Find("Camera");
-                Assert.False(camera.Find("Golf Play Menu/Single Play Button/Badge/New").gameObject.activeSelf);
                 Assert.True(camera.Find("Golf Play Button/Badge/New").gameObject.activeSelf);
+                again.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
+                Assert.False(camera.Find("Golf Play Menu/Single Play Button/Badge/New").gameObject.activeSelf);
             }
         }
     }
