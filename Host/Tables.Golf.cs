@@ -352,6 +352,7 @@ namespace Host
                 Set(color, "arrowColor", Color.white);
                 SpinEffect effect = new SpinEffect();
                 Set(effect, "spinPower", 1);
+                Set(effect, "effectPrefab", Resources.Load(HudPath + "2DParts/Spin Effect"));
                 Set(part.GetComponent<BallSpin>(), "colorList", new[] { color });
                 Set(part.GetComponent<BallSpin>(), "spinEffect", new[] { effect });
             });

@@ -127,11 +127,23 @@ public class CameraSelector : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Message: the player takes the address; the address camera takes over.
+	/// Message: the player takes the address; the address camera takes over (at the address already,
+	/// nothing changes, so a shot gauge just started keeps running).
 	/// </summary>
 	private void OnPlayerAddress()
 	{
-		ChangeMode(CameraMode.PlayerAddress);
+		if (Mode != CameraMode.PlayerAddress)
+		{
+			ChangeMode(CameraMode.PlayerAddress);
+		}
+	}
+
+	/// <summary>
+	/// Message: a ball was hit; the appearance camera watches it until the next address.
+	/// </summary>
+	private void OnWatchShot()
+	{
+		ChangeMode(CameraMode.Appearance);
 	}
 
 	private void ChangeMode(CameraMode mode)

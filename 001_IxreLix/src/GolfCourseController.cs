@@ -592,6 +592,7 @@ public class GolfCourseController : MonoBehaviour
 		appliedSpinPower = 0;
 		state = TurnState.Flying;
 		GolfEngine.Shoot(Player, status.Power, status.Position, currentRecord);
+		CameraRoot.SendMessage("OnWatchShot");
 
 		if (OneShotEffect != null)
 		{
@@ -748,6 +749,7 @@ public class GolfCourseController : MonoBehaviour
 		replay.OnSwing();
 		replay.OnImpact();
 		ShotRecordPlayer.Play(ball, record, () => OnReplayShotFinished(replay, record), null);
+		CameraRoot.SendMessage("OnWatchShot");
 	}
 
 	private void OnReplayShotFinished(GolfPlayer replay, ShotRecord record)

@@ -11,7 +11,7 @@ namespace IxreLix.Tests
 {
     public class MainMenuTests
     {
-        static T Call<T>(Task<T> task)
+        internal static T Call<T>(Task<T> task)
         {
             WebAPIManager.GetInstance().WebAPI.StartTask(task);
             GameRun.Frames(() => task.IsDone);

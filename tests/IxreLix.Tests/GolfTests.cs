@@ -1,0 +1,303 @@
+using System.Linq;
+using Eagle;
+using IxreLix.Network;
+using Solleren.IteratorTasks;
+using UnityEngine;
+using Xunit;
+
+namespace IxreLix.Tests
+{
+    public class GolfTests
+    {
+        const string Hud = "GolfCourseHUD(Clone)/2D UI Objects/2D UI Camera/";
+        const string NiceShot = "click \"GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Nice Shot Button UI(Clone)\"";
+        const string ShotButton = "send GolfCourseHUD(Clone) OnPressShotGaugeButton";
+
+        static GolfCourseController Controller
+        {
+            get { return GameObject.Find("Controller").GetComponent<GolfCourseController>(); }
+        }
+
+        static bool IsShown(string path)
+        {
+            return GameObject.Find(path) != null && GameObject.Find(path).activeInHierarchy;
+        }
+
+        /// <summary>From the main menu through Golf Play and Single Play to the hole select.</summary>
+        static void ToHoleSelect(GameRun run)
+        {
+            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
+            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Menu/Single Play Button\"");
+            run.Until(() => Application.loadedLevelName == "HoleSelect" && !SceneSelector.NowLoading());
+        }
+
+        /// <summary>The program from its start to the player's address on the tee of the hole.</summary>
+        static GameRun TeeUp(int holeCode)
+        {
+            GameRun run = GameRun.Start();
+            ToHoleSelect(run);
+            run.Do("click \"UI Root (2D)/Camera/Hole Select/grid/" + holeCode + "\"");
+            UntilAddressOrResult(run);
+            return run;
+        }
+
+        static bool IsAtAddress()
+        {
+            return GolfEngine.Player != null && !SceneSelector.NowLoading() && Object.FindObjectOfType<CameraSelector>().Mode == CameraSelector.CameraMode.PlayerAddress;
+        }
+
+        /// <summary>Runs until the player addresses the ball, or the hole's result is shown.</summary>
+        static void UntilAddressOrResult(GameRun run)
+        {
+            run.Until(() => IsShown(Hud + "Single Play Result(Clone)") || IsAtAddress(), 1800);
+        }
+
+        /// <summary>The shot the command makes: until the ball is hit, then until the next address or the result.</summary>
+        static void Shoot(GameRun run, string command)
+        {
+            run.Do(command);
+            run.Until(() => !IsAtAddress());
+            UntilAddressOrResult(run);
+        }
+
+        static CharacterHoleInfo ServerHole(int holeCode)
+        {
+            WebAPIManager manager = WebAPIManager.GetInstance();
+            return MainMenuTests.Call(manager.WebAPI.Interface.CharacterUnlockedHoleListAsync(manager.CharacterInfo.Id)).UnlockedHoles.FirstOrDefault(h => h.MasterHoleCode == holeCode);
+        }
+
+        static RpcException Refused<T>(Task<T> task)
+        {
+            WebAPIManager.GetInstance().WebAPI.StartTask(task);
+            GameRun.Frames(() => task.IsDone);
+            Assert.False(task.IsCompleted);
+            return Assert.IsType<RpcException>(task.Error);
+        }
+
+        [Fact]
+        public void ChoosingAHoleConfirmsItStartsItsSessionAndTeesUpWithTheClubItsDistanceChooses()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                Assert.Equal(1, CharacterHoleInfo.lastCourseId);
+                ToHoleSelect(run);
+                string list = run.Do("show \"UI Root (2D)/Camera/Hole Select\"");
+                Assert.Contains("1001\n      Label  \"Dolphin Marine Resort Hole 1  Par 4\"", list);
+                Assert.Contains("1002\n      Label  \"Dolphin Marine Resort Hole 2  Par 3\"", list);
+                Assert.Contains("1003\n      Label  \"Dolphin Marine Resort Hole 3  Par 5\"", list);
+
+                run.Do("click \"UI Root (2D)/Camera/Hole Select/grid/1002\"");
+                UntilAddressOrResult(run);
+                Assert.Equal("GolfCourse", Application.loadedLevelName);
+                Assert.Equal(1002, Controller.CharacterHoleInfo.MasterHoleCode);
+                Assert.False(string.IsNullOrEmpty(SharedObjectManager.Get(CharacterHoleInfo.sharedKeySession) as string));
+                GolfPlayer player = GolfEngine.Player;
+                Assert.Equal(Controller.GolfCourse.TeePosition.position.z, player.GolfBall.transform.position.z, 3);
+                Assert.Equal(GroundType.Tee, player.GolfBall.GroundType);
+                // The shortest club that carries to the cup, the putter aside.
+                float remain = player.GolfBall.RemainDistance;
+                GolfClub[] carrying = player.CurrentClubList.Where(c => !c.IsPutter() && c.ShotBallDistance(player.GolfBall.BallKind) > remain).ToArray();
+                Assert.Equal(carrying.Last(), player.CurrentClub);
+                Assert.Contains("[ground tee]", run.Do("show \"" + Hud + "Lie UI(Clone)\""));
+            }
+        }
+
+        [Fact]
+        public void AShotSetThroughTheHudFliesLandsRollsAndRestsAndTheHudShowsWhereItLies()
+        {
+            using (GameRun run = TeeUp(1001))
+            {
+                GolfPlayer player = GolfEngine.Player;
+                BallBehaviour ball = player.GolfBall;
+                run.Do("press \"" + Hud + "Player Rotation UI(Clone)/leftButton\"");
+                run.Do("frames 2");
+                run.Do("release \"" + Hud + "Player Rotation UI(Clone)/leftButton\"");
+                Assert.True(ball.ShotAngle < 0f);
+
+                // The club table: a tap centres Wood3 (the third club), a second tap takes it.
+                run.Do("press \"" + Hud + "Club Select UI(Clone)/clubSelectButton\"");
+                ClubSelectButton wood3 = Object.FindObjectsOfType<ClubSelectButton>().Single(b => b.GolfClub == GolfClubEnum.Wood3);
+                UICamera.Tap(wood3.gameObject);
+                run.Do("wait 1");
+                UICamera.Tap(wood3.gameObject);
+                run.Do("frames 1");
+                Assert.Equal(GolfClubEnum.Wood3, player.CurrentClub.Club);
+
+                run.Do("press \"" + Hud + "Curve Type Select UI(Clone)/Select Button\"");
+                UICamera.Tap(Object.FindObjectsOfType<CurveTypeSelectReceiver>().Single(c => c.ShotCurveType.IsSlice()).gameObject);
+                run.Do("frames 1");
+                Assert.True(player.ShotCurveType.IsSlice());
+
+                // The gauge: the power rises for a second, then the impact pointer runs to the centre.
+                run.Do(ShotButton);
+                run.Do("wait 1");
+                run.Do(ShotButton);
+                run.Do("wait 1.25");
+                run.Do(ShotButton);
+                run.Do("wait 1");
+                ShotRecord record = GolfEngine.Scorerer.GetLatestShotRecord();
+                Assert.InRange(record.ShotPower, 0.8f, 0.9f);
+                Assert.Equal(ShotImpactType.Nice, record.ShotImpactType);
+                Assert.Equal(GolfClubEnum.Wood3, record.GolfClub);
+                Assert.True(ball.transform.position.y > 1f);
+                run.Do("drag \"" + Hud + "Ball Spin UI(Clone)\" 0 -40");
+
+                UntilAddressOrResult(run);
+                Assert.Equal(1, record.SpinPower);
+                Assert.InRange(record.ShotDistance, 120f, 185f);
+                Assert.True(ball.GroundType == GroundType.Fairway || ball.GroundType == GroundType.Rough);
+                Assert.Equal(1, GolfEngine.Scorerer.StrokeCount);
+                Assert.Contains("Strokes Label  \"2\"", run.Do("show \"" + Hud + "Player Name UI(Clone)\""));
+                Assert.Contains("label  \"" + Extensions.MeterToYard(ball.RemainDistance).ToString("F1") + "y\"", run.Do("show \"" + Hud + "Remain Distance UI(Clone)\""));
+                Assert.Contains("[ground " + ball.GroundType.ToString().ToLowerInvariant() + "]", run.Do("show \"" + Hud + "Lie UI(Clone)\""));
+                Assert.Empty(Engine.Errors);
+            }
+        }
+
+        [Fact]
+        public void WaterAndOutOfBoundsCostAPenaltyStrokeAndTheStrokeLimitEndsTheHoleUnholed()
+        {
+            using (GameRun run = TeeUp(1001))
+            {
+                GolfPlayer player = GolfEngine.Player;
+                Vector3 tee = player.GolfBall.transform.position;
+                // An iron aimed right into the water hazard, then left out of bounds, again and again.
+                Controller.SendMessage("SelectGolfClub", GolfClubEnum.Iron7);
+                player.RotateShotAngle(25f);
+                Shoot(run, NiceShot);
+                Assert.Equal(2, GolfEngine.Scorerer.StrokeCount);
+                Assert.Equal(GroundType.WaterHazard, GolfEngine.Scorerer.GetHoleRecord().GetShotRecord(1).GroundType);
+                Assert.True(Vector3.Distance(tee, player.GolfBall.transform.position) < 0.01f);
+
+                for (int shot = 0; shot < 6; shot++)
+                {
+                    Controller.SendMessage("SelectGolfClub", GolfClubEnum.Iron7);
+                    player.RotateShotAngle(-60f);
+                    Shoot(run, NiceShot);
+                    Assert.True(Vector3.Distance(tee, player.GolfBall.transform.position) < 0.01f);
+                }
+                Assert.Equal(GroundType.OutOfBound, GolfEngine.Scorerer.GetHoleRecord().GetShotRecord(13).GroundType);
+                Assert.Equal(14, GolfEngine.Scorerer.StrokeCount);
+                Assert.Contains("strokeLabel  \"14\"", run.Do("show \"" + Hud + "Single Play Result(Clone)\""));
+                Assert.Null(ServerHole(1001).StrokeRecord);
+            }
+        }
+
+        [Fact]
+        public void HolingOutScoresTheHoleReportsItAndTheResultGoesBackToTheHoleSelect()
+        {
+            using (GameRun run = TeeUp(1001))
+            {
+                // MP spent before: nice shots restore it, which scores play points.
+                GolfEngine.Player.Mp = 10;
+                for (int shot = 0; shot < 6 && !IsShown(Hud + "Single Play Result(Clone)"); shot++)
+                {
+                    Shoot(run, NiceShot);
+                }
+                Assert.True(GolfEngine.Player.GolfBall.IsCupIn());
+                HoleRecord hole = GolfEngine.Scorerer.GetHoleRecord();
+                int strokes = hole.StrokeCount, playPoints = hole.GetPlayPoints();
+                Assert.True(playPoints > 0);
+                string result = run.Do("show \"" + Hud + "Single Play Result(Clone)\"");
+                Assert.Contains("strokeLabel  \"" + strokes + "\"", result);
+                Assert.Contains("scoreSprite  [" + CharacterHoleInfo.GetScoreSpriteName(strokes, 4) + "]", result);
+                Assert.Contains("playPointsLabel  \"" + playPoints + "pp\"", result);
+                IxreLix.Network.CharacterInfo character = WebAPIManager.GetInstance().CharacterInfo;
+                Assert.Equal(GameServer.HoleHandlers.ExperiencePerPar * 4 + playPoints, character.Experience);
+                Assert.True(character.Level > 1);
+                Assert.Contains("levelLabel  \"1 > " + character.Level + "\"", result);
+                Assert.Contains("experienceLabel  \"0 > " + character.Experience + "\"", result);
+                CharacterHoleInfo record = ServerHole(1001);
+                Assert.Equal(strokes, record.StrokeRecord);
+                Assert.Equal(playPoints, record.PlayPointsRecord);
+
+                run.Do("click \"" + Hud + "Screen Touch UI(Clone)\"");
+                run.Until(() => Application.loadedLevelName == "HoleSelect" && !SceneSelector.NowLoading());
+                Assert.Empty(Engine.Errors);
+            }
+        }
+
+        [Fact]
+        public void TheDebugHudsWindAndNiceShotChangeTheNextShot()
+        {
+            using (GameRun run = TeeUp(1001))
+            {
+                GolfPlayer player = GolfEngine.Player;
+                UIPopupList menu = Object.FindObjectOfType<DebugMenuButton>().PopupList;
+                menu.value = "Wind Velocity";
+                run.Do("press \"GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Debug Value Select UI(Clone)/Value Button\"");
+                run.Do("wait 4");
+                run.Do("release \"GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Debug Value Select UI(Clone)/Value Button\"");
+                Assert.InRange(GolfEngine.WindVelocity, 39f, 41f);
+                menu.value = "Game Play";
+                // The held button also moved the debug target marker; the player aims at the cup again.
+                player.AutoSelectShotStatus();
+                float carry = player.EstimatedLandingPoint.z;
+
+                Vector3 landing = Vector3.zero;
+                player.GolfBall.onTouchGround += (ball, collision, inAir) => { if (inAir) landing = ball.transform.position; };
+                Shoot(run, NiceShot);
+                ShotRecord record = GolfEngine.Scorerer.GetLatestShotRecord();
+                Assert.Equal(ShotImpactType.Nice, record.ShotImpactType);
+                Assert.Equal(0f, record.ShotImpactPoint);
+                Assert.Equal(GolfEngine.WindVelocity, record.WindVelocity);
+                // The tail wind (angle 0 blows along the hole) carries the ball past the still-air landing point.
+                Assert.True(landing.z > carry + 5f, "landed at " + landing.z + ", still air " + carry);
+            }
+        }
+
+        [Fact]
+        public void TheServerKeepsALockedHoleAndAnotherSessionOut()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
+                int id = WebAPIManager.GetInstance().CharacterInfo.Id;
+                Assert.Equal(409, Refused(api.ConfirmHoleAsync(id, 2001)).Code);
+                Assert.Equal(409, Refused(api.StartHoleAsync(id, 2001)).Code);
+                string session = MainMenuTests.Call(api.StartHoleAsync(id, 1001)).SessionKey;
+                Assert.Equal(409, Refused(api.FinishHoleAsync(id, "another", 4, 0, null)).Code);
+                Assert.Equal(400, Refused(api.FinishHoleAsync(id, session, 0, 0, null)).Code);
+                MainMenuTests.Call(api.FinishHoleAsync(id, session, 4, 0, null));
+                Assert.Equal(409, Refused(api.FinishHoleAsync(id, session, 4, 0, null)).Code);
+            }
+        }
+
+        [Fact]
+        public void AHoledOutPlayKeepsTheBestRecordsUnlocksTheNextHoleAndLevelsByTheLevelTable()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
+                int id = WebAPIManager.GetInstance().CharacterInfo.Id;
+                System.Func<int, int, int, FinishHoleResponse> play = (strokes, playPoints, lastLie) =>
+                {
+                    string session = MainMenuTests.Call(api.StartHoleAsync(id, 1003)).SessionKey;
+                    string record = "{\"shotRecords\":[{\"shotNumber\":" + strokes + ",\"lieType\":" + lastLie + "}]}";
+                    return MainMenuTests.Call(api.FinishHoleAsync(id, session, strokes, playPoints, record));
+                };
+                const int cup = (int)GroundType.Cup, rough = (int)GroundType.Rough;
+
+                FinishHoleResponse unholed = play(12, 30, rough);
+                Assert.Equal(30, unholed.RewardExperience);
+                Assert.Null(unholed.NextCharacterHoleInfo);
+                Assert.Empty(unholed.UnlockedHoleIds);
+                Assert.Null(ServerHole(1003).StrokeRecord);
+
+                FinishHoleResponse holed = play(6, 20, cup);
+                Assert.Equal(GameServer.HoleHandlers.ExperiencePerPar * 5 + 20, holed.RewardExperience);
+                Assert.Equal(new int?[] { 1004 }, holed.UnlockedHoleIds);
+                Assert.Equal(1004, holed.NextCharacterHoleInfo.MasterHoleCode);
+                Assert.Equal(200, holed.CharacterInfo.Experience);
+                Assert.Equal(2, holed.CharacterInfo.Level);
+
+                FinishHoleResponse worse = play(8, 50, cup);
+                Assert.Empty(worse.UnlockedHoleIds);
+                Assert.Equal(3, worse.CharacterInfo.Level);
+                CharacterHoleInfo record = ServerHole(1003);
+                Assert.Equal(6, record.StrokeRecord);
+                Assert.Equal(50, record.PlayPointsRecord);
+            }
+        }
+    }
+}
