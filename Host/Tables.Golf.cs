@@ -168,7 +168,7 @@ namespace Host
         /// placeholder built from ground boxes named as the GroundType they are (GolfCourse tells them by
         /// name), running along +Z from the tee at the origin to the cup at the hole's distance; its green
         /// "Greens/Green01" with the cup; an empty "ShotPath" (the cup is aimed at), "ResultDirect" beside the
-        /// green and the mini map.
+        /// green, the mini map and a "HoleRingRoot" without rings.
         /// </summary>
         public static void Course(HOLE_DATA hole)
         {
@@ -184,6 +184,7 @@ namespace Host
                 return result;
             });
             Prefab(path + "HoleMiniMap", () => Widget("HoleMiniMap", typeof(HoleMiniMap)));
+            Prefab(path + "HoleRingRoot", () => new GameObject("HoleRingRoot", typeof(HoleRingRoot)));
         }
 
         /// <summary>
