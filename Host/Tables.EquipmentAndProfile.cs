@@ -18,8 +18,8 @@ namespace Host
             {
                 GameObject hud = (GameObject)mainMenuHud();
                 Transform camera = hud.transform.GetChild(0);
-                StaticCallButton(Path(camera, "Property Menu"), "Composition Button", "Eagle.SceneSelector.LoadComposition");
-                StaticCallButton(Path(camera, "Property Menu"), "Stamp Button", "Eagle.SceneSelector.LoadStampEquip");
+                StaticCallButton(camera, "Property Menu/Composition Button", "Eagle.SceneSelector.LoadComposition");
+                StaticCallButton(camera, "Property Menu/Stamp Button", "Eagle.SceneSelector.LoadStampEquip");
                 Transform window = Child(camera, "Mini Profile Window");
                 Set(hud.GetComponent<MainMenuHUD>(), "miniProfileWindow", window.gameObject);
                 MessageButton(window, "Profile Button", hud, "OnClickMiniProfile");
