@@ -27,6 +27,7 @@ namespace Host
             "type PATH TEXT        sets that input's value and submits it, then one frame\n" +
             "send PATH METHOD [ARG] the message a prefab-wired button would send, then one frame\n" +
             "back                  the Android back key, then two frames\n" +
+            "member NAME           another player, NAME, logs in and joins this realtime room (in the lobby: opens a room)\n" +
             "help                  this list\n" +
             "quit                  ends the program\n" +
             "A PATH names active objects from a root, separated by '/'; quote a part that holds spaces.";
@@ -39,6 +40,12 @@ namespace Host
 
         readonly TextWriter output;
         GameServer.GameServer server;
+
+        /// <summary>The server stand-in this host started (null when the URL setting names a server).</summary>
+        public GameServer.GameServer Server
+        {
+            get { return server; }
+        }
 
         public GameHost(TextWriter output)
         {
@@ -124,6 +131,9 @@ namespace Host
                     case "send":
                         Send(Find(args[0]), args[1], args.Count > 2 ? string.Join(" ", args.Skip(2)) : null);
                         Engine.Frame();
+                        break;
+                    case "member":
+                        output.WriteLine(StandInMember.Join(string.Join(" ", args)));
                         break;
                     case "back":
                         Input.Tap(KeyCode.Escape);

@@ -19,6 +19,8 @@ public class TitleController : MonoBehaviour
 
 	void Start()
 	{
+		// A fresh realtime manager: a connection left from a realtime room is dropped here.
+		Eagle.Realtime.RealtimeManager.Create();
 		CheckVersion();
 	}
 

@@ -18,6 +18,7 @@ namespace GameServer
 			ReplayBattleHandlers.Register(table);
 			GuildHandlers.Register(table);
 			GuildMessageHandlers.Register(table);
+			RealtimeHandlers.Register(table);
 		}
 	}
 }

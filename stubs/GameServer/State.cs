@@ -18,6 +18,7 @@ namespace GameServer
 		private readonly Dictionary<int, GuildRequestRecord> guildRequests = new Dictionary<int, GuildRequestRecord>();
 		private readonly List<GuildMessageRecord> guildMessages = new List<GuildMessageRecord>();
 		private readonly Random random = new Random();
+		private readonly RealtimeRecords realtime = new RealtimeRecords();
 		private int nextUserId = 1;
 		private int nextCharacterId = 1;
 		private int nextItemId = 1;
@@ -97,6 +98,12 @@ namespace GameServer
 			public List<GuildRecord> Guilds { get; set; }
 			public List<GuildRequestRecord> GuildRequests { get; set; }
 			public List<GuildMessageRecord> GuildMessages { get; set; }
+		}
+
+		/// <summary>The realtime battles, activities and chat lines (not saved to the file).</summary>
+		public RealtimeRecords Realtime
+		{
+			get { return this.realtime; }
 		}
 
 		public IEnumerable<UserRecord> Users

@@ -49,10 +49,13 @@ public class UIScrollBar : UIProgressBar
 {
 }
 
-/// <summary>A text field. The host types into it by setting value and then sending it OnSubmit.</summary>
+/// <summary>A text field. The host types into it by setting value and then sending it OnSubmit; its label
+/// shows the value.</summary>
 public class UIInput : MonoBehaviour
 {
 	public List<EventDelegate> onSubmit = new List<EventDelegate>();
+
+	public UILabel label;
 
 	[SerializeField] string mValue = string.Empty;
 	[SerializeField] string mDefaultText = string.Empty;
@@ -60,7 +63,11 @@ public class UIInput : MonoBehaviour
 	public string value
 	{
 		get { return mValue; }
-		set { mValue = value ?? string.Empty; }
+		set
+		{
+			mValue = value ?? string.Empty;
+			if (label != null) label.text = mValue;
+		}
 	}
 
 	/// <summary>The placeholder shown while the field is empty.</summary>

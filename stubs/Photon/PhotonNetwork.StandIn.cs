@@ -39,39 +39,47 @@ public static partial class PhotonNetwork
         StandInRPCs.Clear();
     }
 
-    /// <summary>A room made by a stand-in player, who is its master client. It is listed in the lobby when
-    /// options.isVisible is set (with the properties of options.customRoomPropertiesForLobby).</summary>
-    public static PhotonPlayer CreateStandInRoom(string roomName, RoomOptions options, string playerName, Hashtable playerProperties)
+    /// <summary>A stand-in player with its custom properties, in no room yet.</summary>
+    public static PhotonPlayer CreateStandInPlayer(string playerName, Hashtable playerProperties)
     {
-        if (FindRoom(roomName) != null) throw new InvalidOperationException("A game with the specified id already exist: " + roomName);
+        PhotonPlayer standIn = new PhotonPlayer(false, playerName);
+        standIn.Merge(PhotonWire.CopyStringKeys(playerProperties));
+        return standIn;
+    }
+
+    /// <summary>A room made by a stand-in player, who is its master client (a null name lets the server
+    /// name it). It is listed in the lobby when options.isVisible is set (with the properties of
+    /// options.customRoomPropertiesForLobby).</summary>
+    public static Room CreateStandInRoom(string roomName, RoomOptions options, PhotonPlayer creator)
+    {
+        string name = string.IsNullOrEmpty(roomName) ? Guid.NewGuid().ToString() : roomName;
+        if (FindRoom(name) != null) throw new InvalidOperationException("A game with the specified id already exist: " + name);
         // The stand-in runs the same game, whose RealtimeManager.Connect turns autoCleanUpPlayerObjects off.
-        Room created = new Room(roomName, options ?? new RoomOptions(), false);
+        Room created = new Room(name, options ?? new RoomOptions(), false);
         rooms.Add(created);
-        PhotonPlayer creator = NewStandIn(playerName, playerProperties);
         created.Join(creator);
         RoomChanged(created);
-        return creator;
+        return created;
     }
 
     /// <summary>A stand-in player joins this client's room (OnPhotonPlayerConnected when it arrives).</summary>
-    public static PhotonPlayer AddStandInPlayer(string playerName, Hashtable playerProperties)
+    public static void AddStandInPlayer(PhotonPlayer joining)
     {
         if (currentRoom == null) throw new InvalidOperationException("The client is not in a room.");
-        return AddStandInPlayer(currentRoom.name, playerName, playerProperties);
+        AddStandInPlayer(currentRoom.name, joining);
     }
 
     /// <summary>A stand-in player joins the named room. Its actor number is given when the join arrives.</summary>
-    public static PhotonPlayer AddStandInPlayer(string roomName, string playerName, Hashtable playerProperties)
+    public static void AddStandInPlayer(string roomName, PhotonPlayer joining)
     {
         Room target = FindRoom(roomName);
         if (target == null) throw new InvalidOperationException("Game does not exist: " + roomName);
         if (IsFull(target)) throw new InvalidOperationException("Game full: " + roomName);
-        PhotonPlayer joining = NewStandIn(playerName, playerProperties);
         if (target != currentRoom)
         {
             target.Join(joining);
             RoomChanged(target);
-            return joining;
+            return;
         }
         Arrive(() =>
         {
@@ -80,7 +88,18 @@ public static partial class PhotonNetwork
             RoomChanged(target);
             if (target == currentRoom) SendMonoMessage("OnPhotonPlayerConnected", joining);
         });
-        return joining;
+    }
+
+    /// <summary>The room a stand-in player is in (null when none).</summary>
+    public static Room StandInRoomOf(PhotonPlayer standIn)
+    {
+        return standIn.room;
+    }
+
+    /// <summary>The members of a room, ordered by actor number.</summary>
+    public static PhotonPlayer[] PlayersIn(Room room)
+    {
+        return room.players.OrderBy(p => p.ID).ToArray();
     }
 
     /// <summary>A stand-in player leaves its room (OnMasterClientSwitched if it was the master, then
@@ -139,13 +158,6 @@ public static partial class PhotonNetwork
         {
             if (standIn.room != null && standIn.room == currentRoom && state == ClientState.InRoom) ExecuteRpc(viewID, methodName, sent, standIn);
         });
-    }
-
-    static PhotonPlayer NewStandIn(string playerName, Hashtable playerProperties)
-    {
-        PhotonPlayer standIn = new PhotonPlayer(false, playerName);
-        standIn.Merge(PhotonWire.CopyStringKeys(playerProperties));
-        return standIn;
     }
 }
 

@@ -1,0 +1,260 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Eagle.Realtime;
+using Eagle.Realtime.Instant;
+using UnityEngine;
+
+namespace Host
+{
+    public static partial class Tables
+    {
+        const string RealtimeLobbyUIs = "UIs/RealtimeLobby/";
+        const string RealtimeRoomUIs = "UIs/RealtimeRoom/";
+
+        /// <summary>The realtime battle: the main menu's buttons to the lobby and to the quick battle's menu,
+        /// the lobby and room scenes with their HUDs, the room chat, and the quick battle's menu. Objects
+        /// the code only fills are left to the engine's fill (a placeholder child per field).</summary>
+        static partial void FillRealtime()
+        {
+            // The Golf Play menu also leads to the realtime lobby and opens the quick battle's menu.
+            Func<UnityEngine.Object> mainMenuHud = Engine.Prefabs["UIs/MainMenuHUD/Main Menu HUD"];
+            Prefab("UIs/MainMenuHUD/Main Menu HUD", () =>
+            {
+                GameObject hud = (GameObject)mainMenuHud();
+                Transform camera = hud.transform.GetChild(0);
+                EventDelegate.Add(Path(camera, "Golf Play Menu/Realtime Battle Button").gameObject.AddComponent<UIButton>().onClick, Eagle.SceneSelector.LoadRealtimeLobby);
+                Transform quick = Path(camera, "Golf Play Menu/Quick Battle Button");
+                quick.gameObject.AddComponent<InstantRealtimeManager>();
+                RealtimeButton(quick, null, quick.gameObject, "OpenMenu");
+                return hud;
+            });
+            Engine.SceneValues[typeof(InstantRealtimeManager)] = c => Set(c, "menuPanelPrefab", Resources.Load("UIs/InstantRealtimeUI/Instant Realtime Cartoon Menu Panel"));
+            Prefab("UIs/InstantRealtimeUI/Instant Realtime Cartoon Menu Panel", () =>
+            {
+                GameObject panel = Widget("Instant Realtime Cartoon Menu Panel", typeof(InstantRealtimeCartoonMenuPanel));
+                RealtimeButton(panel.transform, "Create Room Button", panel, "OnClickCreateRoom");
+                RealtimeButton(panel.transform, "Join Room Button", panel, "OnClickJoinRoom");
+                RealtimeButton(panel.transform, "Close Button", panel, "OnClickClose");
+                return panel;
+            });
+
+            // The lobby: the room list, the room creation and the private join; the create panel shows on demand.
+            Engine.Scenes["RealtimeLobby"] = () =>
+            {
+                SceneUI();
+                new GameObject("RealtimeLobby", typeof(RealtimeLobbyController));
+            };
+            Engine.SceneValues[typeof(RealtimeLobbyController)] = c => Set(c, "hudPrefab", Resources.Load(RealtimeLobbyUIs + "Realtime Lobby HUD"));
+            Prefab(RealtimeLobbyUIs + "Realtime Lobby HUD", () =>
+            {
+                GameObject hud = UIRoot("Realtime Lobby HUD", typeof(RealtimeLobbyHUD));
+                RealtimeButton(hud.transform, "Create Room Menu Button", hud, "OnClickCreateRoomMenu");
+                RealtimeButton(hud.transform, "Random Join Button", hud, "OnClickRandomJoinMenu");
+                RealtimeButton(hud.transform, "Return Button", hud, "OnPressReturnButton");
+                return hud;
+            });
+            Engine.SceneValues[typeof(RealtimeLobbyRoomListPanel)] = c => Set(c, "roomListItemPrefab", Resources.Load<RoomListItem>(RealtimeLobbyUIs + "Room List Item"));
+            Prefab(RealtimeLobbyUIs + "Room List Item", () => Widget("Room List Item", typeof(UIButton), typeof(RoomListItem)));
+            Engine.SceneValues[typeof(RealtimeLobbyCreateRoomPanel)] = c =>
+            {
+                RealtimeButton(c.transform, "Create Button", c.gameObject, "OnClickCreateRoom");
+                RealtimeButton(c.transform, "Cancel Button", c.gameObject, "OnClickCancel");
+                c.gameObject.SetActive(false);
+            };
+            Engine.SceneValues[typeof(RealtimeLobbyJoinPrivateRoot)] = c =>
+            {
+                foreach (string field in new[] { "name", "pass" })
+                {
+                    UIInput input = RealtimeChild(c.transform, field + "Input", typeof(UIInput)).GetComponent<UIInput>();
+                    input.label = RealtimeChild(input.transform, "Label", typeof(UILabel)).GetComponent<UILabel>();
+                    Set(c, field + "Label", input.label);
+                }
+                RealtimeButton(c.transform, "Join Button", c.gameObject, "OnClickJoinPrivateRoom");
+            };
+
+            // The room: its scene controller, the HUD (member cards, podiums, start button, hole sets,
+            // result panels) and the room chat with its balloons over the four slots.
+            Engine.Scenes["RealtimeRoom"] = () =>
+            {
+                GameObject camera = SceneUI();
+                new GameObject("RealtimeRoom", typeof(RealtimeRoomController));
+                RealtimeChild(camera.transform, "Realtime Chat", typeof(PhotonView), typeof(RealtimeChat), typeof(RealtimeChatUI)).gameObject.tag = "RealtimeChat";
+            };
+            Engine.SceneValues[typeof(RealtimeRoomController)] = c => Set(c, "hudPrefab", Resources.Load(RealtimeRoomUIs + "Realtime Room HUD"));
+            Prefab(RealtimeRoomUIs + "Realtime Room HUD", () => UIRoot("Realtime Room HUD", typeof(RealtimeRoomHUD)));
+            Engine.SceneValues[typeof(RealtimeRoomHUD)] = c =>
+            {
+                Set(c, "avatarListPrefab", Resources.Load(RealtimeRoomUIs + "Realtime Room Avatar List"));
+                GameObject start = RealtimeButton(c.transform, "Start Button", c.gameObject, "OnClickStart").gameObject;
+                RealtimeButton(c.transform, "Leave Button", c.gameObject, "OnClickLeave");
+                RealtimeButton(c.transform, "Hole Set Button", c.gameObject, "OnClickHolesetSelect");
+                Set(c, "waitForShowRank", 1f);
+                Set(c, "waitForShowReward", 1f);
+                start.SetActive(false);
+                Set(c, "startButton", start);
+                foreach (string hidden in new[] { "startButtonDisable", "startAnimationPanel", "onceMorePanel", "blackPanel", "holeSelectBalloon", "numberObj" })
+                {
+                    GameObject go = RealtimeChild(c.transform, hidden).gameObject;
+                    go.SetActive(false);
+                    Set(c, hidden, go);
+                }
+                Transform cover = RealtimeChild(c.transform, "screenCover", typeof(UIButton));
+                cover.gameObject.SetActive(false);
+                Set(c, "screenCover", cover.GetComponent<UIButton>());
+            };
+            Engine.SceneValues[typeof(RealtimeRoomMemberCardRoot)] = c => Set(c, "cardList", RealtimeSlots<RealtimeRoomMemberCard>(c, "Card"));
+            Engine.SceneValues[typeof(RealtimeRoomMemberCard)] = c =>
+            {
+                Transform detail = RealtimeChild(c.transform, "detailWindow", typeof(DetailWindow));
+                RealtimeButton(detail, "Kick Button", detail.gameObject, "OnClickKickButton");
+                RealtimeButton(detail, "Profile Button", detail.gameObject, "OnClickProfileButton");
+                detail.gameObject.SetActive(false);
+                Set(c, "detailWindow", detail.GetComponent<DetailWindow>());
+                GameObject me = RealtimeChild(c.transform, "tagMe").gameObject;
+                me.SetActive(false);
+                Set(c, "tagMe", me);
+            };
+            Engine.SceneValues[typeof(RealtimeRewardRoot)] = c =>
+            {
+                Set(c, "rewardList", RealtimeSlots<RealtimeReward>(c, "Reward"));
+                c.gameObject.SetActive(false);
+            };
+            // Each member's rewards: three slots of an icon on its background, the amount and a stamp mark.
+            Engine.SceneValues[typeof(RealtimeReward)] = c => Set(c, "rewardList", Enumerable.Range(0, 3).Select(i =>
+            {
+                Transform slot = RealtimeChild(c.transform, "Slot " + i);
+                RealtimeReward.RealtimeRewardInfo info = new RealtimeReward.RealtimeRewardInfo();
+                info.iconBg = RealtimeChild(slot, "Icon Background", typeof(UISprite)).GetComponent<UISprite>();
+                info.itemIcon = RealtimeChild(slot, "Icon", typeof(UITexture)).GetComponent<UITexture>();
+                info.quantityLabel = RealtimeChild(slot, "Quantity", typeof(UILabel)).GetComponent<UILabel>();
+                info.stampBg = RealtimeChild(slot, "Stamp Background", typeof(UISprite)).GetComponent<UISprite>();
+                return info;
+            }).ToList());
+            Engine.SceneValues[typeof(RealtimeResultRankRoot)] = c =>
+            {
+                Set(c, "rankList", RealtimeSlots<RealtimeResultRank>(c, "Rank"));
+                c.gameObject.SetActive(false);
+            };
+            Engine.SceneValues[typeof(HoleSelectPanel)] = c =>
+            {
+                Set(c, "holeSelectButtonPrefab", Resources.Load<HoleSelectButton>(RealtimeRoomUIs + "Hole Select Button"));
+                c.gameObject.SetActive(false);
+            };
+            // A hole set's button: clickable once the master's UI enables it; three difficulty marks and
+            // three holes (name and par), shown as the set has them.
+            Prefab(RealtimeRoomUIs + "Hole Select Button", () => Widget("Hole Select Button", typeof(HoleSelectButton)));
+            Engine.SceneValues[typeof(HoleSelectButton)] = c =>
+            {
+                RealtimeChild(c.transform, "holesetButton", typeof(UIButton)).GetComponent<UIButton>().enabled = false;
+                Set(c, "difficulties", RealtimeSlots<Transform>(c, "Difficulty", 3).Select(t => t.gameObject).ToList());
+                Set(c, "holeInfoList", RealtimeSlots<RealtimeHoleInfomation>(c, "Hole", 3));
+                foreach (Transform hidden in c.transform.Cast<Transform>().Where(t => t.name != "holesetButton"))
+                {
+                    hidden.gameObject.SetActive(false);
+                }
+            };
+            Prefab(RealtimeRoomUIs + "Realtime Room Avatar List", () => new GameObject("Realtime Room Avatar List", typeof(RealtimeRoomAvatarList)));
+            Engine.SceneValues[typeof(RealtimeRoomAvatarList)] = c =>
+            {
+                Set(c, "avatarPrefab", Resources.Load(RealtimeRoomUIs + "Realtime Room Avatar"));
+                Set(c, "avatarLocator", RealtimeSlots<Transform>(c, "Locator"));
+                Set(c, "rankPrefabs", Enumerable.Range(1, 4).Select(i => (GameObject)Resources.Load(RealtimeRoomUIs + "Podium " + i)).ToList());
+            };
+            for (int rank = 1; rank <= 4; rank++)
+            {
+                string name = "Podium " + rank;
+                Prefab(RealtimeRoomUIs + name, () => new GameObject(name, typeof(Podium)));
+            }
+            Prefab(RealtimeRoomUIs + "Realtime Room Avatar", () =>
+            {
+                GameObject avatar = new GameObject("Realtime Room Avatar");
+                RealtimeChild(avatar.transform, "model", typeof(AvatarModel), typeof(AvatarAnimation));
+                return avatar;
+            });
+
+            // The room chat: the chat button opens the submit panel (stamps first; the switching button
+            // turns it to text, whose input submits), the log button the log; four balloons and the
+            // system line's template.
+            Engine.SceneValues[typeof(RealtimeChatUI)] = c =>
+            {
+                Transform chat = c.transform;
+                Set(c, "ChatNameColorList", new List<Color> { Color.red, Color.green, Color.yellow, Color.gray, Color.white });
+                Set(c, "chatBalloonList", RealtimeSlots<ChatBalloon>(c, "Balloon"));
+                RealtimeButton(chat, "Chat Button", c.gameObject, "OnChatButtonClick");
+                Set(c, "logButton", RealtimeButton(chat, "Log Button", c.gameObject, "OnLogClick").gameObject);
+                Transform submit = RealtimeChild(chat, "Chat Submit Panel", typeof(TweenPosition));
+                submit.gameObject.SetActive(false);
+                Set(c, "chatSubmitPanel", submit.gameObject);
+                Set(c, "switchingButton", RealtimeButton(submit, "Switching Button", c.gameObject, "OnSwitchingButton").gameObject);
+                Transform text = RealtimeChild(submit, "Text Submit Panel");
+                text.gameObject.SetActive(false);
+                Set(c, "textSubmitPanel", text.gameObject);
+                UIInput input = RealtimeChild(text, "Chat Input", typeof(UIInput)).GetComponent<UIInput>();
+                if (input.onSubmit.Count == 0) input.onSubmit.Add(new EventDelegate((MonoBehaviour)c, "OnSubmitClick"));
+                Set(c, "chatInputField", input);
+                RealtimeButton(text, "Submit Button", c.gameObject, "OnSubmitClick");
+                Set(c, "stampSubmitPanel", RealtimeChild(submit, "Stamp Submit Panel", typeof(StampSubmitPanel)).GetComponent<StampSubmitPanel>());
+                Transform log = RealtimeChild(chat, "Chat Log Panel");
+                log.gameObject.SetActive(false);
+                Set(c, "chatlogPanel", log.gameObject);
+                Transform scroll = RealtimeChild(log, "Scroll View", typeof(UIScrollView));
+                Set(c, "logScrollView", scroll.GetComponent<UIScrollView>());
+                Set(c, "chatLog", RealtimeChild(scroll, "Log", typeof(UILabel)).GetComponent<UILabel>());
+                Set(c, "toggleButton", RealtimeChild(chat, "Toggle Button", typeof(BoxCollider), typeof(UIWidget)).gameObject);
+                TweenHeight height = RealtimeChild(chat, "tweenHeight", typeof(TweenHeight)).GetComponent<TweenHeight>();
+                if (height.onFinished.Count == 0) height.onFinished.Add(new EventDelegate((MonoBehaviour)c, "OnToggleTweenFinished"));
+                Set(c, "tweenHeight", height);
+                Transform fio = RealtimeChild(chat, "fioMessage", typeof(FioMessage));
+                fio.gameObject.SetActive(false);
+                Set(c, "fioMessage", fio.GetComponent<FioMessage>());
+            };
+            Engine.SceneValues[typeof(StampSubmitPanel)] = c => Set(c, "stampSubmitCardPrefab", Resources.Load<StampSubmitCard>(RealtimeRoomUIs + "Stamp Submit Card"));
+            Prefab(RealtimeRoomUIs + "Stamp Submit Card", () => Widget("Stamp Submit Card", typeof(StampSubmitCard)));
+            // A member's balloons: a text balloon, and a stamp balloon above and one below; each slides in.
+            Engine.SceneValues[typeof(ChatBalloon)] = c =>
+            {
+                Transform text = RealtimeChild(c.transform, "textBalloon", typeof(UISprite), typeof(TweenPosition));
+                Set(c, "textBalloon", text.gameObject);
+                Set(c, "textBalloonLabel", RealtimeChild(text, "Label", typeof(UILabel)).GetComponent<UILabel>());
+                foreach (string stamp in new[] { "stampBalloon", "stampBalloonDown" })
+                {
+                    Transform balloon = RealtimeChild(c.transform, stamp, typeof(TweenPosition));
+                    Set(c, stamp, balloon.gameObject);
+                    Set(c, stamp == "stampBalloon" ? "stampBalloonTexture" : "stampBalloonDowntexture", RealtimeChild(balloon, "Texture", typeof(UITexture)).GetComponent<UITexture>());
+                    balloon.gameObject.SetActive(false);
+                }
+                text.gameObject.SetActive(false);
+            };
+        }
+
+        /// <summary>A button that sends function to target when clicked (on the parent itself when name is null).</summary>
+        static Transform RealtimeButton(Transform parent, string name, GameObject target, string function)
+        {
+            Transform button = name == null ? parent : RealtimeChild(parent, name);
+            if (button.GetComponent<UIButtonMessage>() == null)
+            {
+                button.gameObject.AddComponent<UIButton>();
+                UIButtonMessage message = button.gameObject.AddComponent<UIButtonMessage>();
+                message.target = target;
+                message.functionName = function;
+            }
+            return button;
+        }
+
+        /// <summary>The child of that name, made with the components when missing: the engine may fill an
+        /// object it made for a field twice, so what a fill adds is looked up first.</summary>
+        static Transform RealtimeChild(Transform parent, string name, params Type[] components)
+        {
+            Transform child = parent.Find(name);
+            return child != null ? child : Child(parent, name, components);
+        }
+
+        /// <summary>The slots of a panel (by default one per member): children "name 1", "name 2" ... carrying T.</summary>
+        static List<T> RealtimeSlots<T>(Component panel, string name, int count = 4) where T : Component
+        {
+            Type[] components = typeof(T) == typeof(Transform) ? new Type[0] : new[] { typeof(T) };
+            return Enumerable.Range(1, count).Select(i => RealtimeChild(panel.transform, name + " " + i, components).GetComponent<T>()).ToList();
+        }
+    }
+}

@@ -1,0 +1,163 @@
+using System.Collections.Generic;
+using System.Linq;
+using Eagle;
+using Eagle.Realtime;
+using GameServer;
+using IxreLix.Network;
+using UnityEngine;
+using Xunit;
+using Hashtable = ExitGames.Client.Photon.Hashtable;
+
+namespace IxreLix.Tests
+{
+    public class RealtimeTests
+    {
+        const string Lobby = "RealtimeLobbyHUD";
+        const string RoomHud = "\"Realtime Room HUD(Clone)\"";
+
+        static void ToLobby(GameRun run)
+        {
+            SceneSelector.LoadRealtimeLobby();
+            UntilScene(run, "RealtimeLobby");
+            run.Until(() => PhotonNetwork.connected && PhotonNetwork.player.customProperties.Count > 0);
+        }
+
+        static void UntilScene(GameRun run, string scene)
+        {
+            run.Until(() => Application.loadedLevelName == scene && !SceneSelector.NowLoading() && GameObject.Find("LoadingParamObject") == null, 900);
+            run.Do("frames 5");
+        }
+
+        /// <summary>The master's own room with a stand-in member in it.</summary>
+        static void ToRoomWithMember(GameRun run, string member)
+        {
+            ToLobby(run);
+            run.Do("click " + Lobby + "/\"Create Room Menu Button\"");
+            run.Do("click " + Lobby + "/roomCreatePanel/\"Create Button\"");
+            UntilScene(run, "RealtimeRoom");
+            Assert.Contains(member + " is in", run.Do("member " + member));
+            run.Do("frames 5");
+        }
+
+        static List<T> Logged<T>(GameRun run, System.Func<RealtimeRecords, IEnumerable<T>> read)
+        {
+            lock (run.Host.Server.SyncRoot)
+            {
+                return read(run.Host.Server.State.Realtime).ToList();
+            }
+        }
+
+        static List<string> Activities(GameRun run)
+        {
+            return Logged(run, r => r.Activities.Select(a => a.Kind));
+        }
+
+        /// <summary>Another device's player, as the Photon stand-in keeps it (no server character).</summary>
+        static PhotonPlayer Ghost(string name, int userId)
+        {
+            return PhotonNetwork.CreateStandInPlayer(name, new Hashtable
+            {
+                { PlayerProperty.UserId.ToString(), userId },
+                { PlayerProperty.CharacterId.ToString(), userId },
+                { PlayerProperty.GolfForce.ToString(), 0 },
+            });
+        }
+
+        static string Cards(GameRun run)
+        {
+            return string.Join(",", Object.FindObjectsOfType<RealtimeRoomMemberCard>().OrderBy(c => c.name)
+                .Select(c => c.transform.Find("nameLabel").GetComponent<UILabel>().text));
+        }
+
+        [Fact]
+        public void TheLobbyListsTheRoomsJoinsOneAndGoesBackToTheMainMenu()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                ToLobby(run);
+                run.Until(() => Activities(run).Count == 1);
+                Assert.Equal(new[] { "JOIN_LOBBY" }, Activities(run));
+
+                Assert.Equal("Rival is in Rival's Room", run.Do("member Rival").Trim());
+                run.Do("frames 5");
+                string listed = run.Do("show " + Lobby + "/roomListPanel");
+                Assert.Contains("displayNameLabel  \"Rival's Room\"", listed);
+                Assert.Contains("joinMemberLabel  \"1/4\"", listed);
+                Assert.Contains("golfForceLabel  \"0～9999\"", listed);
+
+                run.Do("click " + Lobby + "/roomListPanel/grid/\"Room List Item(Clone)\"");
+                UntilScene(run, "RealtimeRoom");
+                Assert.Contains("roomNameLabel  \"Rival's Room\"", run.Do("show " + RoomHud));
+                Assert.Equal("Rival," + WebAPIManager.GetInstance().CharacterInfo.Name, Cards(run));
+
+                run.Do("click " + RoomHud + "/\"Leave Button\"");
+                UntilScene(run, "RealtimeLobby");
+                run.Do("click " + Lobby + "/\"Return Button\"");
+                run.Do("click " + Lobby + "/\"Return Button\"");
+                UntilScene(run, "MainMenu");
+                Assert.False(PhotonNetwork.connected);
+                run.Until(() => Activities(run).Contains("LEAVE_LOBBY"));
+            }
+        }
+
+        [Fact]
+        public void AFullRoomOrOneAtPlayIsRefusedWithItsDialog()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                ToLobby(run);
+                PhotonPlayer[] ghosts = Enumerable.Range(1, 4).Select(i => Ghost("Ghost" + i, 1000 + i)).ToArray();
+                Room full = PhotonNetwork.CreateStandInRoom(null, RealtimeRoomInfo.CreateRoomOptions(true, true, "Full House", new RealtimePlayer(ghosts[0])), ghosts[0]);
+                foreach (PhotonPlayer ghost in ghosts.Skip(1))
+                {
+                    PhotonNetwork.AddStandInPlayer(full.name, ghost);
+                }
+                run.Do("frames 5");
+                Assert.Contains("joinMemberLabel  \"4/4\"", run.Do("show " + Lobby + "/roomListPanel"));
+                run.Do("click " + Lobby + "/roomListPanel/grid/\"Room List Item(Clone)\"");
+                run.Do("frames 5");
+                Assert.Contains("Could Not Join", run.Do("show"));
+                Assert.Equal("RealtimeLobby", Application.loadedLevelName);
+
+                PhotonPlayer host = Ghost("Host", 2001);
+                PhotonNetwork.CreateStandInRoom("golf_123", RealtimeRoomInfo.CreateRoomOptions(true, false, "golf_123", new RealtimePlayer(host)), host);
+                PhotonNetwork.SetStandInRoomProperties(host, new Hashtable { { RoomProperty.State.ToString(), RoomState.Playing } });
+                run.Do("type " + Lobby + "/joinPrivateRoot/nameInput golf");
+                run.Do("type " + Lobby + "/joinPrivateRoot/passInput 123");
+                run.Do("click " + Lobby + "/joinPrivateRoot/\"Join Button\"");
+                run.Do("frames 10");
+                Assert.False(PhotonNetwork.inRoom);
+                Assert.Equal(2, Object.FindObjectsOfType<YesNoDialogPanel>().Length);
+                Assert.Equal("RealtimeLobby", Application.loadedLevelName);
+            }
+        }
+
+        [Fact]
+        public void ARandomJoinTakesAWaitingRoomOfThePlayersGroupElseOffersToCreateAPrivateOne()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                ToLobby(run);
+                run.Do("click " + Lobby + "/\"Random Join Button\"");
+                run.Until(() => Object.FindObjectOfType<YesNoDialogPanel>() != null);
+                Assert.Contains("No Rooms Found", run.Do("show"));
+                run.Do("click " + Lobby + "/Camera/\"YesNo Dialog Panel(Clone)\"/rightButton");
+                run.Do("type " + Lobby + "/roomCreatePanel/nameInput golf");
+                run.Do("type " + Lobby + "/roomCreatePanel/passInput 456");
+                run.Do("click " + Lobby + "/roomCreatePanel/\"Create Button\"");
+                UntilScene(run, "RealtimeRoom");
+                Assert.Equal("golf_456", PhotonNetwork.room.name);
+                Assert.False(PhotonNetwork.room.visible);
+                Assert.Contains("roomNameLabel  \"golf_456\"", run.Do("show " + RoomHud));
+                run.Until(() => Activities(run).Contains("CREATE_ROOM"));
+
+                run.Do("click " + RoomHud + "/\"Leave Button\"");
+                UntilScene(run, "RealtimeLobby");
+                run.Do("member Rival");
+                run.Do("click " + Lobby + "/\"Random Join Button\"");
+                UntilScene(run, "RealtimeRoom");
+                Assert.Contains("roomNameLabel  \"Rival's Room\"", run.Do("show " + RoomHud));
+            }
+        }
+    }
+}
