@@ -146,7 +146,9 @@ namespace Host
             Prefab(RealtimeRoomUIs + "Hole Select Button", () => Widget("Hole Select Button", typeof(HoleSelectButton)));
             Engine.SceneValues[typeof(HoleSelectButton)] = c =>
             {
-                RealtimeChild(c.transform, "holesetButton", typeof(UIButton)).GetComponent<UIButton>().enabled = false;
+                UIButton button = RealtimeChild(c.transform, "holesetButton", typeof(UIButton)).GetComponent<UIButton>();
+                button.enabled = false;
+                Set(c, "holesetButton", button);
                 Set(c, "difficulties", RealtimeSlots<Transform>(c, "Difficulty", 3).Select(t => t.gameObject).ToList());
                 Set(c, "holeInfoList", RealtimeSlots<RealtimeHoleInfomation>(c, "Hole", 3));
                 foreach (Transform hidden in c.transform.Cast<Transform>().Where(t => t.name != "holesetButton"))

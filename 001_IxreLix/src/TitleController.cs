@@ -19,8 +19,10 @@ public class TitleController : MonoBehaviour
 
 	void Start()
 	{
-		// A fresh realtime manager: a connection left from a realtime room is dropped here.
+		// A fresh realtime manager: a connection left from a realtime room is dropped here, and the
+		// message queue paused for the scene change runs again.
 		Eagle.Realtime.RealtimeManager.Create();
+		PhotonNetwork.isMessageQueueRunning = true;
 		CheckVersion();
 	}
 

@@ -13,13 +13,14 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// ListStamps. Args: characterId (any character). Answer: stamps (the character's owned stamps as
-		/// StampInfo, lowest code first), maxExistStampCount (the number of chat stamps in ItemTable).
+		/// ListStamps. Args: characterId (any character, or 0: a quick battle's anonymous character, which
+		/// owns none). Answer: stamps (the character's owned stamps as StampInfo, lowest code first),
+		/// maxExistStampCount (the number of chat stamps in ItemTable).
 		/// </summary>
 		public static JsonData ListStamps(ServerRequest request)
 		{
-			CharacterRecord character = CharacterHandlers.ExistingCharacter(request, request.GetInt("characterId"));
-			List<OwnedStamp> owned = new List<OwnedStamp>(character.Stamps);
+			int characterId = request.GetInt("characterId");
+			List<OwnedStamp> owned = characterId == 0 ? new List<OwnedStamp>() : new List<OwnedStamp>(CharacterHandlers.ExistingCharacter(request, characterId).Stamps);
 			owned.Sort(delegate(OwnedStamp a, OwnedStamp b) { return a.Code.CompareTo(b.Code); });
 			JsonData stamps = Json.NewArray();
 			foreach (OwnedStamp stamp in owned)

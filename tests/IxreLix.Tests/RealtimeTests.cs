@@ -52,15 +52,23 @@ namespace IxreLix.Tests
             return Logged(run, r => r.Activities.Select(a => a.Kind));
         }
 
-        /// <summary>Another device's player, as the Photon stand-in keeps it (no server character).</summary>
+        /// <summary>Another device's player (wearing this player's equipment), as the Photon stand-in keeps it.</summary>
         static PhotonPlayer Ghost(string name, int userId)
         {
-            return PhotonNetwork.CreateStandInPlayer(name, new Hashtable
+            Hashtable properties = new Hashtable
             {
                 { PlayerProperty.UserId.ToString(), userId },
                 { PlayerProperty.CharacterId.ToString(), userId },
+                { PlayerProperty.Gender.ToString(), (int)GENDER.MALE },
+                { PlayerProperty.EquipmentInfo.ToString(), WebAPIManager.GetInstance().CharacterEquipmentInfo.ToString() },
                 { PlayerProperty.GolfForce.ToString(), 0 },
-            });
+                { PlayerProperty.EnterRoomTime.ToString(), 0.0 },
+            };
+            foreach (KeyValuePair<PlayerProperty, object> property in RealtimePlayer.CreateResettablePlayerProperties())
+            {
+                properties[property.Key.ToString()] = property.Value;
+            }
+            return PhotonNetwork.CreateStandInPlayer(name, properties);
         }
 
         static string Cards(GameRun run)
@@ -157,6 +165,107 @@ namespace IxreLix.Tests
                 run.Do("click " + Lobby + "/\"Random Join Button\"");
                 UntilScene(run, "RealtimeRoom");
                 Assert.Contains("roomNameLabel  \"Rival's Room\"", run.Do("show " + RoomHud));
+            }
+        }
+
+        [Fact]
+        public void TheMastersRoomShowsTheMembersChoosesAHoleSetAndKicks()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                ToLobby(run);
+                run.Do("click " + Lobby + "/\"Create Room Menu Button\"");
+                run.Do("click " + Lobby + "/roomCreatePanel/\"Create Button\"");
+                UntilScene(run, "RealtimeRoom");
+                string me = WebAPIManager.GetInstance().CharacterInfo.Name;
+                Assert.Equal(me, Cards(run));
+                Assert.DoesNotContain("Start Button", run.Do("show " + RoomHud));
+
+                run.Do("member Rival");
+                run.Do("frames 5");
+                Assert.Equal(me + ",Rival", Cards(run));
+                Assert.Equal(2, Object.FindObjectsOfType<Podium>().Length);
+                Assert.Contains("Start Button", run.Do("show " + RoomHud));
+
+                run.Do("click " + RoomHud + "/\"Hole Set Button\"");
+                HoleSelectButton snowWind = Object.FindObjectsOfType<HoleSelectButton>().Single(b => b.transform.Find("holesetLabel").GetComponent<UILabel>().text.StartsWith("Snow Wind"));
+                Assert.True(UICamera.Tap(snowWind.transform.Find("holesetButton").gameObject));
+                run.Do("frames 1");
+                Assert.Equal(2, RealtimeManager.Instance.Room.RealtimeHoleSetCode);
+                Assert.Contains("holesetLabel  \"Snow Wind 3 Holes\"", run.Do("show " + RoomHud));
+
+                run.Do("click " + RoomHud + "/memberCards/\"Card 2\"");
+                run.Do("click " + RoomHud + "/memberCards/\"Card 2\"/detailWindow/\"Kick Button\"");
+                run.Do("frames 5");
+                Assert.Equal(1, PhotonNetwork.room.playerCount);
+                Assert.Equal(me, Cards(run));
+                Assert.Single(Object.FindObjectsOfType<Podium>());
+                Assert.DoesNotContain("Start Button", run.Do("show " + RoomHud));
+            }
+        }
+
+        [Fact]
+        public void AChatLineIsSavedSentShownInItsBalloonAndTheLogAndOneWithinASecondIsHeldBack()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                ToRoomWithMember(run, "Rival");
+                const string chat = "\"UI Root (2D)/Camera/Realtime Chat\"";
+                const string submit = chat + "/\"Chat Submit Panel\"";
+                run.Do("click " + chat + "/\"Chat Button\"");
+                run.Do("click " + submit + "/\"Switching Button\"");
+                run.Do("type " + submit + "/\"Text Submit Panel\"/\"Chat Input\" Nice shot!");
+                run.Do("type " + submit + "/\"Text Submit Panel\"/\"Chat Input\" Again");
+                run.Do("frames 10");
+                RealtimeLogRecord line = Logged(run, r => r.ChatLogs).Single();
+                Assert.Equal(new[] { "text", "Nice shot!", PhotonNetwork.room.name }, new[] { line.Kind, line.Text, line.RoomName });
+                Assert.Contains("Label  \"Nice shot!\"", run.Do("show " + chat + "/\"Balloon 1\""));
+                Assert.Contains("[b]" + WebAPIManager.GetInstance().CharacterInfo.Name + "[/b][-]  Nice shot!", Object.FindObjectOfType<RealtimeChatUI>().transform.Find("Chat Log Panel/Scroll View/Log").GetComponent<UILabel>().text);
+                StandInRPC sent = PhotonNetwork.StandInRPCs.Single();
+                Assert.Equal("OnReceiveRPCTextMessage", sent.MethodName);
+                Assert.Equal("Rival", sent.Receivers.Single().name);
+
+                run.Do("wait 1");
+                run.Do("click " + submit + "/\"Switching Button\"");
+                run.Do("click " + submit + "/\"Stamp Submit Panel\"/grid/\"Stamp Submit Card(Clone)\"");
+                run.Until(() => Logged(run, r => r.ChatLogs).Count == 2);
+                Assert.Equal("stamp", Logged(run, r => r.ChatLogs)[1].Kind);
+                Assert.Contains("stampBalloon", run.Do("show " + chat + "/\"Balloon 1\""));
+            }
+        }
+
+        [Fact]
+        public void AQuickBattleRoomIsCreatedUnderAFourDigitCodeAndJoinedByIt()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                const string quick = "\"Main Menu HUD(Clone)/Camera/Golf Play Menu/Quick Battle Button\"";
+                const string menu = "\"UI Root (2D)/Camera/Instant Realtime Cartoon Menu Panel(Clone)\"";
+                string me = WebAPIManager.GetInstance().CharacterInfo.Name;
+                run.Do("click " + quick);
+                run.Do("click " + menu + "/\"Create Room Button\"");
+                UntilScene(run, "RealtimeRoom");
+                Assert.Matches("^[0-9]{4}$", PhotonNetwork.room.name);
+                Assert.False(PhotonNetwork.room.visible);
+                Assert.True(RealtimeManager.Instance.IsInstant());
+                Assert.Contains("roomNameLabel  \"" + PhotonNetwork.room.name + "\"", run.Do("show " + RoomHud));
+                RealtimeLogRecord created = Logged(run, r => r.Activities).Single(a => a.Kind == "CREATE_ROOM");
+                Assert.Equal(0, created.CharacterId);
+                Assert.Empty(Engine.Errors);
+
+                run.Do("click " + RoomHud + "/\"Leave Button\"");
+                UntilScene(run, "MainMenu");
+                Assert.Equal(me, WebAPIManager.GetInstance().CharacterInfo.Name);
+                PhotonPlayer host = Ghost("Host", 3001);
+                PhotonNetwork.CreateStandInRoom("4321", RealtimeRoomInfo.CreateRoomOptions(true, false, "4321", new RealtimePlayer(host)), host);
+                PhotonNetwork.SetStandInRoomProperties(host, new Hashtable { { RoomProperty.OrderedUserIdList.ToString(), new[] { 3001 } } });
+                run.Do("click " + quick);
+                run.Do("type " + menu + "/roomNumberInput 4321");
+                run.Do("click " + menu + "/\"Join Room Button\"");
+                UntilScene(run, "RealtimeRoom");
+                Assert.Equal("4321", PhotonNetwork.room.name);
+                Assert.Equal(2, PhotonNetwork.room.playerCount);
+                Assert.Empty(Engine.Errors);
             }
         }
     }
