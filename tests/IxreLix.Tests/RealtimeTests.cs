@@ -17,7 +17,8 @@ namespace IxreLix.Tests
 
         static void ToLobby(GameRun run)
         {
-            SceneSelector.LoadRealtimeLobby();
+            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
+            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Menu/Realtime Battle Button\"");
             UntilScene(run, "RealtimeLobby");
             run.Until(() => PhotonNetwork.connected && PhotonNetwork.player.customProperties.Count > 0);
         }
@@ -242,6 +243,7 @@ namespace IxreLix.Tests
                 const string quick = "\"Main Menu HUD(Clone)/Camera/Golf Play Menu/Quick Battle Button\"";
                 const string menu = "\"UI Root (2D)/Camera/Instant Realtime Cartoon Menu Panel(Clone)\"";
                 string me = WebAPIManager.GetInstance().CharacterInfo.Name;
+                run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
                 run.Do("click " + quick);
                 run.Do("click " + menu + "/\"Create Room Button\"");
                 UntilScene(run, "RealtimeRoom");
@@ -259,6 +261,7 @@ namespace IxreLix.Tests
                 PhotonPlayer host = Ghost("Host", 3001);
                 PhotonNetwork.CreateStandInRoom("4321", RealtimeRoomInfo.CreateRoomOptions(true, false, "4321", new RealtimePlayer(host)), host);
                 PhotonNetwork.SetStandInRoomProperties(host, new Hashtable { { RoomProperty.OrderedUserIdList.ToString(), new[] { 3001 } } });
+                run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
                 run.Do("click " + quick);
                 run.Do("type " + menu + "/roomNumberInput 4321");
                 run.Do("click " + menu + "/\"Join Room Button\"");
