@@ -16,12 +16,23 @@ namespace Host
     /// members in this process, on the Photon stand-in: each is a character of its own on the game server
     /// (a user who logged in from another device), joins with the player properties the game's
     /// RealtimePlayer sets, and does what the game on that device would do: as its room's master it keeps
-    /// the members' order.
+    /// the members' order; in a battle it plays each hole on its ball in the course, shot after shot,
+    /// and reports its scores and cup-in to the room.
     /// </summary>
     public class StandInMember : MonoBehaviour
     {
+        /// <summary>The pause before each of the member's shots, in seconds.</summary>
+        const float ShotInterval = 1f;
+
+        /// <summary>A ball resting this close to the cup on the green is putted in (as GolfCourseController does).</summary>
+        const float AutoPuttDistance = 0.3f;
+
         string memberName;
         int[] sentOrder;
+        int battleId = -1;
+        CharacterHoleInfo totals;
+        GolfCourseController course;
+        bool playing;
 
         /// <summary>The member in the Photon stand-in; null until it has logged in.</summary>
         public PhotonPlayer Player { get; private set; }
@@ -102,14 +113,109 @@ namespace Host
         void Update()
         {
             Room room = Player == null ? null : PhotonNetwork.StandInRoomOf(Player);
-            if (room == null || !Player.isMasterClient) return;
-            // The master writes the members' order, by the time they entered.
-            int[] ordered = PhotonNetwork.PlayersIn(room).Select(p => new RealtimePlayer(p)).OrderBy(p => p.EnterRoomTime).Select(p => p.UserId).ToArray();
-            if (sentOrder == null || !sentOrder.SequenceEqual(ordered))
+            if (room == null) return;
+            if (Player.isMasterClient)
             {
-                sentOrder = ordered;
-                PhotonNetwork.SetStandInRoomProperties(Player, new Hashtable { { RoomProperty.OrderedUserIdList.ToString(), ordered } });
+                // The master writes the members' order, by the time they entered.
+                int[] ordered = PhotonNetwork.PlayersIn(room).Select(p => new RealtimePlayer(p)).OrderBy(p => p.EnterRoomTime).Select(p => p.UserId).ToArray();
+                if (sentOrder == null || !sentOrder.SequenceEqual(ordered))
+                {
+                    sentOrder = ordered;
+                    PhotonNetwork.SetStandInRoomProperties(Player, new Hashtable { { RoomProperty.OrderedUserIdList.ToString(), ordered } });
+                }
             }
+            if (room == PhotonNetwork.room && RealtimeManager.Instance.Room.IsPlaying())
+            {
+                FollowBattle();
+            }
+        }
+
+        /// <summary>
+        /// A battle: its results are cleared when it starts; on each hole (the course this client shows,
+        /// where this member's ball is) the member waits for the start, then plays its ball to the cup.
+        /// </summary>
+        void FollowBattle()
+        {
+            RealtimeRoom room = RealtimeManager.Instance.Room;
+            RealtimePlayer me = new RealtimePlayer(Player);
+            if (room.BattleId != battleId)
+            {
+                battleId = room.BattleId;
+                totals = new CharacterHoleInfo();
+                Player.SetProperty(RealtimePlayer.CreateResettablePlayerProperties());
+            }
+            GolfCourseController found = FindObjectOfType<GolfCourseController>();
+            GolfPlayer golfer;
+            if (found == null || found.RealtimeMembers == null || !found.RealtimeMembers.TryGetValue(me.UserId, out golfer)) return;
+            if (found != course)
+            {
+                course = found;
+                playing = false;
+                me.State = PlayerState.WaitStart;
+            }
+            if (!playing && room.WasStartedHole)
+            {
+                playing = true;
+                StartCoroutine(PlayHole(golfer, course.CharacterHoleInfo));
+            }
+        }
+
+        /// <summary>
+        /// Shot after shot as the game aims them (the club and power that carry the ball to the next point,
+        /// a nice impact), through the shot path a player's shots take, until the ball is holed, the
+        /// stroke limit is reached or the countdown after the first cup-in ends; then the hole's scores go
+        /// to the room and the cup-in is declared.
+        /// </summary>
+        IEnumerator PlayHole(GolfPlayer golfer, CharacterHoleInfo hole)
+        {
+            RealtimePlayer me = new RealtimePlayer(Player);
+            me.State = PlayerState.Playing;
+            BallBehaviour ball = golfer.GolfBall;
+            Scorerer scorer = new Scorerer(hole.GetHoleData(), ball.transform.position);
+            while (!ball.IsCupIn() && !scorer.IsOverLimitScore())
+            {
+                yield return new WaitForSeconds(ShotInterval);
+                if (IsCountdownOver())
+                {
+                    scorer.TimeUp();
+                    break;
+                }
+                golfer.AutoSelectShotStatus();
+                golfer.OnPreparePlayerShot();
+                // A ball on the lip of the cup is putted in, as the player's is.
+                ball.ForceCupInMode = ball.IsOnGreen() && ball.RemainDistance <= AutoPuttDistance;
+                scorer.AddShotRecord();
+                scorer.SetShotRecord(golfer, golfer.AssistedShotPower, 0f, 1f, ShotImpactType.Nice, golfer.ShotCurveType, null, GolfEngine.GroundEffect.Of(ball.FixedGroundType));
+                bool rested = false;
+                Action<BallBehaviour> onRest = b => rested = true;
+                ball.onShotFinished += onRest;
+                GolfEngine.Shoot(golfer, golfer.AssistedShotPower, 0f, null);
+                while (!rested)
+                {
+                    yield return null;
+                }
+                ball.onShotFinished -= onRest;
+                scorer.SetShotResult(ball);
+                if (ball.IsPenalty)
+                {
+                    scorer.AddPenaltyRecord(ball.GroundType);
+                    ball.RevertShotPosition();
+                }
+            }
+            me.UpdateCurrentHoleScores(scorer, hole.CurrentHoleSetIndex);
+            me.UpdateTotalScores(scorer, totals);
+            me.CupIn();
+            RealtimeManager.Instance.Room.DeclareCupIn();
+            totals.TotalStrokeCount += scorer.StrokeCount;
+            totals.PlayerTotalScore += scorer.Score;
+            totals.TotalPlayPoints += scorer.PlayPoints;
+        }
+
+        bool IsCountdownOver()
+        {
+            RealtimeRoom room = RealtimeManager.Instance.Room;
+            double? cupIn = PhotonNetwork.room.customProperties[RoomProperty.CurrentHoleCupInTime.ToString()] as double?;
+            return cupIn.HasValue && cupIn.Value > 0 && PhotonNetwork.time - cupIn.Value >= room.CurrentHoleCountdownLimit;
         }
     }
 }

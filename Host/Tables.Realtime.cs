@@ -175,6 +175,16 @@ namespace Host
                 return avatar;
             });
 
+            RealtimeCourseHud();
+            // A member's avatar is a networked object: its moves reach the other members through its view.
+            Func<UnityEngine.Object> avatar = Engine.Prefabs["GolfCourseObjects/Avatar"];
+            Prefab("GolfCourseObjects/Avatar", () =>
+            {
+                GameObject go = (GameObject)avatar();
+                go.AddComponent<PhotonView>();
+                return go;
+            });
+
             // The room chat: the chat button opens the submit panel (stamps first; the switching button
             // turns it to text, whose input submits), the log button the log; four balloons and the
             // system line's template.
@@ -227,6 +237,36 @@ namespace Host
                     balloon.gameObject.SetActive(false);
                 }
                 text.gameObject.SetActive(false);
+            };
+        }
+
+        /// <summary>The course HUD's parts of a realtime battle: the wait/go/countdown menu, the members'
+        /// cards and name pins, their balls on the mini map, the hole's number and par, and the rows of the
+        /// hole result table.</summary>
+        static void RealtimeCourseHud()
+        {
+            HudPart("Hole Set Start Info UI/Realtime Battle Hole Set Start Info UI").Add(part => Child(part, "Title", typeof(HoleSetStartTitle)));
+            HudPart("Realtime Menu UI", typeof(RealtimeMenuUI));
+            HudPart("Realtime/RealtimePlayingMemberCardRoot", typeof(RealtimePlayingMemberCardRoot));
+            Engine.SceneValues[typeof(RealtimePlayingMemberCardRoot)] = c => Set(c, "cardList", RealtimeSlots<RealtimePlayingMemberCard>(c, "Card"));
+            HudPart("Realtime/MemberNameUI", typeof(MemberNameUI));
+            Engine.SceneValues[typeof(MemberNameUI)] = c => Set(c, "pinList", RealtimeSlots<MemberNamePin>(c, "Pin"));
+            Prefab(HudPath + "2DParts/Realtime/Mini Map Ball", () => Widget("Mini Map Ball", typeof(UISprite), typeof(RealtimeHoleMiniMapBall)));
+            Engine.SceneValues[typeof(HoleMiniMap)] = c => Set(c, "realtimeBallPrefab", Resources.Load(HudPath + "2DParts/Realtime/Mini Map Ball"));
+            HudPart("Realtime/RealtimeHoleSetInfoRoot", typeof(RealtimeHoleInfoLabel));
+            HudPart("Realtime/1 - Hole Result Name", typeof(RealtimeHoleResultName));
+            Engine.SceneValues[typeof(RealtimeHoleResultName)] = c => Set(c, "playerNameLabels", RealtimeSlots<UILabel>(c, "Name"));
+            HudPart("Realtime/2 - Hole Result", typeof(RealtimeHoleResult));
+            Engine.SceneValues[typeof(RealtimeHoleResult)] = c =>
+            {
+                Set(c, "playerScoreIcons", RealtimeSlots<UISprite>(c, "Score"));
+                Set(c, "playerPPs", RealtimeSlots<UILabel>(c, "PP"));
+            };
+            HudPart("Realtime/3 - Hole Result Totalscore", typeof(RealtimeHoleResultTotalscore));
+            Engine.SceneValues[typeof(RealtimeHoleResultTotalscore)] = c =>
+            {
+                Set(c, "playerScoreTotals", RealtimeSlots<UILabel>(c, "Score"));
+                Set(c, "playerPPTotals", RealtimeSlots<UILabel>(c, "PP"));
             };
         }
 

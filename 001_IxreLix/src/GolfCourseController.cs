@@ -16,7 +16,7 @@ using CharacterInfo = IxreLix.Network.CharacterInfo;
 /// holed (or the stroke limit or the time is reached), then scores the hole and finishes it through the
 /// game mode. A replayed opponent plays its recorded shots in turn.
 /// </summary>
-public class GolfCourseController : MonoBehaviour
+public partial class GolfCourseController : MonoBehaviour
 {
 	private enum TurnState
 	{
@@ -116,6 +116,10 @@ public class GolfCourseController : MonoBehaviour
 		UpdateWind(CharacterHoleInfo.WindVelocity, CharacterHoleInfo.WindAngle);
 
 		SetupHUD();
+		if (GameMode.IsRealtimeBattle)
+		{
+			SetupRealtime();
+		}
 		foreach (GolfPlayer player in PlayerList)
 		{
 			player.GolfBall.onShotFinished += OnBallShotFinished;
@@ -238,6 +242,10 @@ public class GolfCourseController : MonoBehaviour
 	private void OnStartHole()
 	{
 		SceneSelector.CloseNowLoading();
+		if (GameMode.IsRealtimeBattle && WaitForRealtimeStart())
+		{
+			return;
+		}
 		state = TurnState.Appearance;
 		if (GolfCourseBGM != null)
 		{
@@ -782,6 +790,7 @@ public class GolfCourseController : MonoBehaviour
 		if (GameMode.IsRealtimeBattle)
 		{
 			gameMode.SavePlayRecord();
+			RealtimeHoleOut();
 		}
 		Scorerer scorerer = GolfEngine.Scorerer;
 		GolfCourseHUD.ShowHoleScoreLabel(scorerer.StrokeCount, scorerer.Score);
@@ -798,6 +807,11 @@ public class GolfCourseController : MonoBehaviour
 		{
 			state = TurnState.Result;
 			StartTurn();
+			return;
+		}
+		if (GameMode.IsRealtimeBattle)
+		{
+			StartCoroutine(FinishRealtimeHole());
 			return;
 		}
 		FinishHole();

@@ -55,7 +55,7 @@ public class HoleMiniMap : MonoBehaviour
 		RealtimeHoleMiniMapBall ball = NGUITools.AddChild(gameObject, realtimeBallPrefab).GetComponent<RealtimeHoleMiniMapBall>();
 		ball.SetColor(realtimeBallColors[index % realtimeBallColors.Length]);
 		ball.gameObject.SetActive(false);
-		realtimeBalls[player.PlayerId] = ball;
+		realtimeBalls[player.UserId] = ball;
 	}
 
 	public void ActivateBall(int playerId, Transform target)
