@@ -13,6 +13,8 @@ namespace IxreLix.Tests
     public class RealtimeTests
     {
         const string Lobby = "RealtimeLobbyHUD";
+        const string CourseHud = "GolfCourseHUD(Clone)/2D UI Objects/2D UI Camera/";
+        const string NiceShot = "click \"GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Nice Shot Button UI(Clone)\"";
         const string RoomHud = "\"Realtime Room HUD(Clone)\"";
 
         static void ToLobby(GameRun run)
@@ -268,6 +270,81 @@ namespace IxreLix.Tests
                 UntilScene(run, "RealtimeRoom");
                 Assert.Equal("4321", PhotonNetwork.room.name);
                 Assert.Equal(2, PhotonNetwork.room.playerCount);
+                Assert.Empty(Engine.Errors);
+            }
+        }
+
+        /// <summary>Runs until this member may shoot on a started hole (the hole's title has passed).</summary>
+        static void UntilRealtimeAddress(GameRun run)
+        {
+            run.Until(() => Application.loadedLevelName == "GolfCourse" && !SceneSelector.NowLoading() && GolfEngine.Player != null && RealtimeManager.Instance.Room.WasStartedHole, 1800);
+            run.Do("frames 2");
+            run.Until(() => Object.FindObjectOfType<CameraSelector>().Mode == CameraSelector.CameraMode.PlayerAddress, 300);
+        }
+
+        /// <summary>Nice shots (the debug HUD's) until the ball is holed or the stroke limit is reached.</summary>
+        static void PlayOut(GameRun run)
+        {
+            while (!GolfEngine.Player.GolfBall.IsCupIn() && !GolfEngine.Scorerer.IsOverLimitScore())
+            {
+                int before = GolfEngine.Scorerer.StrokeCount;
+                run.Do(NiceShot);
+                run.Until(() => GolfEngine.Scorerer.StrokeCount > before);
+                run.Until(() => GolfEngine.Player.GolfBall.IsCupIn() || GolfEngine.Scorerer.IsOverLimitScore()
+                    || GameObject.Find("GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Nice Shot Button UI(Clone)") != null, 1800);
+            }
+        }
+
+        [Fact]
+        public void ABattleOfTwoPlaysItsHolesCountsDownAfterTheFirstCupInAndEndsRankedInTheRoom()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                ToRoomWithMember(run, "Rival");
+                run.Do("click " + RoomHud + "/\"Start Button\"");
+                UntilRealtimeAddress(run);
+                RealtimeBattleRecord battle = Logged(run, r => r.Battles.Values).Single();
+                Assert.Equal(new[] { 1, 3, 2 }, new[] { battle.HoleSetCode, battle.HoleCount, battle.MemberUserIds.Count });
+                string me = WebAPIManager.GetInstance().CharacterInfo.Name;
+
+                int[] strokes = new int[3];
+                for (int hole = 0; hole < 3; hole++)
+                {
+                    if (hole > 0)
+                    {
+                        run.Until(() => SceneSelector.NowLoading());
+                        UntilRealtimeAddress(run);
+                    }
+                    Assert.Equal(hole, SharedObjectManager.Get<CharacterHoleInfo>().CurrentHoleSetIndex);
+                    // MP spent before: nice shots restore it, which scores play points.
+                    GolfEngine.Player.Mp = 10;
+                    PlayOut(run);
+                    strokes[hole] = GolfEngine.Scorerer.StrokeCount;
+                    run.Until(() => GameObject.Find(CourseHud + "RealtimeBattle Hole Result UI(Clone)") != null, 1800);
+                    Assert.Contains("countDownLabel", run.Do("show \"" + CourseHud + "Realtime Menu UI(Clone)\""));
+                    run.Do("frames 3");
+                    string table = run.Do("show \"" + CourseHud + "RealtimeBattle Hole Result UI(Clone)\"");
+                    Assert.Contains("Name 1  \"" + me + "\"", table);
+                    Assert.Contains("Name 2  \"Rival\"", table);
+                    RealtimePlayer rival = RealtimeManager.Instance.Room.PullOrderedPlayerList()[1];
+                    Assert.Contains("PP 2  \"" + rival.PlayPointsList[hole] + "\"", table);
+                    Assert.True(rival.StrokeCountList[hole] > 0);
+                }
+
+                UntilScene(run, "RealtimeRoom");
+                run.Do("wait 3");
+                IList<RealtimePlayer> members = RealtimeManager.Instance.Room.PullOrderedPlayerList();
+                RealtimePlayer first = members.OrderBy(m => m.StrokeCount).ThenByDescending(m => m.PlayPoints).First();
+                Assert.Equal(strokes.Sum(), members[0].StrokeCount);
+                Assert.Equal(1, first.Rank);
+                Assert.Equal(new[] { "realtime_reward_1st" }, first.Rewards);
+                Assert.Equal(2, members.Single(m => m != first).Rank);
+                Assert.True(Logged(run, r => r.Battles.Values).Single().Finished);
+                Assert.Equal(3, Logged(run, r => r.Battles.Values.Single().HoleRecords).Count);
+                string room = run.Do("show " + RoomHud);
+                Assert.Contains("Rank 1", room);
+                Assert.Contains("Reward 2", room);
+                Assert.Equal(new[] { "Podium 1(Clone)", "Podium 2(Clone)" }, Object.FindObjectsOfType<Podium>().Select(p => p.name).OrderBy(n => n));
                 Assert.Empty(Engine.Errors);
             }
         }
