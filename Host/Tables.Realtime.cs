@@ -176,14 +176,18 @@ namespace Host
             });
 
             RealtimeCourseHud();
-            // A member's avatar is a networked object: its moves reach the other members through its view.
-            Func<UnityEngine.Object> avatar = Engine.Prefabs["GolfCourseObjects/Avatar"];
-            Prefab("GolfCourseObjects/Avatar", () =>
+            GimmickRouletteHud();
+            // A member's avatar and ball are networked objects: their changes reach the other members through their views.
+            foreach (string networked in new[] { "GolfCourseObjects/Avatar", "GolfCourseObjects/GolfBall" })
             {
-                GameObject go = (GameObject)avatar();
-                go.AddComponent<PhotonView>();
-                return go;
-            });
+                Func<UnityEngine.Object> build = Engine.Prefabs[networked];
+                Prefab(networked, () =>
+                {
+                    GameObject go = (GameObject)build();
+                    go.AddComponent<PhotonView>();
+                    return go;
+                });
+            }
 
             // The room chat: the chat button opens the submit panel (stamps first; the switching button
             // turns it to text, whose input submits), the log button the log; four balloons and the
@@ -267,6 +271,32 @@ namespace Host
             {
                 Set(c, "playerScoreTotals", RealtimeSlots<UILabel>(c, "Score"));
                 Set(c, "playerPPTotals", RealtimeSlots<UILabel>(c, "PP"));
+            };
+        }
+
+        /// <summary>The waiwai roulette: two reels (the gimmick and its target) that roll to the drawn ones, then
+        /// the gimmick's description, which the player taps away.</summary>
+        static void GimmickRouletteHud()
+        {
+            HudPart("Waiwai/GimmickRoulette", typeof(GimmickRoulette));
+            Engine.SceneValues[typeof(GimmickRoulette)] = c =>
+            {
+                Transform description = RealtimeChild(c.transform, "descriptionObject");
+                RealtimeButton(description, "Close Button", c.gameObject, "Close");
+                description.gameObject.SetActive(false);
+                Set(c, "descriptionObject", description.gameObject);
+                c.gameObject.SetActive(false);
+            };
+            // The debug HUD's gimmick picker: one item (a button with the name) per gimmick of the lottery.
+            Prefab(DebugHudPath + "2DParts/Gimmick Debug Item", () => Widget("Gimmick Debug Item", typeof(GimmickDebugItem)));
+            Engine.SceneValues[typeof(GimmickDebugScrollView)] = c => Set(c, "itemObj", Resources.Load(DebugHudPath + "2DParts/Gimmick Debug Item"));
+            Prefab(HudPath + "2DParts/Waiwai/Slot Drum Item", () => Widget("Slot Drum Item", typeof(SlotDrumItem)));
+            Engine.SceneValues[typeof(SlotDrum)] = c =>
+            {
+                Set(c, "slotDrumItemPrefab", Resources.Load(HudPath + "2DParts/Waiwai/Slot Drum Item"));
+                Set(c, "duration", 2f);
+                Set(c, "targetIndex", 4);
+                Set(c, "drumItemHeight", 40f);
             };
         }
 

@@ -18,6 +18,8 @@ using CharacterInfo = IxreLix.Network.CharacterInfo;
 public partial class GolfCourseController
 {
 	private bool realtimeHoleStarted;
+	/// <summary>The gimmick of the coming shot is drawn (waiwai mode).</summary>
+	private bool gimmickDrawn;
 	private RealtimeCountDownTimer cupInTimer;
 
 	/// <summary>The other members' players, by user id.</summary>
@@ -41,6 +43,8 @@ public partial class GolfCourseController
 			}
 			GolfCourseHUD.SetBallTransformToRealtimeUI(member.UserId, player.GolfBall.transform);
 		}
+		// The gimmicks this member's shot takes show on its card.
+		Invoker.onInvoke += codes => RealtimeManager.Instance.Player.GimmickCodes = codes;
 		room.onStartHole += OnRealtimeStartHole;
 		room.onCupInTimeChanged += OnCupInTimeChanged;
 		room.onStateChanged += OnRealtimeStateChanged;

@@ -328,8 +328,16 @@ public partial class GolfCourseController : MonoBehaviour
 			StartReplayTurn();
 			return;
 		}
+		if (Invoker.IsGimmickMode() && !gimmickDrawn)
+		{
+			DrawGimmick();
+			return;
+		}
+		gimmickDrawn = false;
 
 		state = TurnState.Address;
+		// The last shot's gimmicks give back what they took for it (the gear), then this shot's act.
+		Invoker.WaitForReadyAvatar();
 		Invoker.Invoke();
 		Invoker.ReadyForPlayer();
 		Player.OnPreparePlayerShot();
@@ -337,7 +345,6 @@ public partial class GolfCourseController : MonoBehaviour
 		Invoker.PreparePlayerShot();
 		Invoker.ForceInvokeSkill();
 		Invoker.ForceCurve();
-		Invoker.WaitForReadyAvatar();
 		Player.SetGolfClubVisible(true);
 		Player.CheckPlayerParamConsistency();
 
@@ -874,7 +881,8 @@ public partial class GolfCourseController : MonoBehaviour
 	/// <summary>Draws the next gimmick (waiwai mode); the address follows the roulette.</summary>
 	public void DrawGimmick()
 	{
-		Invoker.Draw(() => { });
+		gimmickDrawn = true;
+		Invoker.Draw(StartTurn);
 	}
 
 	/// <summary>Tells the other players of the room the gimmick this player sends them.</summary>

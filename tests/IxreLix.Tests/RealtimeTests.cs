@@ -348,5 +348,61 @@ namespace IxreLix.Tests
                 Assert.Empty(Engine.Errors);
             }
         }
+
+        /// <summary>The roulette of the shot's gimmick (reserved as the debug menu does): its reels and
+        /// description, then the tap that closes it and goes on to the address.</summary>
+        static string Roulette(GameRun run, int reservedCode, bool redraw)
+        {
+            GIMMICK_LOTTERY_DATA.overrideCode = reservedCode;
+            if (redraw)
+            {
+                GameObject.Find("Controller").GetComponent<GolfCourseController>().DrawGimmick();
+            }
+            run.Until(() => GameObject.Find(CourseHud + "GimmickRoulette(Clone)/descriptionObject") != null, 1800);
+            string shown = run.Do("show \"" + CourseHud + "GimmickRoulette(Clone)\"");
+            run.Do("click \"" + CourseHud + "GimmickRoulette(Clone)/descriptionObject/Close Button\"");
+            run.Until(() => Object.FindObjectOfType<CameraSelector>().Mode == CameraSelector.CameraMode.PlayerAddress);
+            return shown;
+        }
+
+        [Fact]
+        public void AWaiwaiShotDrawsAGimmickForTheBallsLieShowsItOnTheRouletteAndTheShotTakesIt()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                ToRoomWithMember(run, "Rival");
+                RealtimeManager.Instance.Room.RealtimeHoleSetCode = 3;
+                run.Do("click " + RoomHud + "/\"Start Button\"");
+                string roulette = Roulette(run, 5, false);
+                // On the tee: lottery 101.
+                foreach (GIMMICK_DATA gimmick in MasterDataManager.Instance.Get<GimmickLotteryTable>().Get(101).Gimmicks())
+                {
+                    Assert.Contains("label  \"" + gimmick.name + "\"", roulette);
+                }
+                Assert.DoesNotContain("\"Forced Spin\"", roulette);
+                Assert.Contains("uiLabel  \"Woods cannot be used for this shot.\"", roulette);
+                GolfPlayer player = GolfEngine.Player;
+                Assert.False(player.IsAllowWood);
+                Assert.NotEqual(GolfClubType.Wood, player.CurrentClub.Type);
+                Assert.Equal(new[] { 5 }, RealtimeManager.Instance.Player.GimmickCodes);
+                Assert.Contains("gimmickLabel  \"No Wood\"", run.Do("show \"" + CourseHud + "RealtimePlayingMemberCardRoot(Clone)/Card 1\""));
+                int power = player.Power;
+
+                Roulette(run, 9, true);
+                Assert.True(player.IsAllowWood);
+                Assert.Equal((int)(power * 1.2f), player.Power);
+                Roulette(run, 2, true);
+                Assert.Equal(BallKind.Strange, player.GolfBall.BallKind);
+                Roulette(run, 4, true);
+                Assert.Equal(ShotCurveTypeEnum.Slice, player.ShotCurveType.shotType);
+                Roulette(run, 12, true);
+                Assert.Equal(10f, GolfEngine.WindVelocity);
+                Roulette(run, 13, true);
+                Assert.Null(player.EquipmentInfo.Head.MainCharacterItem);
+                Roulette(run, 1, true);
+                Assert.NotNull(player.EquipmentInfo.Head.MainCharacterItem);
+                Assert.Empty(Engine.Errors);
+            }
+        }
     }
 }
