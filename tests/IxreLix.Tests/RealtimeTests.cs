@@ -349,6 +349,25 @@ namespace IxreLix.Tests
             }
         }
 
+        [Fact]
+        public void WhenTheCountdownAfterTheFirstCupInEndsAMemberStillPlayingHolesOutAtDoublePar()
+        {
+            using (GameRun run = GameRun.Start())
+            {
+                ToRoomWithMember(run, "Rival");
+                run.Do("click " + RoomHud + "/\"Start Button\"");
+                UntilRealtimeAddress(run);
+                RealtimePlayer rival = RealtimeManager.Instance.Room.PullOrderedPlayerList()[1];
+                run.Until(() => rival.State == PlayerState.CupIn, 1800);
+                double cupIn = PhotonNetwork.time;
+                RealtimePlayer me = RealtimeManager.Instance.Player;
+                run.Until(() => me.State == PlayerState.CupIn, 1800);
+                Assert.InRange(PhotonNetwork.time - cupIn, 29.0, 31.0);
+                int par = SharedObjectManager.Get<CharacterHoleInfo>().GetHoleData().par;
+                Assert.Equal(new[] { 2 * par, par }, new[] { me.StrokeCountList[0], me.ScoreList[0] });
+            }
+        }
+
         /// <summary>The roulette of the shot's gimmick (reserved as the debug menu does): its reels and
         /// description, then the tap that closes it and goes on to the address.</summary>
         static string Roulette(GameRun run, int reservedCode, bool redraw)
