@@ -13,8 +13,9 @@ namespace Host
         const string RealtimeRoomUIs = "UIs/RealtimeRoom/";
 
         /// <summary>The realtime battle: the main menu's buttons to the lobby and to the quick battle's menu,
-        /// the lobby and room scenes with their HUDs, the room chat, and the quick battle's menu. Objects
-        /// the code only fills are left to the engine's fill (a placeholder child per field).</summary>
+        /// the lobby and room scenes with their HUDs, the room chat, the quick battle's menu, and in the
+        /// course the battle's HUD parts, the waiwai roulette and the networked avatar and ball. Objects the
+        /// code only fills are left to the engine's fill (a placeholder child per field).</summary>
         static partial void FillRealtime()
         {
             // The Golf Play menu also leads to the realtime lobby and opens the quick battle's menu.
