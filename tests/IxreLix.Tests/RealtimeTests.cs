@@ -414,6 +414,10 @@ namespace IxreLix.Tests
                 Assert.Equal(BallKind.Strange, player.GolfBall.BallKind);
                 Roulette(run, 4, true);
                 Assert.Equal(ShotCurveTypeEnum.Slice, player.ShotCurveType.shotType);
+                SkillInfo tomahawk = SkillInfo.Create(101, 1);
+                Assert.True(player.CanUseSkill(tomahawk));
+                Roulette(run, 11, true);
+                Assert.False(player.CanUseSkill(tomahawk));
                 Roulette(run, 12, true);
                 Assert.Equal(10f, GolfEngine.WindVelocity);
                 Roulette(run, 13, true);
