@@ -16,7 +16,7 @@ using CharacterInfo = IxreLix.Network.CharacterInfo;
 /// holed (or the stroke limit or the time is reached), then scores the hole and finishes it through the
 /// game mode. A replayed opponent plays its recorded shots in turn.
 /// </summary>
-public class GolfCourseController : MonoBehaviour
+public partial class GolfCourseController : MonoBehaviour
 {
 	private enum TurnState
 	{
@@ -116,6 +116,10 @@ public class GolfCourseController : MonoBehaviour
 		UpdateWind(CharacterHoleInfo.WindVelocity, CharacterHoleInfo.WindAngle);
 
 		SetupHUD();
+		if (GameMode.IsRealtimeBattle)
+		{
+			SetupRealtime();
+		}
 		foreach (GolfPlayer player in PlayerList)
 		{
 			player.GolfBall.onShotFinished += OnBallShotFinished;
@@ -238,6 +242,10 @@ public class GolfCourseController : MonoBehaviour
 	private void OnStartHole()
 	{
 		SceneSelector.CloseNowLoading();
+		if (GameMode.IsRealtimeBattle && WaitForRealtimeStart())
+		{
+			return;
+		}
 		state = TurnState.Appearance;
 		if (GolfCourseBGM != null)
 		{
@@ -320,8 +328,16 @@ public class GolfCourseController : MonoBehaviour
 			StartReplayTurn();
 			return;
 		}
+		if (Invoker.IsGimmickMode() && !gimmickDrawn)
+		{
+			DrawGimmick();
+			return;
+		}
+		gimmickDrawn = false;
 
 		state = TurnState.Address;
+		// The last shot's gimmicks give back what they took for it (the gear), then this shot's act.
+		Invoker.WaitForReadyAvatar();
 		Invoker.Invoke();
 		Invoker.ReadyForPlayer();
 		Player.OnPreparePlayerShot();
@@ -329,7 +345,6 @@ public class GolfCourseController : MonoBehaviour
 		Invoker.PreparePlayerShot();
 		Invoker.ForceInvokeSkill();
 		Invoker.ForceCurve();
-		Invoker.WaitForReadyAvatar();
 		Player.SetGolfClubVisible(true);
 		Player.CheckPlayerParamConsistency();
 
@@ -784,6 +799,7 @@ public class GolfCourseController : MonoBehaviour
 		if (GameMode.IsRealtimeBattle)
 		{
 			gameMode.SavePlayRecord();
+			RealtimeHoleOut();
 		}
 		Scorerer scorerer = GolfEngine.Scorerer;
 		GolfCourseHUD.ShowHoleScoreLabel(scorerer.StrokeCount, scorerer.Score);
@@ -800,6 +816,11 @@ public class GolfCourseController : MonoBehaviour
 		{
 			state = TurnState.Result;
 			StartTurn();
+			return;
+		}
+		if (GameMode.IsRealtimeBattle)
+		{
+			StartCoroutine(FinishRealtimeHole());
 			return;
 		}
 		FinishHole();
@@ -862,7 +883,8 @@ public class GolfCourseController : MonoBehaviour
 	/// <summary>Draws the next gimmick (waiwai mode); the address follows the roulette.</summary>
 	public void DrawGimmick()
 	{
-		Invoker.Draw(() => { });
+		gimmickDrawn = true;
+		Invoker.Draw(StartTurn);
 	}
 
 	/// <summary>Tells the other players of the room the gimmick this player sends them.</summary>

@@ -21,6 +21,7 @@ namespace GameServer
 			GuildMessageHandlers.Register(table);
 			GachaHandlers.Register(table);
 			EventHandlers.Register(table);
+			RealtimeHandlers.Register(table);
 		}
 	}
 }
