@@ -25,18 +25,16 @@ namespace Host
                 GameObject hud = (GameObject)mainMenuHud();
                 Transform camera = hud.transform.GetChild(0);
                 StaticCallButton(camera, "Golf Play Menu/Realtime Battle Button", "Eagle.SceneSelector.LoadRealtimeLobby");
-                Transform quick = Path(camera, "Golf Play Menu/Quick Battle Button");
-                quick.gameObject.AddComponent<InstantRealtimeManager>();
-                RealtimeButton(quick, null, quick.gameObject, "OpenMenu");
+                MessageButton(Path(camera, "Golf Play Menu"), "Quick Battle Button", null, "OpenMenu").gameObject.AddComponent<InstantRealtimeManager>();
                 return hud;
             });
             Engine.SceneValues[typeof(InstantRealtimeManager)] = c => Set(c, "menuPanelPrefab", Resources.Load("UIs/InstantRealtimeUI/Instant Realtime Cartoon Menu Panel"));
             Prefab("UIs/InstantRealtimeUI/Instant Realtime Cartoon Menu Panel", () =>
             {
                 GameObject panel = Widget("Instant Realtime Cartoon Menu Panel", typeof(InstantRealtimeCartoonMenuPanel));
-                RealtimeButton(panel.transform, "Create Room Button", panel, "OnClickCreateRoom");
-                RealtimeButton(panel.transform, "Join Room Button", panel, "OnClickJoinRoom");
-                RealtimeButton(panel.transform, "Close Button", panel, "OnClickClose");
+                MessageButton(panel.transform, "Create Room Button", panel, "OnClickCreateRoom");
+                MessageButton(panel.transform, "Join Room Button", panel, "OnClickJoinRoom");
+                MessageButton(panel.transform, "Close Button", panel, "OnClickClose");
                 return panel;
             });
 
@@ -50,28 +48,28 @@ namespace Host
             Prefab(RealtimeLobbyUIs + "Realtime Lobby HUD", () =>
             {
                 GameObject hud = UIRoot("Realtime Lobby HUD", typeof(RealtimeLobbyHUD));
-                RealtimeButton(hud.transform, "Create Room Menu Button", hud, "OnClickCreateRoomMenu");
-                RealtimeButton(hud.transform, "Random Join Button", hud, "OnClickRandomJoinMenu");
-                RealtimeButton(hud.transform, "Return Button", hud, "OnPressReturnButton");
+                MessageButton(hud.transform, "Create Room Menu Button", hud, "OnClickCreateRoomMenu");
+                MessageButton(hud.transform, "Random Join Button", hud, "OnClickRandomJoinMenu");
+                MessageButton(hud.transform, "Return Button", hud, "OnPressReturnButton");
                 return hud;
             });
             Engine.SceneValues[typeof(RealtimeLobbyRoomListPanel)] = c => Set(c, "roomListItemPrefab", Resources.Load<RoomListItem>(RealtimeLobbyUIs + "Room List Item"));
             Prefab(RealtimeLobbyUIs + "Room List Item", () => Widget("Room List Item", typeof(UIButton), typeof(RoomListItem)));
             Engine.SceneValues[typeof(RealtimeLobbyCreateRoomPanel)] = c =>
             {
-                RealtimeButton(c.transform, "Create Button", c.gameObject, "OnClickCreateRoom");
-                RealtimeButton(c.transform, "Cancel Button", c.gameObject, "OnClickCancel");
+                MessageButton(c.transform, "Create Button", c.gameObject, "OnClickCreateRoom");
+                MessageButton(c.transform, "Cancel Button", c.gameObject, "OnClickCancel");
                 c.gameObject.SetActive(false);
             };
             Engine.SceneValues[typeof(RealtimeLobbyJoinPrivateRoot)] = c =>
             {
                 foreach (string field in new[] { "name", "pass" })
                 {
-                    UIInput input = RealtimeChild(c.transform, field + "Input", typeof(UIInput)).GetComponent<UIInput>();
-                    input.label = RealtimeChild(input.transform, "Label", typeof(UILabel)).GetComponent<UILabel>();
+                    UIInput input = Child(c.transform, field + "Input", typeof(UIInput)).GetComponent<UIInput>();
+                    input.label = Child(input.transform, "Label", typeof(UILabel)).GetComponent<UILabel>();
                     Set(c, field + "Label", input.label);
                 }
-                RealtimeButton(c.transform, "Join Button", c.gameObject, "OnClickJoinPrivateRoom");
+                MessageButton(c.transform, "Join Button", c.gameObject, "OnClickJoinPrivateRoom");
             };
 
             // The room: its scene controller, the HUD (member cards, podiums, start button, hole sets,
@@ -80,39 +78,39 @@ namespace Host
             {
                 GameObject camera = SceneUI();
                 new GameObject("RealtimeRoom", typeof(RealtimeRoomController));
-                RealtimeChild(camera.transform, "Realtime Chat", typeof(PhotonView), typeof(RealtimeChat), typeof(RealtimeChatUI)).gameObject.tag = "RealtimeChat";
+                Child(camera.transform, "Realtime Chat", typeof(PhotonView), typeof(RealtimeChat), typeof(RealtimeChatUI)).gameObject.tag = "RealtimeChat";
             };
             Engine.SceneValues[typeof(RealtimeRoomController)] = c => Set(c, "hudPrefab", Resources.Load(RealtimeRoomUIs + "Realtime Room HUD"));
             Prefab(RealtimeRoomUIs + "Realtime Room HUD", () => UIRoot("Realtime Room HUD", typeof(RealtimeRoomHUD)));
             Engine.SceneValues[typeof(RealtimeRoomHUD)] = c =>
             {
                 Set(c, "avatarListPrefab", Resources.Load(RealtimeRoomUIs + "Realtime Room Avatar List"));
-                GameObject start = RealtimeButton(c.transform, "Start Button", c.gameObject, "OnClickStart").gameObject;
-                RealtimeButton(c.transform, "Leave Button", c.gameObject, "OnClickLeave");
-                RealtimeButton(c.transform, "Hole Set Button", c.gameObject, "OnClickHolesetSelect");
+                GameObject start = MessageButton(c.transform, "Start Button", c.gameObject, "OnClickStart").gameObject;
+                MessageButton(c.transform, "Leave Button", c.gameObject, "OnClickLeave");
+                MessageButton(c.transform, "Hole Set Button", c.gameObject, "OnClickHolesetSelect");
                 Set(c, "waitForShowRank", 1f);
                 Set(c, "waitForShowReward", 1f);
                 start.SetActive(false);
                 Set(c, "startButton", start);
                 foreach (string hidden in new[] { "startButtonDisable", "startAnimationPanel", "onceMorePanel", "blackPanel", "holeSelectBalloon", "numberObj" })
                 {
-                    GameObject go = RealtimeChild(c.transform, hidden).gameObject;
+                    GameObject go = Child(c.transform, hidden).gameObject;
                     go.SetActive(false);
                     Set(c, hidden, go);
                 }
-                Transform cover = RealtimeChild(c.transform, "screenCover", typeof(UIButton));
+                Transform cover = Child(c.transform, "screenCover", typeof(UIButton));
                 cover.gameObject.SetActive(false);
                 Set(c, "screenCover", cover.GetComponent<UIButton>());
             };
             Engine.SceneValues[typeof(RealtimeRoomMemberCardRoot)] = c => Set(c, "cardList", RealtimeSlots<RealtimeRoomMemberCard>(c, "Card"));
             Engine.SceneValues[typeof(RealtimeRoomMemberCard)] = c =>
             {
-                Transform detail = RealtimeChild(c.transform, "detailWindow", typeof(DetailWindow));
-                RealtimeButton(detail, "Kick Button", detail.gameObject, "OnClickKickButton");
-                RealtimeButton(detail, "Profile Button", detail.gameObject, "OnClickProfileButton");
+                Transform detail = Child(c.transform, "detailWindow", typeof(DetailWindow));
+                MessageButton(detail, "Kick Button", detail.gameObject, "OnClickKickButton");
+                MessageButton(detail, "Profile Button", detail.gameObject, "OnClickProfileButton");
                 detail.gameObject.SetActive(false);
                 Set(c, "detailWindow", detail.GetComponent<DetailWindow>());
-                GameObject me = RealtimeChild(c.transform, "tagMe").gameObject;
+                GameObject me = Child(c.transform, "tagMe").gameObject;
                 me.SetActive(false);
                 Set(c, "tagMe", me);
             };
@@ -124,12 +122,12 @@ namespace Host
             // Each member's rewards: three slots of an icon on its background, the amount and a stamp mark.
             Engine.SceneValues[typeof(RealtimeReward)] = c => Set(c, "rewardList", Enumerable.Range(0, 3).Select(i =>
             {
-                Transform slot = RealtimeChild(c.transform, "Slot " + i);
+                Transform slot = Child(c.transform, "Slot " + i);
                 RealtimeReward.RealtimeRewardInfo info = new RealtimeReward.RealtimeRewardInfo();
-                info.iconBg = RealtimeChild(slot, "Icon Background", typeof(UISprite)).GetComponent<UISprite>();
-                info.itemIcon = RealtimeChild(slot, "Icon", typeof(UITexture)).GetComponent<UITexture>();
-                info.quantityLabel = RealtimeChild(slot, "Quantity", typeof(UILabel)).GetComponent<UILabel>();
-                info.stampBg = RealtimeChild(slot, "Stamp Background", typeof(UISprite)).GetComponent<UISprite>();
+                info.iconBg = Child(slot, "Icon Background", typeof(UISprite)).GetComponent<UISprite>();
+                info.itemIcon = Child(slot, "Icon", typeof(UITexture)).GetComponent<UITexture>();
+                info.quantityLabel = Child(slot, "Quantity", typeof(UILabel)).GetComponent<UILabel>();
+                info.stampBg = Child(slot, "Stamp Background", typeof(UISprite)).GetComponent<UISprite>();
                 return info;
             }).ToList());
             Engine.SceneValues[typeof(RealtimeResultRankRoot)] = c =>
@@ -147,7 +145,7 @@ namespace Host
             Prefab(RealtimeRoomUIs + "Hole Select Button", () => Widget("Hole Select Button", typeof(HoleSelectButton)));
             Engine.SceneValues[typeof(HoleSelectButton)] = c =>
             {
-                UIButton button = RealtimeChild(c.transform, "holesetButton", typeof(UIButton)).GetComponent<UIButton>();
+                UIButton button = Child(c.transform, "holesetButton", typeof(UIButton)).GetComponent<UIButton>();
                 button.enabled = false;
                 Set(c, "holesetButton", button);
                 Set(c, "difficulties", RealtimeSlots<Transform>(c, "Difficulty", 3).Select(t => t.gameObject).ToList());
@@ -172,7 +170,7 @@ namespace Host
             Prefab(RealtimeRoomUIs + "Realtime Room Avatar", () =>
             {
                 GameObject avatar = new GameObject("Realtime Room Avatar");
-                RealtimeChild(avatar.transform, "model", typeof(AvatarModel), typeof(AvatarAnimation));
+                Child(avatar.transform, "model", typeof(AvatarModel), typeof(AvatarAnimation));
                 return avatar;
             });
 
@@ -198,31 +196,31 @@ namespace Host
                 Transform chat = c.transform;
                 Set(c, "ChatNameColorList", new List<Color> { Color.red, Color.green, Color.yellow, Color.gray, Color.white });
                 Set(c, "chatBalloonList", RealtimeSlots<ChatBalloon>(c, "Balloon"));
-                RealtimeButton(chat, "Chat Button", c.gameObject, "OnChatButtonClick");
-                Set(c, "logButton", RealtimeButton(chat, "Log Button", c.gameObject, "OnLogClick").gameObject);
-                Transform submit = RealtimeChild(chat, "Chat Submit Panel", typeof(TweenPosition));
+                MessageButton(chat, "Chat Button", c.gameObject, "OnChatButtonClick");
+                Set(c, "logButton", MessageButton(chat, "Log Button", c.gameObject, "OnLogClick").gameObject);
+                Transform submit = Child(chat, "Chat Submit Panel", typeof(TweenPosition));
                 submit.gameObject.SetActive(false);
                 Set(c, "chatSubmitPanel", submit.gameObject);
-                Set(c, "switchingButton", RealtimeButton(submit, "Switching Button", c.gameObject, "OnSwitchingButton").gameObject);
-                Transform text = RealtimeChild(submit, "Text Submit Panel");
+                Set(c, "switchingButton", MessageButton(submit, "Switching Button", c.gameObject, "OnSwitchingButton").gameObject);
+                Transform text = Child(submit, "Text Submit Panel");
                 text.gameObject.SetActive(false);
                 Set(c, "textSubmitPanel", text.gameObject);
-                UIInput input = RealtimeChild(text, "Chat Input", typeof(UIInput)).GetComponent<UIInput>();
+                UIInput input = Child(text, "Chat Input", typeof(UIInput)).GetComponent<UIInput>();
                 if (input.onSubmit.Count == 0) input.onSubmit.Add(new EventDelegate((MonoBehaviour)c, "OnSubmitClick"));
                 Set(c, "chatInputField", input);
-                RealtimeButton(text, "Submit Button", c.gameObject, "OnSubmitClick");
-                Set(c, "stampSubmitPanel", RealtimeChild(submit, "Stamp Submit Panel", typeof(StampSubmitPanel)).GetComponent<StampSubmitPanel>());
-                Transform log = RealtimeChild(chat, "Chat Log Panel");
+                MessageButton(text, "Submit Button", c.gameObject, "OnSubmitClick");
+                Set(c, "stampSubmitPanel", Child(submit, "Stamp Submit Panel", typeof(StampSubmitPanel)).GetComponent<StampSubmitPanel>());
+                Transform log = Child(chat, "Chat Log Panel");
                 log.gameObject.SetActive(false);
                 Set(c, "chatlogPanel", log.gameObject);
-                Transform scroll = RealtimeChild(log, "Scroll View", typeof(UIScrollView));
+                Transform scroll = Child(log, "Scroll View", typeof(UIScrollView));
                 Set(c, "logScrollView", scroll.GetComponent<UIScrollView>());
-                Set(c, "chatLog", RealtimeChild(scroll, "Log", typeof(UILabel)).GetComponent<UILabel>());
-                Set(c, "toggleButton", RealtimeChild(chat, "Toggle Button", typeof(BoxCollider), typeof(UIWidget)).gameObject);
-                TweenHeight height = RealtimeChild(chat, "tweenHeight", typeof(TweenHeight)).GetComponent<TweenHeight>();
+                Set(c, "chatLog", Child(scroll, "Log", typeof(UILabel)).GetComponent<UILabel>());
+                Set(c, "toggleButton", Child(chat, "Toggle Button", typeof(BoxCollider), typeof(UIWidget)).gameObject);
+                TweenHeight height = Child(chat, "tweenHeight", typeof(TweenHeight)).GetComponent<TweenHeight>();
                 if (height.onFinished.Count == 0) height.onFinished.Add(new EventDelegate((MonoBehaviour)c, "OnToggleTweenFinished"));
                 Set(c, "tweenHeight", height);
-                Transform fio = RealtimeChild(chat, "fioMessage", typeof(FioMessage));
+                Transform fio = Child(chat, "fioMessage", typeof(FioMessage));
                 fio.gameObject.SetActive(false);
                 Set(c, "fioMessage", fio.GetComponent<FioMessage>());
             };
@@ -231,14 +229,14 @@ namespace Host
             // A member's balloons: a text balloon, and a stamp balloon above and one below; each slides in.
             Engine.SceneValues[typeof(ChatBalloon)] = c =>
             {
-                Transform text = RealtimeChild(c.transform, "textBalloon", typeof(UISprite), typeof(TweenPosition));
+                Transform text = Child(c.transform, "textBalloon", typeof(UISprite), typeof(TweenPosition));
                 Set(c, "textBalloon", text.gameObject);
-                Set(c, "textBalloonLabel", RealtimeChild(text, "Label", typeof(UILabel)).GetComponent<UILabel>());
+                Set(c, "textBalloonLabel", Child(text, "Label", typeof(UILabel)).GetComponent<UILabel>());
                 foreach (string stamp in new[] { "stampBalloon", "stampBalloonDown" })
                 {
-                    Transform balloon = RealtimeChild(c.transform, stamp, typeof(TweenPosition));
+                    Transform balloon = Child(c.transform, stamp, typeof(TweenPosition));
                     Set(c, stamp, balloon.gameObject);
-                    Set(c, stamp == "stampBalloon" ? "stampBalloonTexture" : "stampBalloonDowntexture", RealtimeChild(balloon, "Texture", typeof(UITexture)).GetComponent<UITexture>());
+                    Set(c, stamp == "stampBalloon" ? "stampBalloonTexture" : "stampBalloonDowntexture", Child(balloon, "Texture", typeof(UITexture)).GetComponent<UITexture>());
                     balloon.gameObject.SetActive(false);
                 }
                 text.gameObject.SetActive(false);
@@ -282,8 +280,8 @@ namespace Host
             HudPart("Waiwai/GimmickRoulette", typeof(GimmickRoulette));
             Engine.SceneValues[typeof(GimmickRoulette)] = c =>
             {
-                Transform description = RealtimeChild(c.transform, "descriptionObject");
-                RealtimeButton(description, "Close Button", c.gameObject, "Close");
+                Transform description = Child(c.transform, "descriptionObject");
+                MessageButton(description, "Close Button", c.gameObject, "Close");
                 description.gameObject.SetActive(false);
                 Set(c, "descriptionObject", description.gameObject);
                 c.gameObject.SetActive(false);
@@ -301,33 +299,11 @@ namespace Host
             };
         }
 
-        /// <summary>A button that sends function to target when clicked (on the parent itself when name is null).</summary>
-        static Transform RealtimeButton(Transform parent, string name, GameObject target, string function)
-        {
-            Transform button = name == null ? parent : RealtimeChild(parent, name);
-            if (button.GetComponent<UIButtonMessage>() == null)
-            {
-                button.gameObject.AddComponent<UIButton>();
-                UIButtonMessage message = button.gameObject.AddComponent<UIButtonMessage>();
-                message.target = target;
-                message.functionName = function;
-            }
-            return button;
-        }
-
-        /// <summary>The child of that name, made with the components when missing: the engine may fill an
-        /// object it made for a field twice, so what a fill adds is looked up first.</summary>
-        static Transform RealtimeChild(Transform parent, string name, params Type[] components)
-        {
-            Transform child = parent.Find(name);
-            return child != null ? child : Child(parent, name, components);
-        }
-
         /// <summary>The slots of a panel (by default one per member): children "name 1", "name 2" ... carrying T.</summary>
         static List<T> RealtimeSlots<T>(Component panel, string name, int count = 4) where T : Component
         {
             Type[] components = typeof(T) == typeof(Transform) ? new Type[0] : new[] { typeof(T) };
-            return Enumerable.Range(1, count).Select(i => RealtimeChild(panel.transform, name + " " + i, components).GetComponent<T>()).ToList();
+            return Enumerable.Range(1, count).Select(i => Child(panel.transform, name + " " + i, components).GetComponent<T>()).ToList();
         }
     }
 }

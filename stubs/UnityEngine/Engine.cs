@@ -456,8 +456,14 @@ namespace UnityEngine
                 }
                 FillObject(c, go, depth, chain);
             }
-            foreach (Transform child in go.transform.children.ToArray()) Fill(child.gameObject, depth, chain);
+            foreach (Transform child in go.transform.children.ToArray())
+            {
+                if (!filledPlaceholders.Remove(child.gameObject)) Fill(child.gameObject, depth, chain);
+            }
         }
+
+        /// <summary>Placeholder children made for fields: filled as they are made, not again as their host's children.</summary>
+        static readonly HashSet<GameObject> filledPlaceholders = new HashSet<GameObject>();
 
         static void FillObject(object target, GameObject host, int depth, List<Type> chain)
         {
@@ -485,7 +491,11 @@ namespace UnityEngine
                     BuildingAsset = building || prefab;
                     GameObject child = new GameObject(f.Name);
                     child.layer = host.layer;
-                    if (!prefab) child.transform.SetParent(host.transform, false);
+                    if (!prefab)
+                    {
+                        child.transform.SetParent(host.transform, false);
+                        filledPlaceholders.Add(child);
+                    }
                     Object made = child;
                     if (ft == typeof(Transform)) made = child.transform;
                     else if (ft != typeof(GameObject)) made = child.AddComponent(ft);
