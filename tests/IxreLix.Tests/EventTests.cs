@@ -342,26 +342,36 @@ namespace IxreLix.Tests
         }
 
         [Fact]
-        public void ALevelACourseAndAMedalCountInsertTheirAchievementOnceMarkItDoneAndReportIt()
+        public void ALevelACourseAndAMedalCountReachedInsertTheirAchievementOnceMarkItDoneAndReportIt()
         {
+            string folder;
             using (GameRun run = GameRun.Start())
             {
-                AchievementDictionary achievements = new GameObject("Achievements").AddComponent<AchievementDictionary>();
-                achievements.unlockLevelAchievement(12);
-                achievements.unlockPlayerCourseAchievement(3);
-                achievements.unlockPlayerMedalAchievement(5);
+                folder = run.Folder;
+                Assert.Empty(Social.Reports);
+                lock (run.Host.Server.SyncRoot)
+                {
+                    CharacterRecord character = run.Host.Server.State.FindCharacter(WebAPIManager.GetInstance().CharacterInfo.Id);
+                    character.Level = 12;
+                    character.MedalCount = 5;
+                    character.UnlockedHoles.Add(new CharacterHoleRecord { MasterHoleCode = 2001 });
+                    run.Host.Server.State.Save(Host.GameHost.ServerStateFile);
+                }
+            }
+            // The next start's main menu updates the achievements the character has reached.
+            using (GameRun run = GameRun.Start(folder))
+            {
                 run.Do("frames 30");
-                string[] reported = { "ACHIEVEMENT_ID_REACH_LEVEL_10", "ACHIEVEMENT_ID_REACH_LEVEL_5", "ACHIEVEMENT_ID_UNLOCK_SNOW_WIND_MOUNTAIN", "ACHIEVEMENT_ID_MEDAL_COUNT_5" };
+                string[] reported = { "ACHIEVEMENT_ID_REACH_LEVEL_10", "ACHIEVEMENT_ID_REACH_LEVEL_5", "ACHIEVEMENT_ID_UNLOCK_DOLPHINE_MARINE", "ACHIEVEMENT_ID_MEDAL_COUNT_5" };
                 Assert.Equal(reported.OrderBy(r => r), Social.Reports.Select(r => r.AchievementID).OrderBy(r => r));
                 Assert.All(Social.Reports, r => Assert.Equal(100, r.Progress));
                 Assert.Equal("Done", PlayerPrefsManager.GetString(PlayerPrefsManager.Achievements.ReachLevel10));
-                Assert.Equal("Done", PlayerPrefsManager.GetString(PlayerPrefsManager.Achievements.UnlockSnowWindMountain));
+                Assert.Equal("Done", PlayerPrefsManager.GetString(PlayerPrefsManager.Achievements.UnlockDolphineMarine));
                 Assert.NotEqual("Done", PlayerPrefsManager.GetString(PlayerPrefsManager.Achievements.ReachLevel20));
 
                 // Done ones are not sent again; one the device forgot the server has already.
                 PlayerPrefsManager.SetString(PlayerPrefsManager.Achievements.MedalCount5, string.Empty);
-                achievements.unlockLevelAchievement(12);
-                achievements.unlockPlayerMedalAchievement(5);
+                GooglePlayGameServices.UpdateAll();
                 run.Do("frames 30");
                 Assert.Equal(4, Social.Reports.Count);
                 Assert.Equal(string.Empty, PlayerPrefsManager.GetString(PlayerPrefsManager.Achievements.MedalCount5));
