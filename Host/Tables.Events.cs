@@ -130,7 +130,15 @@ namespace Host
                 Set(info, "otherTeamMemberOnlyObjects", new List<GameObject> { join });
                 new GameObject("GuildChat", typeof(GuildChatUI));
             };
-            Prefab("UIs/Guild/Team Member", () => Widget("Team Member", typeof(TeamMember)));
+            Prefab("UIs/Guild/Team Member", () =>
+            {
+                // A card's panel is the scene's, given when the card is added: the prefab holds none that runs.
+                GameObject card = Widget("Team Member", typeof(TeamMember));
+                Transform none = Child(card.transform, "teamInformationPanel", typeof(TeamInformationPanel));
+                none.gameObject.SetActive(false);
+                Set(card.GetComponent<TeamMember>(), "teamInformationPanel", none.GetComponent<TeamInformationPanel>());
+                return card;
+            });
 
             // The account transfer: one window per step of TranshipmentUI's flow, opened from the main menu's
             // sub menu (the Main Menu HUD's Transhipment Button).

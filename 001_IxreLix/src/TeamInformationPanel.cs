@@ -78,10 +78,10 @@ public class TeamInformationPanel : MonoBehaviour
 				// Subscribed only after a successful character fetch; OnDestroy unsubscribes, and
 				// removing a handler that was never added has no effect.
 				GuildInfo.GuildInfoChanged += UpdateGuildInfo;
-				GetMemberList();
 				// Must run before the member list is built, because UpdateMemberList chooses card
 				// prefabs from the fields set here.
 				SetupPrefabs();
+				GetMemberList();
 				requestListPanel.CurrentGuildId = currentGuildId;
 				requestListPanel.SetupRequestPanel();
 				DisableTeamMemberOnlyObjects();

@@ -280,6 +280,8 @@ namespace IxreLix.Tests
                 Assert.Equal("Fly high", Label(panel, "teamCommentLabel"));
                 Assert.Equal("1/" + GuildRecord.MemberMax, Label(panel, "teamMemberCountLabel"));
                 Assert.Equal("Join", Label(panel, "Join Button/Label"));
+                Assert.Contains("nameLabel  \"Coach\"", run.Do("show " + PathOf(panel.transform.Find("Member List"))));
+                Assert.Empty(Engine.Errors);
 
                 run.Do("click " + PathOf(panel.transform.Find("Join Button")));
                 run.Until(() => UnityEngine.Object.FindObjectOfType<YesNoDialogPanel>() != null);
