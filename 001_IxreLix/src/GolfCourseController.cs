@@ -834,10 +834,10 @@ public class GolfCourseController : MonoBehaviour
 		GolfCourseHUD.UpdateTrialStageObjective(false);
 	}
 
-	/// <summary>The next hole of the replay battle's hole set.</summary>
+	/// <summary>The next hole of the replay battle's hole set, against the opponent's play of that hole.</summary>
 	public void ReplayBattleStartNextHole()
 	{
-		SceneSelector.LoadReplayBattleGolfCourse(CharacterHoleInfo);
+		CharacterHoleInfo.StartReplayBattle();
 	}
 
 	/// <summary>The battle's result when the replay watched was the selected character's own: who won.</summary>

@@ -23,6 +23,8 @@ namespace GameServer
 			this.Equipment = new List<EquipmentSlotRecord>();
 			this.UnlockedHoles = new List<CharacterHoleRecord>();
 			this.Presents = new List<PresentRecord>();
+			this.PlayRecords = new List<HolePlayRecord>();
+			this.ReplayBattles = new List<ReplayBattleRecord>();
 		}
 
 		public int Id { get; set; }
@@ -62,6 +64,12 @@ namespace GameServer
 
 		/// <summary>The present box, oldest first.</summary>
 		public List<PresentRecord> Presents { get; set; }
+
+		/// <summary>The character's plays of holes, oldest first (see ReplayBattleHandlers.KeepPlayRecord).</summary>
+		public List<HolePlayRecord> PlayRecords { get; set; }
+
+		/// <summary>The character's replay battles, oldest first.</summary>
+		public List<ReplayBattleRecord> ReplayBattles { get; set; }
 
 		/// <summary>The tutorial step the game saved last (0 before any).</summary>
 		public int TutorialStep { get; set; }
