@@ -60,7 +60,7 @@ namespace GameServer
 		/// <summary>
 		/// FinishHole. Args: characterId (the session user's), sessionKey (of its unfinished play),
 		/// strokeCount (1 or more), playPoints (0 or more), playRecord (the game's HolePlayRecordInfo JSON;
-		/// optional). The play ends its session. It holed out when the record's last shot lies in the cup:
+		/// optional; kept for replay battles, see ReplayBattleHandlers.KeepPlayRecord). The play ends its session. It holed out when the record's last shot lies in the cup:
 		/// then the hole's stroke record keeps the fewest strokes, the experience is ExperiencePerPar times
 		/// the par, and the next hole of the HoleTable is unlocked. The play points always count toward the
 		/// experience and the hole's play-point record (the most). The level follows the LevelTable.
@@ -83,6 +83,7 @@ namespace GameServer
 				throw ServerRequest.BadArgument("strokeCount must be 1 or more and playPoints 0 or more.");
 			}
 			CharacterHoleRecord hole = UnlockedHole(character, character.HoleSessionHoleCode);
+			ReplayBattleHandlers.KeepPlayRecord(request.State, character, hole.MasterHoleCode, request.GetOptionalString("playRecord"));
 			HoleData holeData = request.MasterData.FindHole(hole.MasterHoleCode);
 			character.HoleSessionKey = null;
 

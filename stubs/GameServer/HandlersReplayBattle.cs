@@ -70,8 +70,8 @@ namespace GameServer
 		/// CreateReplayBattle. Args: characterId (the session user's), masterHoleSetCode (a HoleSetTable
 		/// code). The opponent is another character who has played every hole of the set, the one with
 		/// the latest such play; its latest play of each hole is what the battle replays. Answer:
-		/// replayBattleId (parentBattleId left out: the battle is played against plays, not against
-		/// another battle). An unknown set: RETENTION 404; nobody else has played all its holes: RETENTION 404.
+		/// replayBattleId, parentBattleId (0, none: the battle is played against plays, not against another
+		/// battle; the game reads the key as a number). An unknown set: RETENTION 404; nobody else has played all its holes: RETENTION 404.
 		/// </summary>
 		public static JsonData CreateReplayBattle(ServerRequest request)
 		{
@@ -93,6 +93,7 @@ namespace GameServer
 			character.ReplayBattles.Add(battle);
 			JsonData answer = Json.NewObject();
 			answer["replayBattleId"] = battle.Id;
+			answer["parentBattleId"] = 0;
 			return answer;
 		}
 

@@ -368,11 +368,14 @@ namespace UnityEngine
     /// <summary>The device: this machine stands in for the phone.</summary>
     public static class SystemInfo
     {
-        /// <summary>Stable for this machine and user, as a phone's id is stable for the phone.</summary>
+        /// <summary>Stable for this machine and user, as a phone's id is stable for the phone; the setting
+        /// IXRELIX_DEVICE_ID names another phone.</summary>
         public static string deviceUniqueIdentifier
         {
             get
             {
+                string device = System.Environment.GetEnvironmentVariable("IXRELIX_DEVICE_ID");
+                if (!string.IsNullOrEmpty(device)) return device;
                 byte[] hash = System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(System.Environment.MachineName + "/" + System.Environment.UserName));
                 return System.Convert.ToHexString(hash).ToLowerInvariant();
             }
