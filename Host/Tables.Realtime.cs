@@ -206,7 +206,7 @@ namespace Host
                 text.gameObject.SetActive(false);
                 Set(c, "textSubmitPanel", text.gameObject);
                 UIInput input = Child(text, "Chat Input", typeof(UIInput)).GetComponent<UIInput>();
-                if (input.onSubmit.Count == 0) input.onSubmit.Add(new EventDelegate((MonoBehaviour)c, "OnSubmitClick"));
+                input.onSubmit.Add(new EventDelegate((MonoBehaviour)c, "OnSubmitClick"));
                 Set(c, "chatInputField", input);
                 MessageButton(text, "Submit Button", c.gameObject, "OnSubmitClick");
                 Set(c, "stampSubmitPanel", Child(submit, "Stamp Submit Panel", typeof(StampSubmitPanel)).GetComponent<StampSubmitPanel>());
@@ -218,7 +218,7 @@ namespace Host
                 Set(c, "chatLog", Child(scroll, "Log", typeof(UILabel)).GetComponent<UILabel>());
                 Set(c, "toggleButton", Child(chat, "Toggle Button", typeof(BoxCollider), typeof(UIWidget)).gameObject);
                 TweenHeight height = Child(chat, "tweenHeight", typeof(TweenHeight)).GetComponent<TweenHeight>();
-                if (height.onFinished.Count == 0) height.onFinished.Add(new EventDelegate((MonoBehaviour)c, "OnToggleTweenFinished"));
+                height.onFinished.Add(new EventDelegate((MonoBehaviour)c, "OnToggleTweenFinished"));
                 Set(c, "tweenHeight", height);
                 Transform fio = Child(chat, "fioMessage", typeof(FioMessage));
                 fio.gameObject.SetActive(false);

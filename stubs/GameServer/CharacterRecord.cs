@@ -27,6 +27,8 @@ namespace GameServer
 			this.GachaLog = new List<GachaLogRecord>();
 			this.EventPoints = new List<EventPointRecord>();
 			this.Achievements = new List<string>();
+			this.PlayRecords = new List<HolePlayRecord>();
+			this.ReplayBattles = new List<ReplayBattleRecord>();
 		}
 
 		public int Id { get; set; }
@@ -80,11 +82,18 @@ namespace GameServer
 
 		/// <summary>The items the character drew, oldest first.</summary>
 		public List<GachaLogRecord> GachaLog { get; set; }
+
 		/// <summary>The character's points in the events (see EventHandlers).</summary>
 		public List<EventPointRecord> EventPoints { get; set; }
 
 		/// <summary>The keys of the achievements the server inserted for the character.</summary>
 		public List<string> Achievements { get; set; }
+
+		/// <summary>The character's plays of holes, oldest first (see ReplayBattleHandlers.KeepPlayRecord).</summary>
+		public List<HolePlayRecord> PlayRecords { get; set; }
+
+		/// <summary>The character's replay battles, oldest first.</summary>
+		public List<ReplayBattleRecord> ReplayBattles { get; set; }
 
 		/// <summary>The tutorial step the game saved last (0 before any).</summary>
 		public int TutorialStep { get; set; }
