@@ -116,6 +116,10 @@ public class GolfCourseController : MonoBehaviour
 		UpdateWind(CharacterHoleInfo.WindVelocity, CharacterHoleInfo.WindAngle);
 
 		SetupHUD();
+		if (Player.IsNightmarePlayer)
+		{
+			UpdateNightmareStrokeCount(0);
+		}
 		foreach (GolfPlayer player in PlayerList)
 		{
 			player.GolfBall.onShotFinished += OnBallShotFinished;
@@ -296,7 +300,7 @@ public class GolfCourseController : MonoBehaviour
 		{
 			return !player.ReplayData.HasNextShot();
 		}
-		return player.GolfBall.IsCupIn() || player.IsOverLimitScore() || isTimeUp;
+		return player.GolfBall.IsCupIn() || player.IsOverLimitScore() || isTimeUp || (player.IsNightmarePlayer && CharacterHoleInfo.NightmareStageResultData.isStageFailed);
 	}
 
 	private void StartTurn()
@@ -665,6 +669,10 @@ public class GolfCourseController : MonoBehaviour
 			HoleRingRoot.HideByScore(scorerer.GetHoleScore());
 		}
 		GolfCourseHUD.SetPlayerStroke(scorerer.StrokeCount);
+		if (Player.IsNightmarePlayer)
+		{
+			UpdateNightmareStrokeCount(scorerer.StrokeCount);
+		}
 
 		if (ball.IsCupIn())
 		{
@@ -673,13 +681,25 @@ public class GolfCourseController : MonoBehaviour
 			HoleOut();
 			return;
 		}
-		if (Player.IsOverLimitScore())
+		if (IsFinished(Player))
 		{
 			HoleOut();
 			return;
 		}
 		GolfCourseHUD.ShowShotResult(record);
 		GolfCourseHUD.ShowLandFormLabel(ball.IsPenalty ? GroundType.OutOfBound : ball.GroundType);
+	}
+
+	/// <summary>
+	/// A nightmare stage counts the strokes of its holes together: the HUD shows those left, and the stage
+	/// fails (and the hole ends) once they reach the stage's limit.
+	/// </summary>
+	private void UpdateNightmareStrokeCount(int holeStrokeCount)
+	{
+		NightmareStageResultData stage = CharacterHoleInfo.NightmareStageResultData;
+		int totalStrokeCount = stage.TotalStrokeCount + holeStrokeCount;
+		GolfCourseHUD.SetNightmareStageTotalStrokeCount(totalStrokeCount);
+		stage.CheckStageFailed(totalStrokeCount);
 	}
 
 	/// <summary>Message: the land form label and the play points are shown; the next turn.</summary>

@@ -22,13 +22,21 @@ public class PlayMenu : MonoBehaviour
 		menuPanel.SetActive(false);
 	}
 
-	/// <summary>Button: gives the hole up; a realtime battle leaves the room, other modes go back to the menu.</summary>
+	/// <summary>
+	/// Button: gives the hole up; a realtime battle leaves the room, a nightmare stage breaks off (its
+	/// prompt offers to resume the hole or give the stage up), other modes go back to the menu.
+	/// </summary>
 	private void OnClickRetire()
 	{
 		CloseMenu();
 		if (GameMode.IsRealtimeBattle && controller != null)
 		{
 			controller.LeaveRoomForcibly();
+			return;
+		}
+		if (GameMode.IsNightmare)
+		{
+			SceneSelector.LoadNightmareBreak();
 			return;
 		}
 		SceneSelector.LoadMainMenu();

@@ -23,6 +23,8 @@ namespace GameServer
 			this.Equipment = new List<EquipmentSlotRecord>();
 			this.UnlockedHoles = new List<CharacterHoleRecord>();
 			this.Presents = new List<PresentRecord>();
+			this.TrialStageLogs = new List<TrialStageLogRecord>();
+			this.NightmareStageRecords = new List<NightmareStageRecord>();
 		}
 
 		public int Id { get; set; }
@@ -59,6 +61,23 @@ namespace GameServer
 
 		/// <summary>The holes the character may play, with its records on them.</summary>
 		public List<CharacterHoleRecord> UnlockedHoles { get; set; }
+
+		/// <summary>The character's records of the trial stages it has finished, regular and event ones.</summary>
+		public List<TrialStageLogRecord> TrialStageLogs { get; set; }
+
+		/// <summary>The character's records of the nightmare stages it has finished.</summary>
+		public List<NightmareStageRecord> NightmareStageRecords { get; set; }
+
+		/// <summary>The trial stage play started and not finished yet, or null.</summary>
+		public PlaySessionRecord TrialSession { get; set; }
+
+		/// <summary>The nightmare stage play started and neither finished nor given up yet, or null.</summary>
+		public PlaySessionRecord NightmareSession { get; set; }
+
+		/// <summary>The stamina spent and not restored yet when StaminaUsedAt (see TrialHandlers.SpendStamina).</summary>
+		public int UsedStamina { get; set; }
+
+		public DateTime StaminaUsedAt { get; set; }
 
 		/// <summary>The present box, oldest first.</summary>
 		public List<PresentRecord> Presents { get; set; }

@@ -16,6 +16,8 @@ namespace GameServer
 			UserHandlers.Register(table);
 			ProfileHandlers.Register(table);
 			ReplayBattleHandlers.Register(table);
+			TrialHandlers.Register(table);
+			NightmareHandlers.Register(table);
 			GuildHandlers.Register(table);
 			GuildMessageHandlers.Register(table);
 		}

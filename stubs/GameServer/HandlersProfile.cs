@@ -13,13 +13,13 @@ namespace GameServer
 
 		/// <summary>
 		/// GetCharacterTrialProgress. Args: characterId (any character). Answer: stages (the cleared trial
-		/// stages as CharacterTrialStageLogInfo). The server plays no trial stages yet: always [].
+		/// stages as CharacterTrialStageLogInfo): its records of the regular stages (TrialHandlers.StageLogs).
 		/// </summary>
 		public static JsonData GetCharacterTrialProgress(ServerRequest request)
 		{
-			CharacterHandlers.ExistingCharacter(request, request.GetInt("characterId"));
+			CharacterRecord character = CharacterHandlers.ExistingCharacter(request, request.GetInt("characterId"));
 			JsonData answer = Json.NewObject();
-			answer["stages"] = Json.NewArray();
+			answer["stages"] = TrialHandlers.StageLogs(character, 0);
 			return answer;
 		}
 

@@ -12,7 +12,10 @@ namespace GameServer
 	/// The tables the server uses. From the game's data folder: ItemTable.csv (code, name, itemType,
 	/// iconPath, rarity, attachPoint, skillCode, seriesId, mainParamType, subParamType, maxParam),
 	/// HoleTable.csv (code, master_course_code), HoleSetTable.csv (code, master_hole_code),
-	/// CourseTable.csv (code). The server's own, from stubs/GameServer (see ServerTablesFolder):
+	/// CourseTable.csv (code), TrialStageTable.csv and TrialEventStageTable.csv (master_trial_event_code,
+	/// stage_number, master_hole_code, stamina_cost), NightmareStageTable.csv (code,
+	/// master_nightmare_event_code, stroke_limit) with NightmareEventTable.csv (code, event_start_at,
+	/// event_end_at). The server's own, from stubs/GameServer (see ServerTablesFolder):
 	/// FeatureFlags.csv (key, enabled, extra) and LoginBonusRewards.csv (day, masterItemCode, amount).
 	/// </summary>
 	public class MasterData
@@ -21,6 +24,10 @@ namespace GameServer
 		public const string HoleTableFile = "HoleTable.csv";
 		public const string HoleSetTableFile = "HoleSetTable.csv";
 		public const string CourseTableFile = "CourseTable.csv";
+		public const string TrialStageTableFile = "TrialStageTable.csv";
+		public const string TrialEventStageTableFile = "TrialEventStageTable.csv";
+		public const string NightmareStageTableFile = "NightmareStageTable.csv";
+		public const string NightmareEventTableFile = "NightmareEventTable.csv";
 		public const string FeatureFlagFile = "FeatureFlags.csv";
 		public const string LoginBonusRewardFile = "LoginBonusRewards.csv";
 
@@ -31,6 +38,8 @@ namespace GameServer
 		private readonly Dictionary<int, HoleData> holesByCode = new Dictionary<int, HoleData>();
 		private readonly List<HoleSetData> holeSets = new List<HoleSetData>();
 		private readonly List<int> courseCodes = new List<int>();
+		private readonly List<TrialStageData> trialStages = new List<TrialStageData>();
+		private readonly List<NightmareStageData> nightmareStages = new List<NightmareStageData>();
 		private readonly List<FeatureFlagData> featureFlags = new List<FeatureFlagData>();
 		private readonly List<LoginBonusRewardData> loginBonusRewards = new List<LoginBonusRewardData>();
 
@@ -129,6 +138,40 @@ namespace GameServer
 				}
 			}
 			this.courseCodes.Sort();
+
+			foreach (string file in new string[] { TrialStageTableFile, TrialEventStageTableFile })
+			{
+				string trialPath = Path.Combine(dataFolder, file);
+				if (File.Exists(trialPath))
+				{
+					foreach (CsvRow row in CsvTable.Read(trialPath))
+					{
+						int eventCode = file == TrialStageTableFile ? 0 : row.GetInt("master_trial_event_code");
+						this.trialStages.Add(new TrialStageData(eventCode, row.GetInt("stage_number"), row.GetInt("master_hole_code"), row.GetInt("stamina_cost")));
+					}
+				}
+			}
+
+			string eventPath = Path.Combine(dataFolder, NightmareEventTableFile);
+			string stagePath = Path.Combine(dataFolder, NightmareStageTableFile);
+			if (File.Exists(eventPath) && File.Exists(stagePath))
+			{
+				Dictionary<int, CsvRow> events = new Dictionary<int, CsvRow>();
+				foreach (CsvRow row in CsvTable.Read(eventPath))
+				{
+					events[row.GetInt("code")] = row;
+				}
+				foreach (CsvRow row in CsvTable.Read(stagePath))
+				{
+					CsvRow nightmareEvent;
+					if (events.TryGetValue(row.GetInt("master_nightmare_event_code"), out nightmareEvent))
+					{
+						this.nightmareStages.Add(new NightmareStageData(row.GetInt("code"), row.GetInt("stroke_limit"),
+							DateTime.Parse(nightmareEvent.GetString("event_start_at"), CultureInfo.InvariantCulture),
+							DateTime.Parse(nightmareEvent.GetString("event_end_at"), CultureInfo.InvariantCulture)));
+					}
+				}
+			}
 		}
 
 		private void LoadServerTables(string folder)
@@ -209,6 +252,18 @@ namespace GameServer
 		{
 			HoleData hole;
 			return this.holesByCode.TryGetValue(code, out hole) ? hole : null;
+		}
+
+		/// <summary>The trial stage of that number of the event (0: the regular stages), or null.</summary>
+		public TrialStageData FindTrialStage(int eventCode, int stageNumber)
+		{
+			return this.trialStages.Find(s => s.EventCode == eventCode && s.StageNumber == stageNumber);
+		}
+
+		/// <summary>The nightmare stage with that code, or null (also when its event is not in the table).</summary>
+		public NightmareStageData FindNightmareStage(int code)
+		{
+			return this.nightmareStages.Find(s => s.Code == code);
 		}
 
 		/// <summary>The hole sets, lowest code first.</summary>

@@ -1,0 +1,15 @@
+// Stand-in for the game's server (not the real server): a stage play a character has started.
+namespace GameServer
+{
+	public class PlaySessionRecord
+	{
+		/// <summary>The key the start gave; the finish and the give-up name it.</summary>
+		public string Key { get; set; }
+
+		/// <summary>The trial event's code (0 for a regular trial stage, unused for a nightmare stage).</summary>
+		public int EventCode { get; set; }
+
+		/// <summary>The trial stage's number, or the nightmare stage's code.</summary>
+		public int Stage { get; set; }
+	}
+}
