@@ -89,8 +89,9 @@ namespace GameServer
 		/// FinishTrialStage and FinishTrialEventStage. Args: characterId (the session user's), sessionKey
 		/// (of the play started last, of a regular stage or of the event trialEventCode), result (cleared),
 		/// trophyCount (0 to 3; at least 1 when cleared, else 0), playPoint, clearTime, playRecord. The
-		/// stage's record keeps the clear and the most trophies; the character gains playPoint experience
-		/// (its level follows the LevelTable); each trophy beyond the record's gives TrophyGachaPoints to
+		/// stage's record keeps the clear and the most trophies; the character gains playPoint experience,
+		/// and on a clear HoleHandlers.ExperiencePerPar times the par of the stage's hole (its level follows
+		/// the LevelTable); each trophy beyond the record's gives TrophyGachaPoints to
 		/// the user; a regular stage cleared unlocks its hole when the character has not. Answer:
 		/// rewardGold (0: the server keeps no gold), rewardExperience, rewardGachaPoints, rewardItems ([]),
 		/// characterInfo, userInfo, and for a regular stage unlockedHoleIds. Another key, a finished play or
@@ -124,14 +125,16 @@ namespace GameServer
 			log.IsCleared = log.IsCleared || cleared;
 			log.TrophyCount += newTrophies;
 			character.TrophyCount += newTrophies;
-			character.Experience += playPoint;
+			int holeCode = request.MasterData.FindTrialStage(eventCode, session.Stage).HoleCode;
+			int experience = playPoint + (cleared ? HoleHandlers.ExperiencePerPar * request.MasterData.FindHole(holeCode).Par : 0);
+			character.Experience += experience;
+			character.Level = request.MasterData.LevelFor(character.Level, character.Experience);
 			request.User.GachaPoints += newTrophies * TrophyGachaPoints;
 
 			JsonData answer = Json.NewObject();
 			if (eventCode == 0)
 			{
 				List<int> unlocked = new List<int>();
-				int holeCode = request.MasterData.FindTrialStage(0, session.Stage).HoleCode;
 				if (cleared && character.FindUnlockedHole(holeCode) == null)
 				{
 					character.UnlockedHoles.Add(new CharacterHoleRecord { MasterHoleCode = holeCode });
@@ -140,7 +143,7 @@ namespace GameServer
 				answer["unlockedHoleIds"] = Models.ListOf(unlocked, code => new JsonData(code));
 			}
 			answer["rewardGold"] = 0;
-			answer["rewardExperience"] = playPoint;
+			answer["rewardExperience"] = experience;
 			answer["rewardGachaPoints"] = newTrophies * TrophyGachaPoints;
 			answer["rewardItems"] = Json.NewArray();
 			answer["characterInfo"] = Models.CharacterInfo(character);

@@ -11,8 +11,8 @@ namespace GameServer
 	/// <summary>
 	/// The tables the server uses. From the game's data folder: ItemTable.csv (code, name, itemType,
 	/// iconPath, rarity, attachPoint, skillCode, seriesId, mainParamType, subParamType, maxParam),
-	/// HoleTable.csv (code, master_course_code), HoleSetTable.csv (code, master_hole_code),
-	/// CourseTable.csv (code), TrialStageTable.csv and TrialEventStageTable.csv (master_trial_event_code,
+	/// HoleTable.csv (code, master_course_code, par), HoleSetTable.csv (code, master_hole_code),
+	/// CourseTable.csv (code), LevelTable.csv (code, experience), TrialStageTable.csv and TrialEventStageTable.csv (master_trial_event_code,
 	/// stage_number, master_hole_code, stamina_cost), NightmareStageTable.csv (code,
 	/// master_nightmare_event_code, stroke_limit) with NightmareEventTable.csv (code, event_start_at,
 	/// event_end_at). The server's own, from stubs/GameServer (see ServerTablesFolder):
@@ -24,6 +24,7 @@ namespace GameServer
 		public const string HoleTableFile = "HoleTable.csv";
 		public const string HoleSetTableFile = "HoleSetTable.csv";
 		public const string CourseTableFile = "CourseTable.csv";
+		public const string LevelTableFile = "LevelTable.csv";
 		public const string TrialStageTableFile = "TrialStageTable.csv";
 		public const string TrialEventStageTableFile = "TrialEventStageTable.csv";
 		public const string NightmareStageTableFile = "NightmareStageTable.csv";
@@ -38,6 +39,7 @@ namespace GameServer
 		private readonly Dictionary<int, HoleData> holesByCode = new Dictionary<int, HoleData>();
 		private readonly List<HoleSetData> holeSets = new List<HoleSetData>();
 		private readonly List<int> courseCodes = new List<int>();
+		private readonly SortedList<int, int> levelExperience = new SortedList<int, int>();
 		private readonly List<TrialStageData> trialStages = new List<TrialStageData>();
 		private readonly List<NightmareStageData> nightmareStages = new List<NightmareStageData>();
 		private readonly List<FeatureFlagData> featureFlags = new List<FeatureFlagData>();
@@ -101,7 +103,7 @@ namespace GameServer
 			{
 				foreach (CsvRow row in CsvTable.Read(holePath))
 				{
-					HoleData hole = new HoleData(row.GetInt("code"), row.GetInt("master_course_code"));
+					HoleData hole = new HoleData(row.GetInt("code"), row.GetInt("master_course_code"), row.GetInt("par"));
 					if (this.holesByCode.ContainsKey(hole.Code))
 					{
 						throw new InvalidDataException(HoleTableFile + ": the hole code " + hole.Code + " appears twice.");
@@ -138,6 +140,15 @@ namespace GameServer
 				}
 			}
 			this.courseCodes.Sort();
+
+			string levelPath = Path.Combine(dataFolder, LevelTableFile);
+			if (File.Exists(levelPath))
+			{
+				foreach (CsvRow row in CsvTable.Read(levelPath))
+				{
+					this.levelExperience[row.GetInt("code")] = row.GetInt("experience");
+				}
+			}
 
 			foreach (string file in new string[] { TrialStageTableFile, TrialEventStageTableFile })
 			{
@@ -252,6 +263,34 @@ namespace GameServer
 		{
 			HoleData hole;
 			return this.holesByCode.TryGetValue(code, out hole) ? hole : null;
+		}
+
+		/// <summary>The hole that follows in the HoleTable (the next higher code), or null after the last.</summary>
+		public HoleData NextHole(int code)
+		{
+			HoleData next = null;
+			foreach (HoleData hole in this.holesByCode.Values)
+			{
+				if (hole.Code > code && (next == null || hole.Code < next.Code))
+				{
+					next = hole;
+				}
+			}
+			return next;
+		}
+
+		/// <summary>
+		/// The level a character's total experience reaches from its level: a LevelTable row gives the
+		/// total experience that level needs to go on to the next; a level without a row is the cap.
+		/// </summary>
+		public int LevelFor(int level, int experience)
+		{
+			int needed;
+			while (this.levelExperience.TryGetValue(level, out needed) && experience >= needed)
+			{
+				level++;
+			}
+			return level;
 		}
 
 		/// <summary>The trial stage of that number of the event (0: the regular stages), or null.</summary>
