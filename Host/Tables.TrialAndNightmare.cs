@@ -42,8 +42,60 @@ namespace Host
                 new GameObject("NightmareBreak", typeof(NightmareBreakController));
             };
 
+            // The course HUD's parts of the trial and nightmare modes.
+            HudPart("Play Menu UI/Trial Stage Menu Anchor", typeof(PlayMenu));
+            HudPart("Trial Stage Objective List UI", typeof(TrialStageObjectiveListUI));
+            Func<UnityEngine.Object> objective = Engine.Prefabs["UIs/GolfCourse/Trial Stage Objective"];
+            Prefab("UIs/GolfCourse/Trial Stage Objective", () =>
+            {
+                GameObject row = (GameObject)objective();
+                Set(row.GetComponent<TrialStageObjectiveUI>(), "playPointFormat", "{0}pp");
+                Set(row.GetComponent<TrialStageObjectiveUI>(), "ringFormat", "{0}/{1}");
+                return row;
+            });
+            HudPart("Hole Set Start Info UI/Trial Stage Hole Set Start Info UI").Add(part => Child(part, "Title", typeof(HoleSetStartTitle)));
+            HudPart("Hole Set Start Info UI/Nightmare Hole wipe Info UI", typeof(HoleWipeUI));
+            HudPart("Hole Set Start Info UI/Nightmare Hole Set Start Info UI").Add(part => Child(part, "Title", typeof(HoleSetStartTitle)));
+            HudPart("Nightmare/Nightmare Title");
+            HudPart("Nightmare/Nightmare Stage Count").Add(part =>
+            {
+                Child(part, "Stage Count", typeof(NightmareStageCount));
+                Child(part, "Stroke Count", typeof(NightmareStrokeCount));
+            });
             TrialStageResultHud();
             NightmareResultHud();
+
+            // The ring set a trial stage names, in the course of its hole.
+            foreach (TRIAL_STAGE_DATA stage in TrialStageTable.Load().All().Concat(TrialEventStageTable.Load().All()))
+            {
+                if (stage.GetClearHoleRingName().Length > 0)
+                {
+                    HOLE_DATA hole = HoleTable.Load().Get(stage.master_hole_code);
+                    Prefab(hole.scenePath + "/" + stage.GetClearHoleRingName(), () => HoleRings(hole.distance * 0.9144f));
+                }
+            }
+            Prefab("GolfCourseObjects/HoleRing_01", () => new GameObject("HoleRing_01", typeof(MeshRenderer)));
+        }
+
+        /// <summary>The rings' radius, in metres.</summary>
+        public const float HoleRingRadius = 6f;
+
+        /// <summary>
+        /// A ring set: HoleRingRoot with a ring at a third and at two thirds of the way from the tee to the
+        /// cup (length along +Z), each where a ball flying to the cup passes (a flight whose top is a tenth
+        /// of its length high), a trigger of HoleRingRadius.
+        /// </summary>
+        static GameObject HoleRings(float length)
+        {
+            GameObject root = new GameObject("HoleRingRoot", typeof(HoleRingRoot));
+            foreach (float way in new[] { 1f / 3f, 2f / 3f })
+            {
+                Transform ring = Child(root.transform, "HoleRing", typeof(SphereCollider), typeof(HoleRing));
+                ring.position = new Vector3(0f, 0.4f * length * way * (1f - way), length * way);
+                ring.GetComponent<SphereCollider>().radius = HoleRingRadius;
+                ring.GetComponent<SphereCollider>().isTrigger = true;
+            }
+            return root;
         }
 
         /// <summary>
