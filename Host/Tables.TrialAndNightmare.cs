@@ -74,7 +74,6 @@ namespace Host
                     Prefab(hole.scenePath + "/" + stage.GetClearHoleRingName(), () => HoleRings(hole.distance * 0.9144f));
                 }
             }
-            Prefab("GolfCourseObjects/HoleRing_01", () => new GameObject("HoleRing_01", typeof(MeshRenderer)));
         }
 
         /// <summary>The rings' radius, in metres.</summary>

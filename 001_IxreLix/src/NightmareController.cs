@@ -8,7 +8,7 @@ using Solleren.IteratorTasks;
 /// The nightmare stage list (scene "Nightmare"): a button per stage of the nightmare event open now, with
 /// the stroke limit and the player's best total from the server; a tap starts the stage on the server and
 /// plays its first hole. A stage left between holes (NightmareResumeData) goes on at once at the hole it
-/// was left at, under the same cup and wind. Without an open event the main menu comes back.
+/// was left at, under the same cup. Without an open event the main menu comes back.
 /// </summary>
 public class NightmareController : MonoBehaviour
 {
