@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using Eagle;
 using IxreLix.Network;
 using Solleren.IteratorTasks;
