@@ -120,6 +120,10 @@ public partial class GolfCourseController : MonoBehaviour
 		{
 			SetupRealtime();
 		}
+		if (Player.IsNightmarePlayer)
+		{
+			UpdateNightmareStrokeCount(0);
+		}
 		foreach (GolfPlayer player in PlayerList)
 		{
 			player.GolfBall.onShotFinished += OnBallShotFinished;
@@ -305,7 +309,7 @@ public partial class GolfCourseController : MonoBehaviour
 		{
 			return !player.ReplayData.HasNextShot();
 		}
-		return player.GolfBall.IsCupIn() || player.IsOverLimitScore() || isTimeUp;
+		return player.GolfBall.IsCupIn() || player.IsOverLimitScore() || isTimeUp || (player.IsNightmarePlayer && CharacterHoleInfo.NightmareStageResultData.isStageFailed);
 	}
 
 	private void StartTurn()
@@ -682,6 +686,10 @@ public partial class GolfCourseController : MonoBehaviour
 			HoleRingRoot.HideByScore(scorerer.GetHoleScore());
 		}
 		GolfCourseHUD.SetPlayerStroke(scorerer.StrokeCount);
+		if (Player.IsNightmarePlayer)
+		{
+			UpdateNightmareStrokeCount(scorerer.StrokeCount);
+		}
 
 		if (ball.IsCupIn())
 		{
@@ -690,13 +698,25 @@ public partial class GolfCourseController : MonoBehaviour
 			HoleOut();
 			return;
 		}
-		if (Player.IsOverLimitScore())
+		if (IsFinished(Player))
 		{
 			HoleOut();
 			return;
 		}
 		GolfCourseHUD.ShowShotResult(record);
 		GolfCourseHUD.ShowLandFormLabel(ball.IsPenalty ? GroundType.OutOfBound : ball.GroundType);
+	}
+
+	/// <summary>
+	/// A nightmare stage counts the strokes of its holes together: the HUD shows those left, and the stage
+	/// fails (and the hole ends) once they reach the stage's limit.
+	/// </summary>
+	private void UpdateNightmareStrokeCount(int holeStrokeCount)
+	{
+		NightmareStageResultData stage = CharacterHoleInfo.NightmareStageResultData;
+		int totalStrokeCount = stage.TotalStrokeCount + holeStrokeCount;
+		GolfCourseHUD.SetNightmareStageTotalStrokeCount(totalStrokeCount);
+		stage.CheckStageFailed(totalStrokeCount);
 	}
 
 	/// <summary>Message: the land form label and the play points are shown; the next turn.</summary>

@@ -13,7 +13,10 @@ namespace GameServer
 	/// iconPath, rarity, attachPoint, skillCode, seriesId, mainParamType, subParamType, maxParam),
 	/// HoleTable.csv (code, master_course_code, par), HoleSetTable.csv (code, master_hole_code),
 	/// CourseTable.csv (code), LevelTable.csv (code, experience), the gacha tables (GachaData), EventTable.csv
-	/// and EventRewardTable.csv. The server's own, from stubs/GameServer (see ServerTablesFolder):
+	/// and EventRewardTable.csv, TrialStageTable.csv and TrialEventStageTable.csv (master_trial_event_code,
+	/// stage_number, master_hole_code, stamina_cost), NightmareStageTable.csv (code,
+	/// master_nightmare_event_code, stroke_limit) with NightmareEventTable.csv (code, event_start_at,
+	/// event_end_at). The server's own, from stubs/GameServer (see ServerTablesFolder):
 	/// FeatureFlags.csv (key, enabled, extra) and LoginBonusRewards.csv (day, masterItemCode, amount).
 	/// </summary>
 	public class MasterData
@@ -25,6 +28,10 @@ namespace GameServer
 		public const string EventTableFile = "EventTable.csv";
 		public const string EventRewardTableFile = "EventRewardTable.csv";
 		public const string LevelTableFile = "LevelTable.csv";
+		public const string TrialStageTableFile = "TrialStageTable.csv";
+		public const string TrialEventStageTableFile = "TrialEventStageTable.csv";
+		public const string NightmareStageTableFile = "NightmareStageTable.csv";
+		public const string NightmareEventTableFile = "NightmareEventTable.csv";
 		public const string FeatureFlagFile = "FeatureFlags.csv";
 		public const string LoginBonusRewardFile = "LoginBonusRewards.csv";
 
@@ -37,6 +44,8 @@ namespace GameServer
 		private readonly List<int> courseCodes = new List<int>();
 		private readonly List<EventData> events = new List<EventData>();
 		private readonly SortedList<int, int> levelExperience = new SortedList<int, int>();
+		private readonly List<TrialStageData> trialStages = new List<TrialStageData>();
+		private readonly List<NightmareStageData> nightmareStages = new List<NightmareStageData>();
 		private readonly List<FeatureFlagData> featureFlags = new List<FeatureFlagData>();
 		private readonly List<LoginBonusRewardData> loginBonusRewards = new List<LoginBonusRewardData>();
 		private Dictionary<int, GachaData> gachas = new Dictionary<int, GachaData>();
@@ -165,6 +174,40 @@ namespace GameServer
 					}
 				}
 			}
+
+			foreach (string file in new string[] { TrialStageTableFile, TrialEventStageTableFile })
+			{
+				string trialPath = Path.Combine(dataFolder, file);
+				if (File.Exists(trialPath))
+				{
+					foreach (CsvRow row in CsvTable.Read(trialPath))
+					{
+						int eventCode = file == TrialStageTableFile ? 0 : row.GetInt("master_trial_event_code");
+						this.trialStages.Add(new TrialStageData(eventCode, row.GetInt("stage_number"), row.GetInt("master_hole_code"), row.GetInt("stamina_cost")));
+					}
+				}
+			}
+
+			string nightmareEventPath = Path.Combine(dataFolder, NightmareEventTableFile);
+			string stagePath = Path.Combine(dataFolder, NightmareStageTableFile);
+			if (File.Exists(nightmareEventPath) && File.Exists(stagePath))
+			{
+				Dictionary<int, CsvRow> nightmareEvents = new Dictionary<int, CsvRow>();
+				foreach (CsvRow row in CsvTable.Read(nightmareEventPath))
+				{
+					nightmareEvents[row.GetInt("code")] = row;
+				}
+				foreach (CsvRow row in CsvTable.Read(stagePath))
+				{
+					CsvRow nightmareEvent;
+					if (nightmareEvents.TryGetValue(row.GetInt("master_nightmare_event_code"), out nightmareEvent))
+					{
+						this.nightmareStages.Add(new NightmareStageData(row.GetInt("code"), row.GetInt("stroke_limit"),
+							DateTime.Parse(nightmareEvent.GetString("event_start_at"), CultureInfo.InvariantCulture),
+							DateTime.Parse(nightmareEvent.GetString("event_end_at"), CultureInfo.InvariantCulture)));
+					}
+				}
+			}
 		}
 
 		private static DateTime EventTime(CsvRow row, string column)
@@ -288,6 +331,18 @@ namespace GameServer
 				level++;
 			}
 			return level;
+		}
+
+		/// <summary>The trial stage of that number of the event (0: the regular stages), or null.</summary>
+		public TrialStageData FindTrialStage(int eventCode, int stageNumber)
+		{
+			return this.trialStages.Find(s => s.EventCode == eventCode && s.StageNumber == stageNumber);
+		}
+
+		/// <summary>The nightmare stage with that code, or null (also when its event is not in the table).</summary>
+		public NightmareStageData FindNightmareStage(int code)
+		{
+			return this.nightmareStages.Find(s => s.Code == code);
 		}
 
 		/// <summary>The hole sets, lowest code first.</summary>
