@@ -13,17 +13,14 @@ namespace Host
         /// the stamp slots screen, and the main menu's buttons to them.</summary>
         static partial void FillEquipmentAndProfile()
         {
-            Func<UnityEngine.Object> mainMenuHud = Engine.Prefabs["UIs/MainMenuHUD/Main Menu HUD"];
-            Prefab("UIs/MainMenuHUD/Main Menu HUD", () =>
+            Decorate("UIs/MainMenuHUD/Main Menu HUD", hud =>
             {
-                GameObject hud = (GameObject)mainMenuHud();
                 Transform camera = hud.transform.GetChild(0);
                 StaticCallButton(camera, "Property Menu/Composition Button", "Eagle.SceneSelector.LoadComposition");
                 StaticCallButton(camera, "Property Menu/Stamp Button", "Eagle.SceneSelector.LoadStampEquip");
                 Transform window = Child(camera, "Mini Profile Window");
                 Set(hud.GetComponent<MainMenuHUD>(), "miniProfileWindow", window.gameObject);
                 MessageButton(window, "Profile Button", hud, "OnClickMiniProfile");
-                return hud;
             });
 
             FillComposition();

@@ -19,14 +19,11 @@ namespace Host
         static partial void FillRealtime()
         {
             // The Golf Play menu also leads to the realtime lobby and opens the quick battle's menu.
-            Func<UnityEngine.Object> mainMenuHud = Engine.Prefabs["UIs/MainMenuHUD/Main Menu HUD"];
-            Prefab("UIs/MainMenuHUD/Main Menu HUD", () =>
+            Decorate("UIs/MainMenuHUD/Main Menu HUD", hud =>
             {
-                GameObject hud = (GameObject)mainMenuHud();
                 Transform camera = hud.transform.GetChild(0);
                 StaticCallButton(camera, "Golf Play Menu/Realtime Battle Button", "Eagle.SceneSelector.LoadRealtimeLobby");
                 MessageButton(Path(camera, "Golf Play Menu"), "Quick Battle Button", null, "OpenMenu").gameObject.AddComponent<InstantRealtimeManager>();
-                return hud;
             });
             Engine.SceneValues[typeof(InstantRealtimeManager)] = c => Set(c, "menuPanelPrefab", Resources.Load("UIs/InstantRealtimeUI/Instant Realtime Cartoon Menu Panel"));
             Prefab("UIs/InstantRealtimeUI/Instant Realtime Cartoon Menu Panel", () =>
@@ -179,12 +176,9 @@ namespace Host
             // A member's avatar and ball are networked objects: their changes reach the other members through their views.
             foreach (string networked in new[] { "GolfCourseObjects/Avatar", "GolfCourseObjects/GolfBall" })
             {
-                Func<UnityEngine.Object> build = Engine.Prefabs[networked];
-                Prefab(networked, () =>
+                Decorate(networked, go =>
                 {
-                    GameObject go = (GameObject)build();
                     go.AddComponent<PhotonView>();
-                    return go;
                 });
             }
 

@@ -47,23 +47,15 @@ namespace Host
             HudPart("Replay Battle Hole Set Result UI/Prize Result UI", typeof(ReplayBattlePrize));
 
             // The hole result's button goes on (OnClickNext) and shows where it goes.
-            Func<UnityEngine.Object> holeResult = Engine.Prefabs[HudPath + "2DParts/Replay Battle Hole Result UI/Replay Battle Hole Result UI"];
-            Prefab(HudPath + "2DParts/Replay Battle Hole Result UI/Replay Battle Hole Result UI", () =>
+            Decorate(HudPath + "2DParts/Replay Battle Hole Result UI/Replay Battle Hole Result UI", part =>
             {
-                GameObject part = (GameObject)holeResult();
-                Transform button = Child(part.transform, "Next Button", typeof(UIButton), typeof(UIButtonMessage));
-                button.GetComponent<UIButtonMessage>().target = part;
-                button.GetComponent<UIButtonMessage>().functionName = "OnClickNext";
+                Transform button = MessageButton(part.transform, "Next Button", part, "OnClickNext");
                 Set(part.GetComponent<ReplayBattleHoleResultUI>(), "nextButtonLabel", Child(button, "Label", typeof(UILabel)).GetComponent<UILabel>());
-                return part;
             });
             // The battle result's home button goes back to the main menu.
-            Func<UnityEngine.Object> home = Engine.Prefabs["UIs/HeaderUI/Result Home Button Anchor"];
-            Prefab("UIs/HeaderUI/Result Home Button Anchor", () =>
+            Decorate("UIs/HeaderUI/Result Home Button Anchor", anchor =>
             {
-                GameObject anchor = (GameObject)home();
                 StaticCallButton(anchor.transform, "Home Button", "Eagle.SceneSelector.LoadMainMenu");
-                return anchor;
             });
         }
     }

@@ -11,16 +11,13 @@ namespace Host
         static partial void FillTrialAndNightmare()
         {
             // The Golf Play Menu's Trial and Nightmare buttons load their scenes.
-            Func<UnityEngine.Object> mainMenuHud = Engine.Prefabs["UIs/MainMenuHUD/Main Menu HUD"];
-            Prefab("UIs/MainMenuHUD/Main Menu HUD", () =>
+            Decorate("UIs/MainMenuHUD/Main Menu HUD", hud =>
             {
-                GameObject hud = (GameObject)mainMenuHud();
                 Transform camera = hud.transform.GetChild(0);
                 MenuButton(camera, "Golf Play Menu/Trial Button", 12);
                 MenuButton(camera, "Golf Play Menu/Nightmare Button", 13);
                 StaticCallButton(camera, "Golf Play Menu/Trial Button", "Eagle.SceneSelector.LoadTrial");
                 StaticCallButton(camera, "Golf Play Menu/Nightmare Button", "Eagle.SceneSelector.LoadNightmare");
-                return hud;
             });
 
             Engine.Scenes["Trial"] = () => TrialScene(false);
@@ -33,7 +30,7 @@ namespace Host
                 NightmareController controller = new GameObject("Nightmare").AddComponent<NightmareController>();
                 Set(controller, "stageGrid", Child(camera.transform, "Stage List", typeof(UIGrid)).GetComponent<UIGrid>());
                 Set(controller, "stageButtonPrefab", Resources.Load("UIs/Nightmare/Nightmare Stage Button"));
-                SceneButton(camera.transform, "Back Button", controller.gameObject, "OnClickBackButton");
+                MessageButton(camera.transform, "Back Button", controller.gameObject, "OnClickBackButton");
             };
             Prefab("UIs/Nightmare/Nightmare Stage Button", () => StageButton("Nightmare Stage Button", null, "Stage Label", "Limit Label", "Best Label"));
             Engine.Scenes["NightmareBreak"] = () =>
@@ -45,13 +42,10 @@ namespace Host
             // The course HUD's parts of the trial and nightmare modes.
             HudPart("Play Menu UI/Trial Stage Menu Anchor", typeof(PlayMenu));
             HudPart("Trial Stage Objective List UI", typeof(TrialStageObjectiveListUI));
-            Func<UnityEngine.Object> objective = Engine.Prefabs["UIs/GolfCourse/Trial Stage Objective"];
-            Prefab("UIs/GolfCourse/Trial Stage Objective", () =>
+            Decorate("UIs/GolfCourse/Trial Stage Objective", row =>
             {
-                GameObject row = (GameObject)objective();
                 Set(row.GetComponent<TrialStageObjectiveUI>(), "playPointFormat", "{0}pp");
                 Set(row.GetComponent<TrialStageObjectiveUI>(), "ringFormat", "{0}/{1}");
-                return row;
             });
             HudPart("Hole Set Start Info UI/Trial Stage Hole Set Start Info UI").Add(part => Child(part, "Title", typeof(HoleSetStartTitle)));
             HudPart("Hole Set Start Info UI/Nightmare Hole wipe Info UI", typeof(HoleWipeUI));
@@ -140,7 +134,7 @@ namespace Host
                 GameObject root = UIRoot("NightmareResultHUD", typeof(NightmareResultHUD));
                 Transform ui = Child(root.transform.GetChild(0), "Result UI", typeof(NightmareResultUI));
                 Set(root.GetComponent<NightmareResultHUD>(), "resultUI", ui.GetComponent<NightmareResultUI>());
-                SceneButton(ui, "Screen Button", ui.gameObject, "OnClickScreen");
+                MessageButton(ui, "Screen Button", ui.gameObject, "OnClickScreen");
                 return root;
             });
         }
@@ -153,8 +147,8 @@ namespace Host
             Set(controller, "isTrialEvent", isTrialEvent);
             Set(controller, "stageGrid", Child(camera.transform, "Stage List", typeof(UIGrid)).GetComponent<UIGrid>());
             Set(controller, "stageButtonPrefab", Resources.Load("UIs/Trial/Trial Stage Button"));
-            Set(controller, "eventButton", SceneButton(camera.transform, "Event Button", controller.gameObject, "OnClickEventButton"));
-            SceneButton(camera.transform, "Back Button", controller.gameObject, "OnClickBackButton");
+            Set(controller, "eventButton", MessageButton(camera.transform, "Event Button", controller.gameObject, "OnClickEventButton").gameObject);
+            MessageButton(camera.transform, "Back Button", controller.gameObject, "OnClickBackButton");
         }
 
         /// <summary>A stage list's button: its labels, and a mark shown or not (when named).</summary>
@@ -164,15 +158,6 @@ namespace Host
             foreach (string label in labels) Child(button.transform, label, typeof(UILabel));
             if (mark != null) Child(button.transform, mark, typeof(UISprite));
             return button;
-        }
-
-        /// <summary>A button of a scene that sends its message to the target, as a UIButtonMessage does.</summary>
-        static GameObject SceneButton(Transform parent, string name, GameObject target, string functionName)
-        {
-            UIButtonMessage message = Child(parent, name, typeof(UIButton), typeof(UIButtonMessage)).GetComponent<UIButtonMessage>();
-            message.target = target;
-            message.functionName = functionName;
-            return message.gameObject;
         }
     }
 }
