@@ -30,14 +30,6 @@ namespace IxreLix.Tests
             return state.AddItemCopy(character, GameServer.MasterData.Load(GameHost.MasterDataFolder).FindItem(itemCode));
         }
 
-        internal static T Call<T>(Task<T> task)
-        {
-            WebAPIManager.GetInstance().WebAPI.StartTask(task);
-            GameRun.Frames(() => task.IsDone);
-            Assert.True(task.IsCompleted, "the call failed: " + task.Error);
-            return task.Result;
-        }
-
         static string Text(string path)
         {
             return GameObject.Find(path).GetComponent<UILabel>().text;
@@ -168,11 +160,11 @@ namespace IxreLix.Tests
                     second.Level = 9;
                     character.Gold = 2000;
                 });
-                CombineEquipmentResponse combined = Call(manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { first.Id, worn }));
+                CombineEquipmentResponse combined = GameRun.Call(manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { first.Id, worn }));
                 Assert.Equal(new[] { 14, 25 + 13 * 2, 12 + 13 }, new[] { combined.CharacterItemInfo.Level, combined.CharacterItemInfo.Stability, combined.CharacterItemInfo.Control });
                 Assert.Null(combined.CharacterEquipmentInfo.Head.MainCharacterItem);
 
-                combined = Call(manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { second.Id }));
+                combined = GameRun.Call(manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { second.Id }));
                 Assert.Equal(20, combined.CharacterItemInfo.Level);
                 OnServer(run, (state, character) =>
                 {

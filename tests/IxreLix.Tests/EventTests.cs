@@ -74,14 +74,6 @@ namespace IxreLix.Tests
             }
         }
 
-        static T Call<T>(Task<T> task)
-        {
-            WebAPIManager.GetInstance().WebAPI.StartTask(task);
-            GameRun.Frames(() => task.IsDone);
-            Assert.True(task.IsCompleted, "the call failed: " + task.Error);
-            return task.Result;
-        }
-
         /// <summary>The path of an active object, as the host's commands name it.</summary>
         static string PathOf(Component c)
         {
@@ -214,7 +206,7 @@ namespace IxreLix.Tests
                 server.State.Clock = () => DateTime.Now.AddDays(-1);
                 server.Post(rival, "See you tomorrow");
                 server.State.Clock = () => DateTime.Now;
-                manager.CharacterInfo = Call(manager.WebAPI.Interface.GetCharacterInfoAsync(manager.CharacterInfo.Id)).CharacterInfo;
+                manager.CharacterInfo = GameRun.Call(manager.WebAPI.Interface.GetCharacterInfoAsync(manager.CharacterInfo.Id)).CharacterInfo;
                 SceneSelector.LoadMainMenu();
                 run.Until(() => GameObject.Find("LoadingParamObject") != null);
                 UntilLoaded(run, "MainMenu");

@@ -47,7 +47,7 @@ namespace IxreLix.Tests
                     User.BoxGachaTickets = boxTickets;
                 }
                 WebAPIManager manager = WebAPIManager.GetInstance();
-                manager.UserInfo = Call(manager.WebAPI.Interface.GetUserInfoAsync()).UserInfo;
+                manager.UserInfo = GameRun.Call(manager.WebAPI.Interface.GetUserInfoAsync()).UserInfo;
             }
 
             public void Dispose()
@@ -55,14 +55,6 @@ namespace IxreLix.Tests
                 Server.Stop();
                 Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, null);
             }
-        }
-
-        static T Call<T>(Task<T> task)
-        {
-            WebAPIManager.GetInstance().WebAPI.StartTask(task);
-            GameRun.Frames(() => task.IsDone);
-            Assert.True(task.IsCompleted, "the call failed: " + task.Error);
-            return task.Result;
         }
 
         /// <summary>The character's code of that gacha (the master data has one per gender: male, female).</summary>
@@ -232,7 +224,7 @@ namespace IxreLix.Tests
 
                 run.Do("click \"" + Camera + "Box Gacha Detail/Reset Button\"");
                 Assert.Contains("messageLabel  \"Reset the box? Every prize goes back into it.\"", run.Do("show \"" + Camera + "YesNo Dialog Panel(Clone)\""));
-                Assert.Equal(40, Call(WebAPIManager.GetInstance().WebAPI.Interface.BoxGachaContentsAsync(own.Character.Id, Code(301, 302))).BoxContents.Count);
+                Assert.Equal(40, GameRun.Call(WebAPIManager.GetInstance().WebAPI.Interface.BoxGachaContentsAsync(own.Character.Id, Code(301, 302))).BoxContents.Count);
                 run.Do("send \"" + Camera + "YesNo Dialog Panel(Clone)\" OnYesButtonClick");
                 UntilGacha(run);
                 Assert.Contains("boxRemainLabel  \"50\"", run.Do("show \"" + page + "\""));
@@ -247,8 +239,8 @@ namespace IxreLix.Tests
             {
                 own.Give(0, 550, 0);
                 APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
-                Call(api.GachaExecuteAsync(own.Character.Id, Code(201, 202), Code(2012, 2022)));
-                Call(api.GachaExecuteAsync(own.Character.Id, Code(201, 202), Code(2011, 2021)));
+                GameRun.Call(api.GachaExecuteAsync(own.Character.Id, Code(201, 202), Code(2012, 2022)));
+                GameRun.Call(api.GachaExecuteAsync(own.Character.Id, Code(201, 202), Code(2011, 2021)));
                 OpenGacha(run);
                 string dialog = Camera + "Gacha History Dialog";
 

@@ -121,6 +121,15 @@ namespace IxreLix.Tests
             }
         }
 
+        /// <summary>Runs the game's call as WebAPI runs it and returns its answer; fails when the call fails.</summary>
+        public static T Call<T>(Solleren.IteratorTasks.Task<T> task)
+        {
+            WebAPIManager.GetInstance().WebAPI.StartTask(task);
+            Frames(() => task.IsDone);
+            Assert.True(task.IsCompleted, "the call failed: " + task.Error);
+            return task.Result;
+        }
+
         /// <summary>Runs frames until the condition holds; fails after maxFrames.</summary>
         public static void Frames(Func<bool> condition, int maxFrames = 300)
         {

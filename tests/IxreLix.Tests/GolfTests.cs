@@ -63,7 +63,7 @@ namespace IxreLix.Tests
         static CharacterHoleInfo ServerHole(int holeCode)
         {
             WebAPIManager manager = WebAPIManager.GetInstance();
-            return MainMenuTests.Call(manager.WebAPI.Interface.CharacterUnlockedHoleListAsync(manager.CharacterInfo.Id)).UnlockedHoles.FirstOrDefault(h => h.MasterHoleCode == holeCode);
+            return GameRun.Call(manager.WebAPI.Interface.CharacterUnlockedHoleListAsync(manager.CharacterInfo.Id)).UnlockedHoles.FirstOrDefault(h => h.MasterHoleCode == holeCode);
         }
 
         static RpcException Refused<T>(Task<T> task)
@@ -255,10 +255,10 @@ namespace IxreLix.Tests
                 int id = WebAPIManager.GetInstance().CharacterInfo.Id;
                 Assert.Equal(409, Refused(api.ConfirmHoleAsync(id, 2001)).Code);
                 Assert.Equal(409, Refused(api.StartHoleAsync(id, 2001)).Code);
-                string session = MainMenuTests.Call(api.StartHoleAsync(id, 1001)).SessionKey;
+                string session = GameRun.Call(api.StartHoleAsync(id, 1001)).SessionKey;
                 Assert.Equal(409, Refused(api.FinishHoleAsync(id, "another", 4, 0, null)).Code);
                 Assert.Equal(400, Refused(api.FinishHoleAsync(id, session, 0, 0, null)).Code);
-                MainMenuTests.Call(api.FinishHoleAsync(id, session, 4, 0, null));
+                GameRun.Call(api.FinishHoleAsync(id, session, 4, 0, null));
                 Assert.Equal(409, Refused(api.FinishHoleAsync(id, session, 4, 0, null)).Code);
             }
         }
@@ -272,9 +272,9 @@ namespace IxreLix.Tests
                 int id = WebAPIManager.GetInstance().CharacterInfo.Id;
                 System.Func<int, int, int, FinishHoleResponse> play = (strokes, playPoints, lastLie) =>
                 {
-                    string session = MainMenuTests.Call(api.StartHoleAsync(id, 1003)).SessionKey;
+                    string session = GameRun.Call(api.StartHoleAsync(id, 1003)).SessionKey;
                     string record = "{\"shotRecords\":[{\"shotNumber\":" + strokes + ",\"lieType\":" + lastLie + "}]}";
-                    return MainMenuTests.Call(api.FinishHoleAsync(id, session, strokes, playPoints, record));
+                    return GameRun.Call(api.FinishHoleAsync(id, session, strokes, playPoints, record));
                 };
                 const int cup = (int)GroundType.Cup, rough = (int)GroundType.Rough;
 

@@ -11,13 +11,6 @@ namespace IxreLix.Tests
 {
     public class MainMenuTests
     {
-        internal static T Call<T>(Task<T> task)
-        {
-            WebAPIManager.GetInstance().WebAPI.StartTask(task);
-            GameRun.Frames(() => task.IsDone);
-            Assert.True(task.IsCompleted, "the call failed: " + task.Error);
-            return task.Result;
-        }
 
         static void ReloadMainMenu(GameRun run)
         {
@@ -51,20 +44,20 @@ namespace IxreLix.Tests
             {
                 WebAPIManager manager = WebAPIManager.GetInstance();
                 APIInterface api = manager.WebAPI.Interface;
-                int guildId = Call(api.CreateGuildAsync(manager.CharacterInfo.Id, "Eagles", "hello", true, false)).GuildInfo.Id;
+                int guildId = GameRun.Call(api.CreateGuildAsync(manager.CharacterInfo.Id, "Eagles", "hello", true, false)).GuildInfo.Id;
 
                 API other = new API(Environment.GetEnvironmentVariable(WebAPI.ServerUrlSetting), null);
-                string loginId = Call(other.GameLoginAsync("another device", string.Empty)).LoginId;
-                other.AddCommonParameter("token", Call(other.LoginLoginAsync(loginId, "1", null, null)).Token);
-                int otherId = Call(other.CreateCharacterAsync("Rival", (int)GENDER.FEMALE)).CharacterId;
-                Assert.True(Call(other.CreateGuildRequestApplyAsync(guildId, otherId)).Success);
+                string loginId = GameRun.Call(other.GameLoginAsync("another device", string.Empty)).LoginId;
+                other.AddCommonParameter("token", GameRun.Call(other.LoginLoginAsync(loginId, "1", null, null)).Token);
+                int otherId = GameRun.Call(other.CreateCharacterAsync("Rival", (int)GENDER.FEMALE)).CharacterId;
+                Assert.True(GameRun.Call(other.CreateGuildRequestApplyAsync(guildId, otherId)).Success);
 
-                manager.CharacterInfo = Call(api.GetCharacterInfoAsync(manager.CharacterInfo.Id)).CharacterInfo;
+                manager.CharacterInfo = GameRun.Call(api.GetCharacterInfoAsync(manager.CharacterInfo.Id)).CharacterInfo;
                 ReloadMainMenu(run);
                 Assert.Contains("joinPersonsLabel  \"1\"", run.Do("show \"Main Menu HUD(Clone)\""));
 
-                int requestId = Call(api.ListGuildRequestsAsync(guildId, manager.CharacterInfo.Id)).ApplyList[0].Id;
-                Call(api.ApproveGuildRequestAsync(manager.CharacterInfo.Id, requestId));
+                int requestId = GameRun.Call(api.ListGuildRequestsAsync(guildId, manager.CharacterInfo.Id)).ApplyList[0].Id;
+                GameRun.Call(api.ApproveGuildRequestAsync(manager.CharacterInfo.Id, requestId));
                 ReloadMainMenu(run);
                 run.Do("wait 4");
                 Assert.Equal(2, UnityEngine.Object.FindObjectOfType<MainMenuAvatarList>().AvatarCount);

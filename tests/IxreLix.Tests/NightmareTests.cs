@@ -16,7 +16,7 @@ namespace IxreLix.Tests
         static NightmareStageRecordInfo ServerRecord()
         {
             WebAPIManager manager = WebAPIManager.GetInstance();
-            return MainMenuTests.Call(manager.WebAPI.Interface.GetNightmareStageRecordAsync(manager.CharacterInfo.Id, 1)).StageRecord;
+            return GameRun.Call(manager.WebAPI.Interface.GetNightmareStageRecordAsync(manager.CharacterInfo.Id, 1)).StageRecord;
         }
 
         static GameRun StartStage()

@@ -21,7 +21,7 @@ namespace IxreLix.Tests
             using (GameRun run = GameRun.Start())
             {
                 WebAPIManager manager = WebAPIManager.GetInstance();
-                EquipmentTests.Call(manager.WebAPI.Interface.CreateGuildAsync(manager.CharacterInfo.Id, "Eagles", "hello", true, false));
+                GameRun.Call(manager.WebAPI.Interface.CreateGuildAsync(manager.CharacterInfo.Id, "Eagles", "hello", true, false));
                 // Two courses open, as the start sets them from the LastEnabledCourse call (issue 8).
                 CharacterHoleInfo.lastCourseId = 2;
                 OnServer(run, (state, character) =>

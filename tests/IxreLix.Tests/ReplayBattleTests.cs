@@ -68,14 +68,6 @@ namespace IxreLix.Tests
             return GameObject.Find(path) != null && GameObject.Find(path).activeInHierarchy;
         }
 
-        static T Call<T>(Task<T> task)
-        {
-            WebAPIManager.GetInstance().WebAPI.StartTask(task);
-            GameRun.Frames(() => task.IsDone);
-            Assert.True(task.IsCompleted, "the call failed: " + task.Error);
-            return task.Result;
-        }
-
         static void UntilMainMenu(GameRun run)
         {
             run.Until(() => Application.loadedLevelName == "MainMenu" && !SceneSelector.NowLoading() && GameObject.Find("LoadingParamObject") == null, 900);
@@ -147,8 +139,8 @@ namespace IxreLix.Tests
             {
                 APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
                 int id = WebAPIManager.GetInstance().CharacterInfo.Id;
-                int battle = Call(api.CreateReplayBattleAsync(id, 1)).ReplayBattleId;
-                HolePlayRecordInfo sent = Call(api.StartReplayBattleHoleAsync(id, battle, 1001)).HolePlayRecordInfo;
+                int battle = GameRun.Call(api.CreateReplayBattleAsync(id, 1)).ReplayBattleId;
+                HolePlayRecordInfo sent = GameRun.Call(api.StartReplayBattleHoleAsync(id, battle, 1001)).HolePlayRecordInfo;
                 Assert.Equal(opponent.Value.CharacterId, sent.CharacterId);
                 Assert.Equal(shots.Select(s => s.StrokeNumber), sent.ShotRecords.Select(s => s.ShotNumber));
                 for (int i = 0; i < shots.Count; i++)
@@ -286,9 +278,9 @@ namespace IxreLix.Tests
 
                 // The player's plays were kept: the opponent, logged in on its device, now meets them in a battle.
                 API device = new API(Environment.GetEnvironmentVariable(WebAPI.ServerUrlSetting), null);
-                device.AddCommonParameter("token", Call(device.LoginLoginAsync(opponent.Value.LoginId, "1", null, null)).Token);
-                int battle = Call(device.CreateReplayBattleAsync(opponent.Value.CharacterId, 1)).ReplayBattleId;
-                Assert.Equal(me, Call(device.StartReplayBattleHoleAsync(opponent.Value.CharacterId, battle, 1001)).HolePlayRecordInfo.CharacterId);
+                device.AddCommonParameter("token", GameRun.Call(device.LoginLoginAsync(opponent.Value.LoginId, "1", null, null)).Token);
+                int battle = GameRun.Call(device.CreateReplayBattleAsync(opponent.Value.CharacterId, 1)).ReplayBattleId;
+                Assert.Equal(me, GameRun.Call(device.StartReplayBattleHoleAsync(opponent.Value.CharacterId, battle, 1001)).HolePlayRecordInfo.CharacterId);
                 Assert.Empty(Engine.Errors);
             }
         }
@@ -314,7 +306,7 @@ namespace IxreLix.Tests
                 }
                 APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
                 int me = WebAPIManager.GetInstance().CharacterInfo.Id;
-                Assert.Single(Call(api.GetReplayBattleRankLogAsync(me)).Logs);
+                Assert.Single(GameRun.Call(api.GetReplayBattleRankLogAsync(me)).Logs);
                 Task<StartReplayBattleHoleResponse> again = api.StartReplayBattleHoleAsync(me, battle, 1001);
                 WebAPIManager.GetInstance().WebAPI.StartTask(again);
                 GameRun.Frames(() => again.IsDone);

@@ -138,14 +138,14 @@ namespace IxreLix.Tests
                 Assert.Equal("Clear stage 1 first.", Refused(api.ConfirmTrialStageAsync(id, 2)).Message);
                 Assert.Equal(409, Refused(api.StartTrialStageAsync(id, 2)).Code);
 
-                string session = MainMenuTests.Call(api.StartTrialStageAsync(id, 1)).SessionKey;
+                string session = GameRun.Call(api.StartTrialStageAsync(id, 1)).SessionKey;
                 Assert.Equal(400, Refused(api.FinishTrialStageAsync(id, session, true, 0, 0, 1000, null)).Code);
-                MainMenuTests.Call(api.FinishTrialStageAsync(id, session, true, 2, 0, 1000, null));
+                GameRun.Call(api.FinishTrialStageAsync(id, session, true, 2, 0, 1000, null));
                 Assert.Equal(409, Refused(api.FinishTrialStageAsync(id, session, true, 2, 0, 1000, null)).Code);
-                Assert.True(MainMenuTests.Call(api.ConfirmTrialStageAsync(id, 2)).Allowed);
+                Assert.True(GameRun.Call(api.ConfirmTrialStageAsync(id, 2)).Allowed);
 
                 // 20 stamina: stage 1 took 3, five starts of stage 2 take 15, and 2 are left.
-                for (int i = 0; i < 5; i++) MainMenuTests.Call(api.StartTrialStageAsync(id, 2));
+                for (int i = 0; i < 5; i++) GameRun.Call(api.StartTrialStageAsync(id, 2));
                 Assert.Equal("Not enough stamina.", Refused(api.StartTrialStageAsync(id, 2)).Message);
             }
         }
