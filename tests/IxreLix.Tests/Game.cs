@@ -130,6 +130,15 @@ namespace IxreLix.Tests
             return task.Result;
         }
 
+        /// <summary>Runs the game's call as WebAPI runs it and returns the server's refusal; fails when the call succeeds.</summary>
+        public static IxreLix.Network.RpcException Refused<T>(Solleren.IteratorTasks.Task<T> task)
+        {
+            WebAPIManager.GetInstance().WebAPI.StartTask(task);
+            Frames(() => task.IsDone);
+            Assert.False(task.IsCompleted);
+            return Assert.IsType<IxreLix.Network.RpcException>(task.Error);
+        }
+
         /// <summary>Runs frames until the condition holds; fails after maxFrames.</summary>
         public static void Frames(Func<bool> condition, int maxFrames = 300)
         {

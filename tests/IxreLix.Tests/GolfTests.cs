@@ -66,14 +66,6 @@ namespace IxreLix.Tests
             return GameRun.Call(manager.WebAPI.Interface.CharacterUnlockedHoleListAsync(manager.CharacterInfo.Id)).UnlockedHoles.FirstOrDefault(h => h.MasterHoleCode == holeCode);
         }
 
-        static RpcException Refused<T>(Task<T> task)
-        {
-            WebAPIManager.GetInstance().WebAPI.StartTask(task);
-            GameRun.Frames(() => task.IsDone);
-            Assert.False(task.IsCompleted);
-            return Assert.IsType<RpcException>(task.Error);
-        }
-
         [Fact]
         public void ChoosingAHoleConfirmsItStartsItsSessionAndTeesUpWithTheClubItsDistanceChooses()
         {
@@ -253,13 +245,13 @@ namespace IxreLix.Tests
             {
                 APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
                 int id = WebAPIManager.GetInstance().CharacterInfo.Id;
-                Assert.Equal(409, Refused(api.ConfirmHoleAsync(id, 2001)).Code);
-                Assert.Equal(409, Refused(api.StartHoleAsync(id, 2001)).Code);
+                Assert.Equal(409, GameRun.Refused(api.ConfirmHoleAsync(id, 2001)).Code);
+                Assert.Equal(409, GameRun.Refused(api.StartHoleAsync(id, 2001)).Code);
                 string session = GameRun.Call(api.StartHoleAsync(id, 1001)).SessionKey;
-                Assert.Equal(409, Refused(api.FinishHoleAsync(id, "another", 4, 0, null)).Code);
-                Assert.Equal(400, Refused(api.FinishHoleAsync(id, session, 0, 0, null)).Code);
+                Assert.Equal(409, GameRun.Refused(api.FinishHoleAsync(id, "another", 4, 0, null)).Code);
+                Assert.Equal(400, GameRun.Refused(api.FinishHoleAsync(id, session, 0, 0, null)).Code);
                 GameRun.Call(api.FinishHoleAsync(id, session, 4, 0, null));
-                Assert.Equal(409, Refused(api.FinishHoleAsync(id, session, 4, 0, null)).Code);
+                Assert.Equal(409, GameRun.Refused(api.FinishHoleAsync(id, session, 4, 0, null)).Code);
             }
         }
 

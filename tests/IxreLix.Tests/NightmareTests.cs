@@ -114,7 +114,7 @@ namespace IxreLix.Tests
                 run.Until(() => Application.loadedLevelName == "MainMenu");
                 Assert.Equal(0, NightmareResumeData.GetStageRecordData().stageCode);
                 WebAPIManager manager = WebAPIManager.GetInstance();
-                Assert.Equal(409, TrialTests.Refused(manager.WebAPI.Interface.FinishNightmareStageAsync(manager.CharacterInfo.Id, session, 4, 0, "", null)).Code);
+                Assert.Equal(409, GameRun.Refused(manager.WebAPI.Interface.FinishNightmareStageAsync(manager.CharacterInfo.Id, session, 4, 0, "", null)).Code);
             }
         }
     }

@@ -98,13 +98,6 @@ namespace IxreLix.Tests
                 Assert.Empty(Engine.Errors);
             }
         }
-        internal static RpcException Refused<T>(Task<T> task)
-        {
-            WebAPIManager.GetInstance().WebAPI.StartTask(task);
-            GameRun.Frames(() => task.IsDone);
-            Assert.False(task.IsCompleted);
-            return Assert.IsType<RpcException>(task.Error);
-        }
 
         [Fact]
         public void TheTimeLimitRunningOutEndsTheStageAsFailed()
@@ -135,18 +128,18 @@ namespace IxreLix.Tests
             {
                 APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
                 int id = WebAPIManager.GetInstance().CharacterInfo.Id;
-                Assert.Equal("Clear stage 1 first.", Refused(api.ConfirmTrialStageAsync(id, 2)).Message);
-                Assert.Equal(409, Refused(api.StartTrialStageAsync(id, 2)).Code);
+                Assert.Equal("Clear stage 1 first.", GameRun.Refused(api.ConfirmTrialStageAsync(id, 2)).Message);
+                Assert.Equal(409, GameRun.Refused(api.StartTrialStageAsync(id, 2)).Code);
 
                 string session = GameRun.Call(api.StartTrialStageAsync(id, 1)).SessionKey;
-                Assert.Equal(400, Refused(api.FinishTrialStageAsync(id, session, true, 0, 0, 1000, null)).Code);
+                Assert.Equal(400, GameRun.Refused(api.FinishTrialStageAsync(id, session, true, 0, 0, 1000, null)).Code);
                 GameRun.Call(api.FinishTrialStageAsync(id, session, true, 2, 0, 1000, null));
-                Assert.Equal(409, Refused(api.FinishTrialStageAsync(id, session, true, 2, 0, 1000, null)).Code);
+                Assert.Equal(409, GameRun.Refused(api.FinishTrialStageAsync(id, session, true, 2, 0, 1000, null)).Code);
                 Assert.True(GameRun.Call(api.ConfirmTrialStageAsync(id, 2)).Allowed);
 
                 // 20 stamina: stage 1 took 3, five starts of stage 2 take 15, and 2 are left.
                 for (int i = 0; i < 5; i++) GameRun.Call(api.StartTrialStageAsync(id, 2));
-                Assert.Equal("Not enough stamina.", Refused(api.StartTrialStageAsync(id, 2)).Message);
+                Assert.Equal("Not enough stamina.", GameRun.Refused(api.StartTrialStageAsync(id, 2)).Message);
             }
         }
     }
