@@ -24,7 +24,7 @@ namespace Host
             "press PATH            OnPress(true) to that object, then one frame\n" +
             "release PATH          OnPress(false) to that object (NGUI clicks when a finger lifts), then one frame\n" +
             "drag PATH DX DY       OnDragStart, OnDrag(DX,DY), OnDragEnd to that object, then one frame\n" +
-            "type PATH TEXT        sets that input's value and submits it, then one frame\n" +
+            "type PATH TEXT        sets that input's value and submits it (a popup list's item: picks it), then one frame\n" +
             "send PATH METHOD [ARG] the message a prefab-wired button would send, then one frame\n" +
             "back                  the Android back key, then two frames\n" +
             "member NAME           another player, NAME, logs in and joins this realtime room (in the lobby: opens a room)\n" +
@@ -249,6 +249,13 @@ namespace Host
 
         static void TypeText(GameObject go, string text)
         {
+            // A popup list takes the text as the item picked.
+            UIPopupList popup = go.GetComponent<UIPopupList>();
+            if (popup != null)
+            {
+                popup.value = text;
+                return;
+            }
             UIInput input = go.GetComponent<UIInput>();
             if (input == null) throw new HostException("no input at " + go.name);
             input.value = text;

@@ -215,13 +215,13 @@ namespace IxreLix.Tests
             using (GameRun run = TeeUp(1001))
             {
                 GolfPlayer player = GolfEngine.Player;
-                UIPopupList menu = Object.FindObjectOfType<DebugMenuButton>().PopupList;
-                menu.value = "Wind Velocity";
+                const string Popup = "GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Debug Menu Button UI(Clone)/Popup List";
+                run.Do("type \"" + Popup + "\" Wind Velocity");
                 run.Do("press \"GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Debug Value Select UI(Clone)/Value Button\"");
                 run.Do("wait 4");
                 run.Do("release \"GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Debug Value Select UI(Clone)/Value Button\"");
                 Assert.InRange(GolfEngine.WindVelocity, 39f, 41f);
-                menu.value = "Game Play";
+                run.Do("type \"" + Popup + "\" Game Play");
                 // The held button also moved the debug target marker; the player aims at the cup again.
                 player.AutoSelectShotStatus();
                 float carry = player.EstimatedLandingPoint.z;
