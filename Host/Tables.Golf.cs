@@ -200,12 +200,12 @@ namespace Host
             Ground(course.transform, "OutOfBound", -150f, 150f, -60f, greenBack + 80f, -1f);
             Ground(course.transform, "Tee", -5f, 5f, -5f, 5f);
             Ground(course.transform, "Fairway", -15f, 15f, 5f, greenFront);
-            Ground(course.transform, "Rough", 15f, 40f, 5f, greenBack + 10f);
+            Ground(course.transform, "Rough", 15f, 40f, 5f, greenBack + 40f);
             Ground(course.transform, "Rough", -40f, -15f, 5f, greenFront - 5f);
             Ground(course.transform, "Rough", -40f, -30f, greenFront - 5f, greenBack - 10f);
             Ground(course.transform, "Bunker", -30f, -15f, greenFront - 5f, greenBack - 10f);
-            Ground(course.transform, "Rough", -40f, -15f, greenBack - 10f, greenBack + 10f);
-            Ground(course.transform, "Rough", -15f, 15f, greenBack, greenBack + 10f);
+            Ground(course.transform, "Rough", -40f, -15f, greenBack - 10f, greenBack + 40f);
+            Ground(course.transform, "Rough", -15f, 15f, greenBack, greenBack + 40f);
             Transform water = Box(course.transform, "WaterHazard", 40f, 70f, length * 0.3f, length * 0.6f, -0.5f, 0.3f);
             water.gameObject.layer = LayerMask.NameToLayer(WaterLayer);
             water.GetComponent<BoxCollider>().isTrigger = true;
