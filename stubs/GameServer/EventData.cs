@@ -9,18 +9,16 @@ namespace GameServer
 	/// <summary>One EventTable row and the point types of its rewards, in the table's order.</summary>
 	public class EventData
 	{
-		public EventData(int code, DateTime announceAt, DateTime startAt, DateTime expireAt)
+		public EventData(int code, DateTime announceAt, DateTime expireAt)
 		{
 			this.Code = code;
 			this.AnnounceAt = announceAt;
-			this.StartAt = startAt;
 			this.ExpireAt = expireAt;
 			this.PointTypes = new List<int>();
 		}
 
 		public int Code { get; private set; }
 		public DateTime AnnounceAt { get; private set; }
-		public DateTime StartAt { get; private set; }
 		public DateTime ExpireAt { get; private set; }
 
 		/// <summary>The game's TOURNAMENT_POINT_TYPE values the event's rewards count; the first is the one its ranking orders by.</summary>

@@ -3,7 +3,6 @@
 // cost_value, draw_count) and GachaLineupTable.csv (code, master_gacha_code, master_item_code,
 // initial_skill_level, amount).
 using System.Collections.Generic;
-using System.IO;
 
 namespace GameServer
 {
@@ -31,33 +30,6 @@ namespace GameServer
 		public bool IsBox
 		{
 			get { return this.GachaType == BoxType; }
-		}
-
-		/// <summary>The gachas of the three tables in dataFolder by code (none when GachaTable.csv is missing).</summary>
-		public static Dictionary<int, GachaData> Load(string dataFolder)
-		{
-			Dictionary<int, GachaData> gachas = new Dictionary<int, GachaData>();
-			if (!File.Exists(Path.Combine(dataFolder, "GachaTable.csv")))
-			{
-				return gachas;
-			}
-			foreach (CsvRow row in CsvTable.Read(Path.Combine(dataFolder, "GachaTable.csv")))
-			{
-				gachas.Add(row.GetInt("code"), new GachaData(row.GetInt("code"), row.GetInt("gacha_type")));
-			}
-			foreach (CsvRow row in CsvTable.Read(Path.Combine(dataFolder, "GachaDrawTypeTable.csv")))
-			{
-				gachas[row.GetInt("master_gacha_code")].DrawTypes.Add(new GachaDrawTypeData(row.GetInt("code"), row.GetInt("cost_type"), row.GetInt("cost_value"), row.GetInt("draw_count")));
-			}
-			foreach (CsvRow row in CsvTable.Read(Path.Combine(dataFolder, "GachaLineupTable.csv")))
-			{
-				gachas[row.GetInt("master_gacha_code")].Lineups.Add(new GachaLineupData(row.GetInt("code"), row.GetInt("master_item_code"), row.GetInt("initial_skill_level"), row.GetInt("amount")));
-			}
-			foreach (GachaData gacha in gachas.Values)
-			{
-				gacha.Lineups.Sort(delegate(GachaLineupData a, GachaLineupData b) { return a.Code.CompareTo(b.Code); });
-			}
-			return gachas;
 		}
 	}
 

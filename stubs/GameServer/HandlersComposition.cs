@@ -2,7 +2,6 @@
 // material and combining materials into one, by the game's ParameterEnchant* and Merge* tables.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using LitJson;
 
 namespace GameServer
@@ -59,9 +58,8 @@ namespace GameServer
 				throw ServerRequest.BadArgument("The item " + material.Id + " is no enchant material.");
 			}
 			CsvRow enchant = RowOf(request, "ParameterEnchantTable.csv", "material_rarity", materialData.Rarity);
-			int gold = enchant.GetInt("gold");
-			Pay(character, gold);
-			List<CsvRow> seeds = Table(request, "ParameterEnchantRandomSeedTable.csv").FindAll(delegate(CsvRow seed)
+			Pay(character, enchant.GetInt("gold"));
+			List<CsvRow> seeds = request.MasterData.GameTable("ParameterEnchantRandomSeedTable.csv").FindAll(delegate(CsvRow seed)
 			{
 				int type = seed.GetInt("param_type");
 				return seed.GetInt("weight") > 0 && type != baseData.MainParamType && type != baseData.SubParamType;
@@ -79,7 +77,6 @@ namespace GameServer
 			}
 			baseItem.AddToParam(picked.GetInt("param_type"), random.Next(enchant.GetInt("min_value"), enchant.GetInt("max_value") + 1));
 			UseUp(character, material);
-			character.Gold -= gold;
 			return Answer(character, baseItem);
 		}
 
@@ -120,14 +117,12 @@ namespace GameServer
 				throw RpcErrorException.Retention(ErrorCodes.Conflict, "The item is at its highest level.");
 			}
 			levels = Math.Min(levels, maxLevel - baseItem.Level);
-			int gold = levels * Table(request, "MergeConstantTable.csv")[0].GetInt("gold_per_level");
-			Pay(character, gold);
 			CsvRow upgrade = RowOf(request, "MergeParameterUpgradeTable.csv", "rarity", baseData.Rarity);
+			Pay(character, levels * request.MasterData.GameTable("MergeConstantTable.csv")[0].GetInt("gold_per_level"));
 			baseItem.Level += levels;
 			baseItem.AddToParam(baseData.MainParamType, levels * upgrade.GetInt("main_up"));
 			baseItem.AddToParam(baseData.SubParamType, levels * upgrade.GetInt("sub_up"));
 			materials.ForEach(delegate(CharacterItemRecord material) { UseUp(character, material); });
-			character.Gold -= gold;
 			return Answer(character, baseItem);
 		}
 
@@ -141,12 +136,14 @@ namespace GameServer
 			return item;
 		}
 
+		/// <summary>Takes the gold from the character; too little: RETENTION 409.</summary>
 		private static void Pay(CharacterRecord character, int gold)
 		{
 			if (character.Gold < gold)
 			{
 				throw RpcErrorException.Retention(ErrorCodes.Conflict, "Not enough gold: " + gold + " needed, " + character.Gold + " held.");
 			}
+			character.Gold -= gold;
 		}
 
 		/// <summary>The copy leaves the character's items and whatever slot wears it.</summary>
@@ -172,16 +169,10 @@ namespace GameServer
 			return answer;
 		}
 
-		/// <summary>A table of the game's data folder.</summary>
-		private static List<CsvRow> Table(ServerRequest request, string file)
-		{
-			return CsvTable.Read(Path.Combine(request.MasterData.DataFolder, file));
-		}
-
 		/// <summary>The row whose column holds the value; none: RETENTION 400.</summary>
 		private static CsvRow RowOf(ServerRequest request, string file, string column, int value)
 		{
-			CsvRow row = Table(request, file).Find(delegate(CsvRow r) { return r.GetInt(column) == value; });
+			CsvRow row = request.MasterData.GameTable(file).Find(delegate(CsvRow r) { return r.GetInt(column) == value; });
 			if (row == null)
 			{
 				throw ServerRequest.BadArgument(file + " has no row for " + column + " " + value + ".");

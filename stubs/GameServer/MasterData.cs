@@ -25,6 +25,9 @@ namespace GameServer
 		public const string HoleTableFile = "HoleTable.csv";
 		public const string HoleSetTableFile = "HoleSetTable.csv";
 		public const string CourseTableFile = "CourseTable.csv";
+		public const string GachaTableFile = "GachaTable.csv";
+		public const string GachaDrawTypeTableFile = "GachaDrawTypeTable.csv";
+		public const string GachaLineupTableFile = "GachaLineupTable.csv";
 		public const string EventTableFile = "EventTable.csv";
 		public const string EventRewardTableFile = "EventRewardTable.csv";
 		public const string LevelTableFile = "LevelTable.csv";
@@ -48,7 +51,8 @@ namespace GameServer
 		private readonly List<NightmareStageData> nightmareStages = new List<NightmareStageData>();
 		private readonly List<FeatureFlagData> featureFlags = new List<FeatureFlagData>();
 		private readonly List<LoginBonusRewardData> loginBonusRewards = new List<LoginBonusRewardData>();
-		private Dictionary<int, GachaData> gachas = new Dictionary<int, GachaData>();
+		private readonly Dictionary<int, GachaData> gachas = new Dictionary<int, GachaData>();
+		private string dataFolder;
 
 		/// <summary>
 		/// Reads the game's tables in dataFolder (a null folder or a missing file gives an empty table)
@@ -57,7 +61,7 @@ namespace GameServer
 		public static MasterData Load(string dataFolder)
 		{
 			MasterData data = new MasterData();
-			data.DataFolder = dataFolder;
+			data.dataFolder = dataFolder;
 			if (dataFolder != null)
 			{
 				data.LoadGameTables(dataFolder);
@@ -146,68 +150,72 @@ namespace GameServer
 				}
 			}
 			this.courseCodes.Sort();
-			this.gachas = GachaData.Load(dataFolder);
 
-			string levelPath = Path.Combine(dataFolder, LevelTableFile);
-			if (File.Exists(levelPath))
+			foreach (CsvRow row in GameTable(GachaTableFile))
 			{
-				foreach (CsvRow row in CsvTable.Read(levelPath))
-				{
-					this.levelExperience[row.GetInt("code")] = row.GetInt("experience");
-				}
+				this.gachas.Add(row.GetInt("code"), new GachaData(row.GetInt("code"), row.GetInt("gacha_type")));
+			}
+			foreach (CsvRow row in GameTable(GachaDrawTypeTableFile))
+			{
+				this.gachas[row.GetInt("master_gacha_code")].DrawTypes.Add(new GachaDrawTypeData(row.GetInt("code"), row.GetInt("cost_type"), row.GetInt("cost_value"), row.GetInt("draw_count")));
+			}
+			foreach (CsvRow row in GameTable(GachaLineupTableFile))
+			{
+				this.gachas[row.GetInt("master_gacha_code")].Lineups.Add(new GachaLineupData(row.GetInt("code"), row.GetInt("master_item_code"), row.GetInt("initial_skill_level"), row.GetInt("amount")));
+			}
+			foreach (GachaData gacha in this.gachas.Values)
+			{
+				gacha.Lineups.Sort(delegate(GachaLineupData a, GachaLineupData b) { return a.Code.CompareTo(b.Code); });
 			}
 
-			string eventPath = Path.Combine(dataFolder, EventTableFile);
-			string eventRewardPath = Path.Combine(dataFolder, EventRewardTableFile);
-			if (File.Exists(eventPath) && File.Exists(eventRewardPath))
+			foreach (CsvRow row in GameTable(LevelTableFile))
 			{
-				foreach (CsvRow row in CsvTable.Read(eventPath))
+				this.levelExperience[row.GetInt("code")] = row.GetInt("experience");
+			}
+
+			foreach (CsvRow row in GameTable(EventTableFile))
+			{
+				this.events.Add(new EventData(row.GetInt("code"), EventTime(row, "event_announce_at"), EventTime(row, "event_expire_at")));
+			}
+			foreach (CsvRow row in GameTable(EventRewardTableFile))
+			{
+				EventData data = FindEvent(row.GetInt("master_event_code"));
+				if (data != null && !data.PointTypes.Contains(row.GetInt("point_type")))
 				{
-					this.events.Add(new EventData(row.GetInt("code"), EventTime(row, "event_announce_at"), EventTime(row, "event_start_at"), EventTime(row, "event_expire_at")));
-				}
-				foreach (CsvRow row in CsvTable.Read(eventRewardPath))
-				{
-					EventData data = FindEvent(row.GetInt("master_event_code"));
-					if (data != null && !data.PointTypes.Contains(row.GetInt("point_type")))
-					{
-						data.PointTypes.Add(row.GetInt("point_type"));
-					}
+					data.PointTypes.Add(row.GetInt("point_type"));
 				}
 			}
 
 			foreach (string file in new string[] { TrialStageTableFile, TrialEventStageTableFile })
 			{
-				string trialPath = Path.Combine(dataFolder, file);
-				if (File.Exists(trialPath))
+				foreach (CsvRow row in GameTable(file))
 				{
-					foreach (CsvRow row in CsvTable.Read(trialPath))
-					{
-						int eventCode = file == TrialStageTableFile ? 0 : row.GetInt("master_trial_event_code");
-						this.trialStages.Add(new TrialStageData(eventCode, row.GetInt("stage_number"), row.GetInt("master_hole_code"), row.GetInt("stamina_cost")));
-					}
+					int eventCode = file == TrialStageTableFile ? 0 : row.GetInt("master_trial_event_code");
+					this.trialStages.Add(new TrialStageData(eventCode, row.GetInt("stage_number"), row.GetInt("master_hole_code"), row.GetInt("stamina_cost")));
 				}
 			}
 
-			string nightmareEventPath = Path.Combine(dataFolder, NightmareEventTableFile);
-			string stagePath = Path.Combine(dataFolder, NightmareStageTableFile);
-			if (File.Exists(nightmareEventPath) && File.Exists(stagePath))
+			Dictionary<int, CsvRow> nightmareEvents = new Dictionary<int, CsvRow>();
+			foreach (CsvRow row in GameTable(NightmareEventTableFile))
 			{
-				Dictionary<int, CsvRow> nightmareEvents = new Dictionary<int, CsvRow>();
-				foreach (CsvRow row in CsvTable.Read(nightmareEventPath))
+				nightmareEvents[row.GetInt("code")] = row;
+			}
+			foreach (CsvRow row in GameTable(NightmareStageTableFile))
+			{
+				CsvRow nightmareEvent;
+				if (nightmareEvents.TryGetValue(row.GetInt("master_nightmare_event_code"), out nightmareEvent))
 				{
-					nightmareEvents[row.GetInt("code")] = row;
-				}
-				foreach (CsvRow row in CsvTable.Read(stagePath))
-				{
-					CsvRow nightmareEvent;
-					if (nightmareEvents.TryGetValue(row.GetInt("master_nightmare_event_code"), out nightmareEvent))
-					{
-						this.nightmareStages.Add(new NightmareStageData(row.GetInt("code"), row.GetInt("stroke_limit"),
-							DateTime.Parse(nightmareEvent.GetString("event_start_at"), CultureInfo.InvariantCulture),
-							DateTime.Parse(nightmareEvent.GetString("event_end_at"), CultureInfo.InvariantCulture)));
-					}
+					this.nightmareStages.Add(new NightmareStageData(row.GetInt("code"), row.GetInt("stroke_limit"),
+						EventTime(nightmareEvent, "event_start_at"), EventTime(nightmareEvent, "event_end_at")));
 				}
 			}
+		}
+
+		/// <summary>The rows of a table of the game's data folder (none when the folder or the file is missing).</summary>
+		public List<CsvRow> GameTable(string file)
+		{
+			string path = this.dataFolder == null ? null : Path.Combine(this.dataFolder, file);
+			return File.Exists(path) ? CsvTable.Read(path) : new List<CsvRow>();
 		}
 
 		private static DateTime EventTime(CsvRow row, string column)
@@ -254,9 +262,6 @@ namespace GameServer
 			this.items.Add(item);
 			this.itemsByCode.Add(item.Code, item);
 		}
-
-		/// <summary>The game's data folder the tables were read from (null for none); handlers read further tables there.</summary>
-		public string DataFolder { get; private set; }
 
 		/// <summary>All items, lowest code first.</summary>
 		public IList<ItemData> Items
