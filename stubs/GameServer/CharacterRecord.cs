@@ -70,11 +70,8 @@ namespace GameServer
 		/// <summary>The holes the character may play, with its records on them.</summary>
 		public List<CharacterHoleRecord> UnlockedHoles { get; set; }
 
-		/// <summary>The key of the hole play started last (StartHole) and not finished yet, or null.</summary>
-		public string HoleSessionKey { get; set; }
-
-		/// <summary>The HoleTable code of the hole that HoleSessionKey plays.</summary>
-		public int HoleSessionHoleCode { get; set; }
+		/// <summary>The hole play started last (StartHole) and not finished yet, or null.</summary>
+		public PlaySessionRecord HoleSession { get; set; }
 
 		/// <summary>The character's records of the trial stages it has finished, regular and event ones.</summary>
 		public List<TrialStageLogRecord> TrialStageLogs { get; set; }

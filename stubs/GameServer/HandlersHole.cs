@@ -48,11 +48,10 @@ namespace GameServer
 		{
 			CharacterRecord character = CharacterHandlers.OwnCharacter(request, request.GetInt("characterId"));
 			CharacterHoleRecord hole = UnlockedHole(character, request.GetInt("masterHoleCode"));
-			character.HoleSessionKey = Guid.NewGuid().ToString("N");
-			character.HoleSessionHoleCode = hole.MasterHoleCode;
+			character.HoleSession = new PlaySessionRecord { Key = Guid.NewGuid().ToString("N"), Stage = hole.MasterHoleCode };
 			JsonData answer = Json.NewObject();
 			answer["started"] = true;
-			answer["sessionKey"] = character.HoleSessionKey;
+			answer["sessionKey"] = character.HoleSession.Key;
 			answer["characterHoleInfo"] = Models.CharacterHoleInfo(character.Id, hole);
 			return answer;
 		}
@@ -71,8 +70,8 @@ namespace GameServer
 		public static JsonData FinishHole(ServerRequest request)
 		{
 			CharacterRecord character = CharacterHandlers.OwnCharacter(request, request.GetInt("characterId"));
-			string sessionKey = request.GetOptionalString("sessionKey");
-			if (sessionKey == null || sessionKey != character.HoleSessionKey)
+			PlaySessionRecord session = character.HoleSession;
+			if (session == null || session.Key != request.GetOptionalString("sessionKey"))
 			{
 				throw RpcErrorException.Retention(ErrorCodes.Conflict, "This hole play was not started or has already finished.");
 			}
@@ -82,10 +81,10 @@ namespace GameServer
 			{
 				throw ServerRequest.BadArgument("strokeCount must be 1 or more and playPoints 0 or more.");
 			}
-			CharacterHoleRecord hole = UnlockedHole(character, character.HoleSessionHoleCode);
+			CharacterHoleRecord hole = UnlockedHole(character, session.Stage);
 			ReplayBattleHandlers.KeepPlayRecord(request.State, character, hole.MasterHoleCode, request.GetOptionalString("playRecord"));
 			HoleData holeData = request.MasterData.FindHole(hole.MasterHoleCode);
-			character.HoleSessionKey = null;
+			character.HoleSession = null;
 
 			bool holedOut = IsHoledOut(request.GetOptionalString("playRecord"));
 			int experience = playPoints;
