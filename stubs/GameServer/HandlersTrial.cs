@@ -25,6 +25,7 @@ namespace GameServer
 		public static void Register(EndpointTable table)
 		{
 			table.AddWithSession("/trial/get_progress", GetTrialProgress);
+			table.AddWithSession("/trial/get_character_progress", GetTrialProgress);
 			table.AddWithSession("/trial/confirm", ConfirmTrialStage);
 			table.AddWithSession("/trial/start", StartTrialStage);
 			table.AddWithSession("/trial/finish", FinishTrialStage);
@@ -37,22 +38,18 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// GetTrialProgress (/trial/get_progress) and GetTrialEventProgress (/trial_event/get_progress).
-		/// Args: characterId (any character), trialEventCode (the event's calls). Answer: stages, the
-		/// character's records of the series' stages as CharacterTrialStageLogInfo, by stage number.
+		/// GetTrialProgress (/trial/get_progress), GetCharacterTrialProgress (/trial/get_character_progress,
+		/// a profile's) and GetTrialEventProgress (/trial_event/get_progress). Args: characterId (any
+		/// character), trialEventCode (the event's calls). Answer: stages, the character's records of the
+		/// series' stages as CharacterTrialStageLogInfo, by stage number.
 		/// </summary>
 		public static JsonData GetTrialProgress(ServerRequest request)
 		{
 			CharacterRecord character = CharacterHandlers.ExistingCharacter(request, request.GetInt("characterId"));
+			int eventCode = request.GetOptionalInt("trialEventCode") ?? 0;
 			JsonData answer = Json.NewObject();
-			answer["stages"] = StageLogs(character, request.GetOptionalInt("trialEventCode") ?? 0);
+			answer["stages"] = Models.ListOf(character.TrialStageLogs.Where(l => l.EventCode == eventCode).OrderBy(l => l.StageNumber), StageLog);
 			return answer;
-		}
-
-		/// <summary>The character's records of the series' stages as CharacterTrialStageLogInfo, by stage number.</summary>
-		public static JsonData StageLogs(CharacterRecord character, int eventCode)
-		{
-			return Models.ListOf(character.TrialStageLogs.Where(l => l.EventCode == eventCode).OrderBy(l => l.StageNumber), StageLog);
 		}
 
 		/// <summary>
@@ -93,7 +90,7 @@ namespace GameServer
 		/// and on a clear HoleHandlers.ExperiencePerPar times the par of the stage's hole (its level follows
 		/// the LevelTable); each trophy beyond the record's gives TrophyGachaPoints to
 		/// the user; a regular stage cleared unlocks its hole when the character has not. Answer:
-		/// rewardGold (0: the server keeps no gold), rewardExperience, rewardGachaPoints, rewardItems ([]),
+		/// rewardGold (0: a stage gives no gold), rewardExperience, rewardGachaPoints, rewardItems ([]),
 		/// characterInfo, userInfo, and for a regular stage unlockedHoleIds. Another key, a finished play or
 		/// bad counts: RETENTION.
 		/// </summary>
