@@ -12,9 +12,8 @@ namespace GameServer
 		/// <summary>The game's RANKING_ORDERING.TOURNAMENT_POINT, the only ranking kept here.</summary>
 		public const int TournamentPoint = 0;
 
-		/// <summary>The game's COMPETITION_TYPE: teams (guilds) or single characters.</summary>
+		/// <summary>The game's COMPETITION_TYPE of teams (guilds); the other one ranks single characters.</summary>
 		public const int Team = 0;
-		public const int Individual = 1;
 
 		/// <summary>The most entries one ListRanking answer lists.</summary>
 		public const int RankingPageSize = 20;
@@ -56,7 +55,7 @@ namespace GameServer
 
 		/// <summary>
 		/// ListRanking. Args: characterId (the session user's), rankingType (TournamentPoint), rankingGroupType
-		/// (Team or Individual), startingRank (the first rank listed). The ranking of the current event (the
+		/// (Team, else single characters), startingRank (the first rank listed). The ranking of the current event (the
 		/// first one shown now, Japan time, that counts points) by its first point type: characters with points, or guilds by
 		/// their members' total, ties sharing a rank. Answer: myRank (left out when the character, or its
 		/// guild, has no points), rankings (at most RankingPageSize ranks from startingRank), maxRank.
