@@ -16,34 +16,34 @@ public class ReplayHoleSetSelectController : MonoBehaviour
 
 	void Start()
 	{
+		int characterId = WebAPIManager.GetInstance().UserInfo.SelectedCharacterId;
 		HoleSetTable holeSetTable = MasterDataManager.Instance.Get<HoleSetTable>();
 		foreach (REPLAY_BATTLE_HOLE_SET_DATA data in MasterDataManager.Instance.Get<ReplayBattleHoleSetTable>().All())
 		{
 			HOLE_SET_DATA holeSet = holeSetTable.Get(data.code);
+			CharacterHoleInfo holeInfo = new CharacterHoleInfo(characterId, holeSet.master_hole_code[0], null, null);
+			holeInfo.HoleSetCode = holeSet.code;
 			GameObject button = NGUITools.AddChild(grid.gameObject, holeSetButtonPrefab);
 			button.name = "Hole Set " + holeSet.code;
-			button.GetComponentInChildren<UILabel>().text = holeSet.set_name.NewLineToSpace() + "\n" + holeSet.HoleListText();
-			EventDelegate.Add(button.GetComponent<UIButton>().onClick, () => CreateReplayBattle(holeSet));
+			button.GetComponentInChildren<UILabel>().text = holeInfo.GetHoleSetDescription();
+			EventDelegate.Add(button.GetComponent<UIButton>().onClick, () => CreateReplayBattle(holeInfo));
 		}
 		grid.repositionNow = true;
 	}
 
-	void CreateReplayBattle(HOLE_SET_DATA holeSet)
+	void CreateReplayBattle(CharacterHoleInfo holeInfo)
 	{
-		WebAPIManager manager = WebAPIManager.GetInstance();
-		int characterId = manager.UserInfo.SelectedCharacterId;
-		var task = manager.WebAPI.Interface.CreateReplayBattleAsync(characterId, holeSet.code).OnComplete(t =>
+		WebAPI webAPI = WebAPIManager.GetInstance().WebAPI;
+		var task = webAPI.Interface.CreateReplayBattleAsync(holeInfo.CharacterId, holeInfo.HoleSetCode).OnComplete(t =>
 		{
 			if (t.IsCompleted)
 			{
-				CharacterHoleInfo holeInfo = new CharacterHoleInfo(characterId, holeSet.master_hole_code[0], null, null);
-				holeInfo.HoleSetCode = holeSet.code;
 				holeInfo.ReplayBattleId = t.Result.ReplayBattleId;
 				SharedObjectManager.Register(holeInfo);
 				SceneSelector.LoadReplayBattleMatching((int)ReplayBattleType.ReplayBattle);
 			}
 		});
-		manager.WebAPI.StartTask(task, () => CreateReplayBattle(holeSet));
+		webAPI.StartTask(task, () => CreateReplayBattle(holeInfo));
 	}
 
 	void OnAndroidBackButton(AndroidBackListener listener)
