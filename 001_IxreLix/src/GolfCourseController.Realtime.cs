@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using ExitGames.Client.Photon;
 using Eagle;
 using Eagle.Realtime;
 using IxreLix.Network;
