@@ -131,15 +131,14 @@ public class UIButtonMessage : MonoBehaviour
 	}
 }
 
-/// <summary>Shows (or hides, with state false) the target when the button is clicked.</summary>
+/// <summary>Shows the target when the button is clicked.</summary>
 public class UIButtonActivate : MonoBehaviour
 {
 	public GameObject target;
-	public bool state = true;
 
 	void OnClick()
 	{
-		if (enabled && target != null) target.SetActive(state);
+		if (enabled && target != null) target.SetActive(true);
 	}
 }
 

@@ -259,8 +259,6 @@ namespace UnityEngine
     /// nothing moves.</summary>
     public class Animation : MonoBehaviour
     {
-        /// <summary>Plays the default clip whenever the component is enabled.</summary>
-        public bool playAutomatically = true;
         [SerializeField] AnimationClip m_Clip;
         [SerializeField] AnimationClip[] m_Clips = new AnimationClip[0];
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
@@ -338,9 +336,10 @@ namespace UnityEngine
         {
         }
 
+        /// <summary>The default clip plays whenever the component is enabled (Unity's playAutomatically, on by default).</summary>
         void OnEnable()
         {
-            if (playAutomatically) Play();
+            Play();
         }
 
         void Update()
