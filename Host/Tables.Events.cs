@@ -156,7 +156,7 @@ namespace Host
             });
         }
 
-        /// <summary>A button that sends method to target (to itself when target is null) when tapped.</summary>
+        /// <summary>A message row of the guild chat, aligned to the right (the player's) or the left.</summary>
         static GameObject ChatRow(string name, ChatMessage.AlignmentType alignment)
         {
             GameObject row = Widget(name, typeof(ChatMessage));

@@ -257,7 +257,7 @@ namespace Host
             return set.GetComponent<GachaItemIconSet>();
         }
 
-        /// <summary>A button that sends function to target when clicked (a UIButtonMessage).</summary>
+        /// <summary>The object of t, made inactive.</summary>
         static GameObject Inactive(Transform t)
         {
             t.gameObject.SetActive(false);
