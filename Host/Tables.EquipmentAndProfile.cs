@@ -115,7 +115,7 @@ namespace Host
                 Set(equipment.GetComponent<ProfileEquipmentPanel>(), "mainParameter", parameter.GetComponent<ProfileMainParameter>());
                 foreach (string stat in new[] { "Power", "Control", "Stability", "Skill", "Spin", "Total Para" })
                 {
-                    Transform label = Node(parameter, (stat == "Total Para" ? "Title Root/" : "") + stat + " Label", typeof(UILabel), typeof(NumberAnimation));
+                    Transform label = Path(parameter, (stat == "Total Para" ? "Title Root/" : "") + stat + " Label", typeof(UILabel), typeof(NumberAnimation));
                     Set(parameter.GetComponent<ProfileMainParameter>(), stat == "Total Para" ? "totalLabel" : stat.ToLowerInvariant() + "Label", label.GetComponent<NumberAnimation>());
                 }
                 DetailPanel(profile, "medalPanel", typeof(ProfileMedalPanel));
@@ -216,15 +216,15 @@ namespace Host
             {
                 string field = slot == "Sheos" ? "shoes" : slot.ToLowerInvariant();
                 string root = slot + " Root/";
-                Set(equip, field + "IconRareSpr", Node(equip.transform, root + slot + " RareLv", typeof(UISprite)).GetComponent<UISprite>());
-                Set(equip, field + "EquipLabel", Node(equip.transform, root + slot + " Equip Label", typeof(UILabel)).GetComponent<UILabel>());
-                Set(equip, field + "CostLabel", Node(equip.transform, root + slot + " Cost Label", typeof(UILabel)).GetComponent<UILabel>());
+                Set(equip, field + "IconRareSpr", Path(equip.transform, root + slot + " RareLv", typeof(UISprite)).GetComponent<UISprite>());
+                Set(equip, field + "EquipLabel", Path(equip.transform, root + slot + " Equip Label", typeof(UILabel)).GetComponent<UILabel>());
+                Set(equip, field + "CostLabel", Path(equip.transform, root + slot + " Cost Label", typeof(UILabel)).GetComponent<UILabel>());
                 if (slot == "Club" || slot == "Acce1") continue;
                 string skill = root + slot + " Skill Root/" + slot;
-                Set(equip, field + "IconSpr", Node(equip.transform, skill + " Icon Texture", typeof(UISprite)).GetComponent<UISprite>());
-                Set(equip, field + "SkillLvLabel", Node(equip.transform, skill + " Skill Lv Label", typeof(UILabel)).GetComponent<UILabel>());
-                Set(equip, field + "LvSpr", Node(equip.transform, skill + " Lv", typeof(UISprite)).GetComponent<UISprite>());
-                Set(equip, field + "SkillLabel", Node(equip.transform, skill + " Skill Label", typeof(UILabel)).GetComponent<UILabel>());
+                Set(equip, field + "IconSpr", Path(equip.transform, skill + " Icon Texture", typeof(UISprite)).GetComponent<UISprite>());
+                Set(equip, field + "SkillLvLabel", Path(equip.transform, skill + " Skill Lv Label", typeof(UILabel)).GetComponent<UILabel>());
+                Set(equip, field + "LvSpr", Path(equip.transform, skill + " Lv", typeof(UISprite)).GetComponent<UISprite>());
+                Set(equip, field + "SkillLabel", Path(equip.transform, skill + " Skill Label", typeof(UILabel)).GetComponent<UILabel>());
             }
             return equip;
         }
@@ -249,14 +249,6 @@ namespace Host
                 Set(card.GetComponent<StampSubmitCard>(), "selectedRect", selected.gameObject);
                 return card;
             });
-        }
-
-        /// <summary>The node of the path under parent (made where missing) with the components added.</summary>
-        static Transform Node(Transform parent, string path, params Type[] components)
-        {
-            Transform node = Path(parent, path);
-            foreach (Type t in components) node.gameObject.AddComponent(t);
-            return node;
         }
     }
 }

@@ -39,7 +39,7 @@ namespace Host
                 Child(panel, "Enemy", typeof(GolfPlayerInfo));
             });
             HudPart("ReplayBattle/Replay Battle Hole Set Info", typeof(ReplayBattleHoleSetInfo)).Add(part =>
-                Path(part, "Top Anchor/Top Panel/Hole Set Name Root/Label Hole Set Name").gameObject.AddComponent<UILabel>());
+                Path(part, "Top Anchor/Top Panel/Hole Set Name Root/Label Hole Set Name", typeof(UILabel)));
             HudPart("Hole Set Start Info UI/Replay Battle Hole Set Start Info UI", typeof(ReplayBattleHoleSetStartInfoUI)).Add(part => Child(part, "Title", typeof(HoleSetStartTitle)));
             HudPart("Replay Battle Hole Set Result UI/Issue Result UI", typeof(ReplayBattleIssue));
             HudPart("Replay Battle Hole Set Result UI/Rank Result UI", typeof(ReplayBattleRankResult));
