@@ -421,33 +421,23 @@ namespace Host
         /// components; Add gives it children.</summary>
         static PartBuilder Part(string folder, string name, params Type[] components)
         {
-            PartBuilder part = new PartBuilder(name.Substring(name.LastIndexOf('/') + 1), components);
-            Prefab(folder + name, part.Build);
-            return part;
+            string widget = name.Substring(name.LastIndexOf('/') + 1);
+            Prefab(folder + name, () => Widget(widget, components));
+            return new PartBuilder(folder + name);
         }
 
         sealed class PartBuilder
         {
-            readonly string name;
-            readonly Type[] components;
-            readonly List<Action<Transform>> children = new List<Action<Transform>>();
+            readonly string path;
 
-            public PartBuilder(string name, Type[] components)
+            public PartBuilder(string path)
             {
-                this.name = name;
-                this.components = components;
+                this.path = path;
             }
 
             public void Add(Action<Transform> build)
             {
-                children.Add(build);
-            }
-
-            public GameObject Build()
-            {
-                GameObject part = Widget(name, components);
-                foreach (Action<Transform> build in children) build(part.transform);
-                return part;
+                Decorate(path, part => build(part.transform));
             }
         }
     }
