@@ -50,12 +50,7 @@ namespace Host
         static void HoleSelectScene()
         {
             Engine.Scenes["HoleSelect"] = () => Child(SceneUI().transform, "Hole Select", typeof(HoleSelectController));
-            Prefab("UIs/HoleSelect/Hole Button", () =>
-            {
-                GameObject button = Widget("Hole Button", typeof(UIButton));
-                Child(button.transform, "Label", typeof(UILabel));
-                return button;
-            });
+            Prefab("UIs/HoleSelect/Hole Button", () => ListButton("Hole Button", null, "Label"));
             Engine.SceneValues[typeof(HoleSelectController)] = c => Set(c, "holeButtonPrefab", Resources.Load<UIButton>("UIs/HoleSelect/Hole Button"));
         }
 

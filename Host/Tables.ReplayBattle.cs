@@ -18,12 +18,7 @@ namespace Host
                 Set(select, "grid", Child(camera.transform, "Hole Set Grid", typeof(UIGrid)).GetComponent<UIGrid>());
                 Set(select, "holeSetButtonPrefab", Resources.Load("UIs/ReplayHoleSetSelect/Hole Set Button"));
             };
-            Prefab("UIs/ReplayHoleSetSelect/Hole Set Button", () =>
-            {
-                GameObject button = Widget("Hole Set Button", typeof(UIButton));
-                Child(button.transform, "Label", typeof(UILabel));
-                return button;
-            });
+            Prefab("UIs/ReplayHoleSetSelect/Hole Set Button", () => ListButton("Hole Set Button", null, "Label"));
             Engine.Scenes["ReplayBattleMatching"] = () =>
             {
                 SceneUI();

@@ -21,7 +21,7 @@ namespace Host
 
             Engine.Scenes["Trial"] = () => TrialScene(false);
             Engine.Scenes["TrialEvent"] = () => TrialScene(true);
-            Prefab("UIs/Trial/Trial Stage Button", () => StageButton("Trial Stage Button", "Clear", "Stage Label", "Hole Label", "Trophy Label"));
+            Prefab("UIs/Trial/Trial Stage Button", () => ListButton("Trial Stage Button", "Clear", "Stage Label", "Hole Label", "Trophy Label"));
 
             Engine.Scenes["Nightmare"] = () =>
             {
@@ -31,7 +31,7 @@ namespace Host
                 Set(controller, "stageButtonPrefab", Resources.Load("UIs/Nightmare/Nightmare Stage Button"));
                 MessageButton(camera.transform, "Back Button", controller.gameObject, "OnClickBackButton");
             };
-            Prefab("UIs/Nightmare/Nightmare Stage Button", () => StageButton("Nightmare Stage Button", null, "Stage Label", "Limit Label", "Best Label"));
+            Prefab("UIs/Nightmare/Nightmare Stage Button", () => ListButton("Nightmare Stage Button", null, "Stage Label", "Limit Label", "Best Label"));
             Engine.Scenes["NightmareBreak"] = () =>
             {
                 SceneUI();
@@ -148,15 +148,6 @@ namespace Host
             Set(controller, "stageButtonPrefab", Resources.Load("UIs/Trial/Trial Stage Button"));
             Set(controller, "eventButton", MessageButton(camera.transform, "Event Button", controller.gameObject, "OnClickEventButton").gameObject);
             MessageButton(camera.transform, "Back Button", controller.gameObject, "OnClickBackButton");
-        }
-
-        /// <summary>A stage list's button: its labels, and a mark shown or not (when named).</summary>
-        static GameObject StageButton(string name, string mark, params string[] labels)
-        {
-            GameObject button = Widget(name, typeof(UIButton));
-            foreach (string label in labels) Child(button.transform, label, typeof(UILabel));
-            if (mark != null) Child(button.transform, mark, typeof(UISprite));
-            return button;
         }
     }
 }
