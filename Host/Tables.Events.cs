@@ -68,7 +68,6 @@ namespace Host
             Prefab("UIs/GuildChatUI/2DParts/Player Message", () => ChatRow("Player Message", ChatMessage.AlignmentType.Right));
             Prefab("UIs/GuildChatUI/2DParts/Others Message", () => ChatRow("Others Message", ChatMessage.AlignmentType.Left));
             Prefab("UIs/GuildChatUI/2DParts/Alert Message", () => ChatRow("Alert Message", ChatMessage.AlignmentType.Left));
-            Prefab("UIs/GuildChatUI/2DParts/Stamp Card", () => Widget("Stamp Card", typeof(StampSubmitCard)));
             Engine.SceneValues[typeof(GuildChatUI)] = c =>
             {
                 Transform chat = c.transform;
@@ -86,8 +85,8 @@ namespace Host
                 Set(c, "submitButton", MessageButton(chat, "Submit Button", chat.gameObject, "OnChatMessageSubmit").GetComponent<UIButton>());
                 Set(c, "switchingModeButton", MessageButton(chat, "Stamp Mode Button", chat.gameObject, "OnSwitchingButton").GetComponent<UIButton>());
                 Set(c, "reloadButton", MessageButton(chat, "Reload Button", chat.gameObject, "OnReloadMessages").GetComponent<UIButton>());
+                // The stamp panel's card is StampSubmitPanel's scene value (Tables.Realtime.cs).
                 StampSubmitPanel stamps = Child(chat, "Stamp Panel", typeof(StampSubmitPanel)).GetComponent<StampSubmitPanel>();
-                Set(stamps, "stampSubmitCardPrefab", Resources.Load<StampSubmitCard>("UIs/GuildChatUI/2DParts/Stamp Card"));
                 Set(stamps, "grid", Child(stamps.transform, "Grid", typeof(UIGrid)).GetComponent<UIGrid>());
                 stamps.gameObject.SetActive(false);
                 Set(c, "stampSubmitPanel", stamps);
