@@ -50,12 +50,7 @@ namespace Host
         static void HoleSelectScene()
         {
             Engine.Scenes["HoleSelect"] = () => Child(SceneUI().transform, "Hole Select", typeof(HoleSelectController));
-            Prefab("UIs/HoleSelect/Hole Button", () =>
-            {
-                GameObject button = Widget("Hole Button", typeof(UIButton));
-                Child(button.transform, "Label", typeof(UILabel));
-                return button;
-            });
+            Prefab("UIs/HoleSelect/Hole Button", () => ListButton("Hole Button", null, "Label"));
             Engine.SceneValues[typeof(HoleSelectController)] = c => Set(c, "holeButtonPrefab", Resources.Load<UIButton>("UIs/HoleSelect/Hole Button"));
         }
 
@@ -421,33 +416,23 @@ namespace Host
         /// components; Add gives it children.</summary>
         static PartBuilder Part(string folder, string name, params Type[] components)
         {
-            PartBuilder part = new PartBuilder(name.Substring(name.LastIndexOf('/') + 1), components);
-            Prefab(folder + name, part.Build);
-            return part;
+            string widget = name.Substring(name.LastIndexOf('/') + 1);
+            Prefab(folder + name, () => Widget(widget, components));
+            return new PartBuilder(folder + name);
         }
 
         sealed class PartBuilder
         {
-            readonly string name;
-            readonly Type[] components;
-            readonly List<Action<Transform>> children = new List<Action<Transform>>();
+            readonly string path;
 
-            public PartBuilder(string name, Type[] components)
+            public PartBuilder(string path)
             {
-                this.name = name;
-                this.components = components;
+                this.path = path;
             }
 
             public void Add(Action<Transform> build)
             {
-                children.Add(build);
-            }
-
-            public GameObject Build()
-            {
-                GameObject part = Widget(name, components);
-                foreach (Action<Transform> build in children) build(part.transform);
-                return part;
+                Decorate(path, part => build(part.transform));
             }
         }
     }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 namespace Host
@@ -19,12 +18,7 @@ namespace Host
                 Set(select, "grid", Child(camera.transform, "Hole Set Grid", typeof(UIGrid)).GetComponent<UIGrid>());
                 Set(select, "holeSetButtonPrefab", Resources.Load("UIs/ReplayHoleSetSelect/Hole Set Button"));
             };
-            Prefab("UIs/ReplayHoleSetSelect/Hole Set Button", () =>
-            {
-                GameObject button = Widget("Hole Set Button", typeof(UIButton));
-                Child(button.transform, "Label", typeof(UILabel));
-                return button;
-            });
+            Prefab("UIs/ReplayHoleSetSelect/Hole Set Button", () => ListButton("Hole Set Button", null, "Label"));
             Engine.Scenes["ReplayBattleMatching"] = () =>
             {
                 SceneUI();
@@ -40,7 +34,7 @@ namespace Host
                 Child(panel, "Enemy", typeof(GolfPlayerInfo));
             });
             HudPart("ReplayBattle/Replay Battle Hole Set Info", typeof(ReplayBattleHoleSetInfo)).Add(part =>
-                Path(part, "Top Anchor/Top Panel/Hole Set Name Root/Label Hole Set Name").gameObject.AddComponent<UILabel>());
+                Path(part, "Top Anchor/Top Panel/Hole Set Name Root/Label Hole Set Name", typeof(UILabel)));
             HudPart("Hole Set Start Info UI/Replay Battle Hole Set Start Info UI", typeof(ReplayBattleHoleSetStartInfoUI)).Add(part => Child(part, "Title", typeof(HoleSetStartTitle)));
             HudPart("Replay Battle Hole Set Result UI/Issue Result UI", typeof(ReplayBattleIssue));
             HudPart("Replay Battle Hole Set Result UI/Rank Result UI", typeof(ReplayBattleRankResult));
