@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Eagle;
 using GameServer;
 using Host;
 using IxreLix.Network;
-using Solleren.IteratorTasks;
 using UnityEngine;
 using Xunit;
 using CharacterItemRecord = GameServer.CharacterItemRecord;
@@ -15,17 +13,7 @@ namespace IxreLix.Tests
 {
     public class EquipmentTests
     {
-        /// <summary>Changes the server stand-in's record of the playing character, as its own state would.</summary>
-        internal static void OnServer(GameRun run, Action<ServerState, CharacterRecord> change)
-        {
-            GameServer.GameServer server = (GameServer.GameServer)typeof(GameHost).GetField("server", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(run.Host);
-            lock (server.SyncRoot)
-            {
-                change(server.State, server.State.FindCharacter(WebAPIManager.GetInstance().CharacterInfo.Id));
-            }
-        }
-
-        internal static CharacterItemRecord Give(ServerState state, CharacterRecord character, int itemCode)
+        static CharacterItemRecord Give(ServerState state, CharacterRecord character, int itemCode)
         {
             return state.AddItemCopy(character, GameServer.MasterData.Load(GameHost.MasterDataFolder).FindItem(itemCode));
         }
@@ -52,7 +40,7 @@ namespace IxreLix.Tests
                 // An equip screen puts on the Eagle Bracelet (skill power 35, spin 17, enchanted with control 8); the next
                 // scene change saves it.
                 CharacterItemRecord bracelet = null;
-                OnServer(run, (state, character) =>
+                run.OnServer((state, character) =>
                 {
                     bracelet = Give(state, character, 107030000);
                     bracelet.Control = 8;
@@ -60,9 +48,7 @@ namespace IxreLix.Tests
                 CharacterEquipmentInfo changed = manager.CharacterEquipmentInfo.DeepCopy();
                 changed.Accessory.MainCharacterItem = new CharacterItemInfo(bracelet.Id, bracelet.Code, bracelet.Level, bracelet.SkillLevel, bracelet.Skill, bracelet.Power, bracelet.Control, bracelet.Stability, bracelet.Spin);
                 SharedObjectManager.Register(changed);
-                SceneSelector.LoadMainMenu();
-                run.Until(() => GameObject.Find("LoadingParamObject") != null);
-                run.Until(() => GameObject.Find("LoadingParamObject") == null && Application.loadedLevelName == "MainMenu", 900);
+                run.ReloadMainMenu();
                 Assert.Contains("golfPowerLabel  \"120\"", run.Do("show \"Main Menu HUD(Clone)\""));
                 Assert.Equal(55, manager.CharacterEquipmentInfo.calculator.Mp);
 
@@ -91,14 +77,14 @@ namespace IxreLix.Tests
             {
                 // The Birdie Shirt (power and stability, a skill) as base, the Eagle Bracelet (no skill, rarity 4) as material.
                 CharacterItemRecord shirt = null, bracelet = null;
-                OnServer(run, (state, character) =>
+                run.OnServer((state, character) =>
                 {
                     shirt = Give(state, character, 102020000);
                     bracelet = Give(state, character, 107030000);
                     character.Gold = 1500;
                 });
                 run.Do("click \"Main Menu HUD(Clone)/Camera/Property Menu/Composition Button\"");
-                run.Until(() => Application.loadedLevelName == "Composition" && !SceneSelector.NowLoading(), 900);
+                run.UntilLoaded("Composition");
                 Assert.Equal("Birdie Shirt", GameObject.Find(FirstCard).GetComponent<SelectableItemCard>().Item.GetItemData().name);
 
                 run.Do("click \"" + FirstCard + "\"");
@@ -113,7 +99,7 @@ namespace IxreLix.Tests
                 run.Do("click \"" + Screen + "Confirmation/Combined Button\"");
                 run.Until(() => GameObject.Find(Screen + "Confirmation/Combined Button") != null);
                 Assert.IsType<RpcException>(WebAPIManager.GetInstance().WebAPI.LastError);
-                OnServer(run, (state, character) =>
+                run.OnServer((state, character) =>
                 {
                     Assert.Contains(bracelet, character.Items);
                     Assert.Equal(0, shirt.Skill + shirt.Control + shirt.Spin);
@@ -123,7 +109,7 @@ namespace IxreLix.Tests
                 run.Do("click \"" + Screen + "Confirmation/Combined Button\"");
                 run.Until(() => GameObject.Find(Screen + "Enchant Animation") != null);
                 int enchanted = 0;
-                OnServer(run, (state, character) =>
+                run.OnServer((state, character) =>
                 {
                     Assert.DoesNotContain(bracelet, character.Items);
                     Assert.Equal(500, character.Gold);
@@ -151,7 +137,7 @@ namespace IxreLix.Tests
                 int worn = manager.CharacterEquipmentInfo.Head.MainCharacterItem.Id;
                 // The Birdie Cap (rarity 3, up to level 20): stability 25 and control 12 at level 1.
                 CharacterItemRecord cap = null, first = null, second = null;
-                OnServer(run, (state, character) =>
+                run.OnServer((state, character) =>
                 {
                     cap = Give(state, character, 101020000);
                     first = Give(state, character, 102002000);
@@ -166,17 +152,14 @@ namespace IxreLix.Tests
 
                 combined = GameRun.Call(manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { second.Id }));
                 Assert.Equal(20, combined.CharacterItemInfo.Level);
-                OnServer(run, (state, character) =>
+                run.OnServer((state, character) =>
                 {
                     Assert.Equal(2000 - 1300 - 600, character.Gold);
                     Assert.Equal(new[] { cap.Id }, character.Items.Select(i => i.Id).Intersect(new[] { cap.Id, first.Id, second.Id, worn }));
                     second = Give(state, character, 103002000);
                 });
 
-                Task<CombineEquipmentResponse> atCap = manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { second.Id });
-                manager.WebAPI.StartTask(atCap);
-                run.Until(() => atCap.IsDone);
-                Assert.Equal(409, ((RpcException)atCap.Error).Code);
+                Assert.Equal(409, GameRun.Refused(manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { second.Id })).Code);
             }
         }
     }

@@ -13,83 +13,9 @@ namespace IxreLix.Tests
 {
     public class EventTests
     {
-        /// <summary>A server stand-in of the test's own, so that the test sets its clock and its data; the program
-        /// started inside the block reaches it through the URL setting.</summary>
-        sealed class OwnServer : IDisposable
-        {
-            public readonly GameServer.GameServer Server = GameServer.GameServer.Start(Host.GameHost.MasterDataFolder);
-
-            public OwnServer()
-            {
-                Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, Server.Url);
-            }
-
-            public ServerState State
-            {
-                get { return Server.State; }
-            }
-
-            /// <summary>The server's clock stands at that Japan time (the time of the game's schedules).</summary>
-            public void SetJapanTime(DateTime japanTime)
-            {
-                DateTime local = DateTime.SpecifyKind(japanTime.AddHours(-9), DateTimeKind.Utc).ToLocalTime();
-                State.Clock = () => local;
-            }
-
-            /// <summary>A new guild whose master is the character.</summary>
-            public GuildRecord AddGuild(string name, string comment, CharacterRecord master)
-            {
-                lock (Server.SyncRoot)
-                {
-                    GuildRecord guild = State.CreateGuild(name, comment, true, true);
-                    GuildHandlers.Join(State, master, guild, GuildHandlers.Master, GuildHandlers.FoundedAlert);
-                    return guild;
-                }
-            }
-
-            /// <summary>A message of the character in its guild's chat, dated by the server's clock.</summary>
-            public void Post(CharacterRecord character, string message)
-            {
-                lock (Server.SyncRoot)
-                {
-                    State.AddGuildMessage(character.GuildId.Value, character.Id, message, false, false);
-                }
-            }
-
-            /// <summary>A character of another user, in the guild when one is given.</summary>
-            public CharacterRecord AddCharacter(string name, GuildRecord guild = null)
-            {
-                lock (Server.SyncRoot)
-                {
-                    CharacterRecord character = State.CreateCharacter(State.CreateUser(name + " device", null), name, CharacterHandlers.Male, new int[0]);
-                    if (guild != null) GuildHandlers.Join(State, character, guild, GuildHandlers.General, GuildHandlers.JoinedAlert);
-                    return character;
-                }
-            }
-
-            public void Dispose()
-            {
-                Server.Stop();
-                Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, null);
-            }
-        }
-
-        /// <summary>The path of an active object, as the host's commands name it.</summary>
-        static string PathOf(Component c)
-        {
-            List<string> names = new List<string>();
-            for (Transform t = c.transform; t != null; t = t.parent) names.Insert(0, t.name);
-            return "\"" + string.Join("/", names) + "\"";
-        }
-
         static string Label(Component under, string path)
         {
             return under.transform.Find(path).GetComponent<UILabel>().text;
-        }
-
-        static void UntilLoaded(GameRun run, string scene)
-        {
-            run.Until(() => Application.loadedLevelName == scene && GameObject.Find("LoadingParamObject") == null && !SceneSelector.NowLoading(), 900);
         }
 
         [Fact]
@@ -100,7 +26,7 @@ namespace IxreLix.Tests
                 server.SetJapanTime(new DateTime(2027, 1, 15, 12, 0, 0));
                 using (GameRun run = GameRun.Start())
                 {
-                    CharacterRecord me = server.State.FindCharacter(WebAPIManager.GetInstance().CharacterInfo.Id);
+                    CharacterRecord me = server.Character;
                     GuildRecord guild = server.AddGuild("Eagles", "", me);
                     Dictionary<CharacterRecord, int> points = new Dictionary<CharacterRecord, int>
                     {
@@ -112,7 +38,7 @@ namespace IxreLix.Tests
                     }
 
                     run.Do("click \"Main Menu HUD(Clone)/Camera/Event Banner\"");
-                    UntilLoaded(run, "Event");
+                    run.UntilLoaded("Event");
                     EventHUD hud = UnityEngine.Object.FindObjectOfType<EventHUD>();
                     Assert.Equal("Event period: 12/1 0:00 - 3/31 23:59", Label(hud, "dayCalendarLabel"));
                     Assert.Equal("7800", Label(hud, "scoreCurrentLabel"));
@@ -122,15 +48,15 @@ namespace IxreLix.Tests
                     Assert.Equal(MasterDataManager.Instance.Get<RewardTable>().Get("event_ranking_reward_2").GetItemData().name, Label(hud, "Rank/Ranking Reward/nameLabel"));
 
                     run.Do("click \"UI Root (2D)/Team Ranking Button\"");
-                    UntilLoaded(run, "EventRanking");
+                    run.UntilLoaded("EventRanking");
                     EventMemberLabel[] rows = UnityEngine.Object.FindObjectsOfType<EventMemberLabel>().OrderBy(r => r.transform.GetSiblingIndex()).ToArray();
                     Assert.Equal(new[] { "1", "1", "3" }, rows.Select(r => Label(r, "RankLabel")));
                     Assert.Equal(new[] { "3500", "3500", "800" }, rows.Select(r => Label(r, "ScoreLabel")));
                     Assert.Equal(new[] { me.Name, "Rival" }.OrderBy(n => n), rows.Take(2).Select(r => Label(r, "NameLabel")).OrderBy(n => n));
                     run.Do("click \"UI Root (2D)/Return Button\"");
-                    UntilLoaded(run, "Event");
+                    run.UntilLoaded("Event");
                     run.Do("click \"UI Root (2D)/Return Button\"");
-                    UntilLoaded(run, "MainMenu");
+                    run.UntilLoaded("MainMenu");
                 }
             }
         }
@@ -145,7 +71,7 @@ namespace IxreLix.Tests
                 {
                     SceneSelector.LoadEvent();
                     run.Until(() => Application.loadedLevelName == "Event");
-                    UntilLoaded(run, "MainMenu");
+                    run.UntilLoaded("MainMenu");
                     Assert.Empty(Engine.Errors);
                 }
             }
@@ -162,7 +88,7 @@ namespace IxreLix.Tests
                 data.distanceRewards.Add(reward(250, "dricon_distance_reward_2"));
                 GameObject hud = Eagle.UI.UIBehaviour.LoadChildUIFromPath(Eagle.UI.UIBehaviour.Find2DUiCamera(), "UIs/GolfCourseHUD/DriconEventResultHUD");
                 hud.GetComponent<DriconEventResultHUD>().Show(data);
-                string touch = "click " + PathOf(hud.transform).TrimEnd('"') + "/Touch Screen/Touch Area\"";
+                string touch = "click " + GameRun.PathOf(hud.transform.Find("Touch Screen/Touch Area"));
                 Func<string, bool> shown = view => hud.transform.Find(view).gameObject.activeSelf;
 
                 Assert.True(shown("Score View"));
@@ -185,9 +111,9 @@ namespace IxreLix.Tests
                 run.Do("wait 1.1");
                 run.Do(touch);
                 Assert.True(shown("Retry Message View") && shown("Home Button View") && !shown("Touch Screen"));
-                run.Do("click " + PathOf(hud.transform).TrimEnd('"') + "/Home Button View/Home Button\"");
+                run.Do("click " + GameRun.PathOf(hud.transform.Find("Home Button View/Home Button")));
                 run.Until(() => GameObject.Find("LoadingParamObject") != null);
-                UntilLoaded(run, "MainMenu");
+                run.UntilLoaded("MainMenu");
             }
         }
 
@@ -200,16 +126,14 @@ namespace IxreLix.Tests
                 WebAPIManager manager = WebAPIManager.GetInstance();
                 Func<int, string> day = days => DateTime.Now.AddDays(days).ToString("yyyy/MM/dd", CultureInfo.InvariantCulture);
                 server.State.Clock = () => DateTime.Now.AddDays(-2);
-                GuildRecord guild = server.AddGuild("Eagles", "hello", server.State.FindCharacter(manager.CharacterInfo.Id));
+                GuildRecord guild = server.AddGuild("Eagles", "hello", server.Character);
                 CharacterRecord rival = server.AddCharacter("Rival", guild);
                 server.Post(rival, "Hello");
                 server.State.Clock = () => DateTime.Now.AddDays(-1);
                 server.Post(rival, "See you tomorrow");
                 server.State.Clock = () => DateTime.Now;
                 manager.CharacterInfo = GameRun.Call(manager.WebAPI.Interface.GetCharacterInfoAsync(manager.CharacterInfo.Id)).CharacterInfo;
-                SceneSelector.LoadMainMenu();
-                run.Until(() => GameObject.Find("LoadingParamObject") != null);
-                UntilLoaded(run, "MainMenu");
+                run.ReloadMainMenu();
 
                 Transform messages = GameObject.Find("GuildChat").transform.Find("Messages Panel/Messages");
                 Func<string[]> rows = () => messages.Cast<Transform>().OrderBy(t => t.name).Select(t => t.GetComponent<DaySeparator>() != null ? "day " + Label(t, "Day Label")
@@ -226,7 +150,7 @@ namespace IxreLix.Tests
                 run.Until(() => rows().Length == 9);
                 Assert.Equal(new[] { "day " + day(0), me + ": Nice shot", "margin" }, rows().Skip(6));
                 run.Do("click \"GuildChat/Stamp Mode Button\"");
-                run.Do("click " + PathOf(GameObject.Find("GuildChat").GetComponentInChildren<StampSubmitCard>()));
+                run.Do("click " + GameRun.PathOf(GameObject.Find("GuildChat").GetComponentInChildren<StampSubmitCard>()));
                 run.Until(() => rows().Length == 10);
                 Transform stamp = messages.Cast<Transform>().OrderBy(t => t.name).ElementAt(8);
                 Assert.Equal(me + ": ", rows()[8]);
@@ -235,7 +159,7 @@ namespace IxreLix.Tests
                 server.State.Clock = () => DateTime.Now.AddMinutes(1);
                 server.Post(rival, "Are you there?");
                 SceneSelector.LoadGuild();
-                UntilLoaded(run, "Guild");
+                run.UntilLoaded("Guild");
                 run.Do("frames 10");
                 Transform chat = GameObject.Find("GuildChat").transform;
                 Assert.True(chat.Find("Chat Toggle Button/New").gameObject.activeSelf);
@@ -266,20 +190,20 @@ namespace IxreLix.Tests
             {
                 GuildRecord guild = server.AddGuild("Eagles", "Fly high", server.AddCharacter("Coach"));
                 SceneSelector.LoadGuild(guild.Id);
-                UntilLoaded(run, "Guild");
+                run.UntilLoaded("Guild");
                 TeamInformationPanel panel = UnityEngine.Object.FindObjectOfType<TeamInformationPanel>();
                 Assert.Equal("Eagles", Label(panel, "teamNameLabel"));
                 Assert.Equal("Fly high", Label(panel, "teamCommentLabel"));
                 Assert.Equal("1/" + GuildRecord.MemberMax, Label(panel, "teamMemberCountLabel"));
                 Assert.Equal("Join", Label(panel, "Join Button/Label"));
-                Assert.Contains("nameLabel  \"Coach\"", run.Do("show " + PathOf(panel.transform.Find("Member List"))));
+                Assert.Contains("nameLabel  \"Coach\"", run.Do("show " + GameRun.PathOf(panel.transform.Find("Member List"))));
                 Assert.Empty(Engine.Errors);
 
-                run.Do("click " + PathOf(panel.transform.Find("Join Button")));
+                run.Do("click " + GameRun.PathOf(panel.transform.Find("Join Button")));
                 run.Until(() => UnityEngine.Object.FindObjectOfType<YesNoDialogPanel>() != null);
-                run.Do("click " + PathOf(UnityEngine.Object.FindObjectOfType<YesNoDialogPanel>().transform.Find("rightButton")));
+                run.Do("click " + GameRun.PathOf(UnityEngine.Object.FindObjectOfType<YesNoDialogPanel>().transform.Find("rightButton")));
                 run.Until(() => GameObject.Find("LoadingParamObject") != null);
-                UntilLoaded(run, "Guild");
+                run.UntilLoaded("Guild");
                 panel = UnityEngine.Object.FindObjectOfType<TeamInformationPanel>();
                 Assert.Equal("2/" + GuildRecord.MemberMax, Label(panel, "teamMemberCountLabel"));
                 Assert.False(panel.transform.Find("Join Button").gameObject.activeSelf);
@@ -294,17 +218,17 @@ namespace IxreLix.Tests
             {
                 int firstUserId;
                 string firstName, code;
-                Func<string, string> window = name => PathOf(UnityEngine.Object.FindObjectOfType<Transhipment.TranshipmentUI>().transform.Find(name + "(Clone)")).TrimEnd('"');
+                Func<string, string> window = path => GameRun.PathOf(UnityEngine.Object.FindObjectOfType<Transhipment.TranshipmentUI>().transform.Find(path));
                 using (GameRun first = GameRun.Start())
                 {
                     firstUserId = WebAPIManager.GetInstance().UserInfo.Id;
                     firstName = WebAPIManager.GetInstance().CharacterInfo.Name;
                     first.Do("click \"Main Menu HUD(Clone)/Camera/Sub Menu/Transhipment Button\"");
-                    first.Do("click " + window("Transhipment Menu") + "/Submit Button\"");
-                    first.Do("type " + window("Save Password") + "/Password Input\" secret");
-                    first.Do("click " + window("Save Password") + "/Submit Button\"");
+                    first.Do("click " + window("Transhipment Menu(Clone)/Submit Button"));
+                    first.Do("type " + window("Save Password(Clone)/Password Input") + " secret");
+                    first.Do("click " + window("Save Password(Clone)/Submit Button"));
                     first.Until(() => UnityEngine.Object.FindObjectOfType<Transhipment.TranshipmentUI>().transform.Find("Password Saved(Clone)") != null);
-                    string saved = first.Do("show " + window("Password Saved") + "\"");
+                    string saved = first.Do("show " + window("Password Saved(Clone)"));
                     code = WebAPIManager.GetInstance().UserInfo.TranshipmentCode;
                     Assert.Contains("Code Label  \"" + code + "\"", saved);
                     Assert.Contains("Password Label  \"secret\"", saved);
@@ -313,22 +237,22 @@ namespace IxreLix.Tests
                 {
                     Assert.NotEqual(firstUserId, WebAPIManager.GetInstance().UserInfo.Id);
                     second.Do("click \"Main Menu HUD(Clone)/Camera/Sub Menu/Transhipment Button\"");
-                    second.Do("click " + window("Transhipment Menu") + "/Other Button\"");
-                    second.Do("type " + window("Restore Account") + "/Code Input\" " + code);
-                    second.Do("type " + window("Restore Account") + "/Password Input\" wrong");
-                    second.Do("click " + window("Restore Account") + "/Submit Button\"");
-                    second.Until(() => second.Do("show " + window("Restore Account") + "\"").Contains("Failed Label"));
+                    second.Do("click " + window("Transhipment Menu(Clone)/Other Button"));
+                    second.Do("type " + window("Restore Account(Clone)/Code Input") + " " + code);
+                    second.Do("type " + window("Restore Account(Clone)/Password Input") + " wrong");
+                    second.Do("click " + window("Restore Account(Clone)/Submit Button"));
+                    second.Until(() => second.Do("show " + window("Restore Account(Clone)")).Contains("Failed Label"));
                     Assert.Null(UnityEngine.Object.FindObjectOfType<Transhipment.TranshipmentUI>().transform.Find("Confirm Restore(Clone)"));
 
-                    second.Do("type " + window("Restore Account") + "/Password Input\" secret");
-                    second.Do("click " + window("Restore Account") + "/Submit Button\"");
+                    second.Do("type " + window("Restore Account(Clone)/Password Input") + " secret");
+                    second.Do("click " + window("Restore Account(Clone)/Submit Button"));
                     second.Until(() => UnityEngine.Object.FindObjectOfType<Transhipment.TranshipmentUI>().transform.Find("Confirm Restore(Clone)") != null);
-                    Assert.Contains("Name Label  \"" + firstName + "\"", second.Do("show " + window("Confirm Restore") + "\""));
-                    second.Do("click " + window("Confirm Restore") + "/Submit Button\"");
+                    Assert.Contains("Name Label  \"" + firstName + "\"", second.Do("show " + window("Confirm Restore(Clone)")));
+                    second.Do("click " + window("Confirm Restore(Clone)/Submit Button"));
                     second.Until(() => UnityEngine.Object.FindObjectOfType<YesNoDialogPanel>() != null);
-                    second.Do("click " + PathOf(UnityEngine.Object.FindObjectOfType<YesNoDialogPanel>().transform.Find("rightButton")));
+                    second.Do("click " + GameRun.PathOf(UnityEngine.Object.FindObjectOfType<YesNoDialogPanel>().transform.Find("rightButton")));
                     second.Until(() => Application.loadedLevelName == "Title", 900);
-                    UntilLoaded(second, "MainMenu");
+                    second.UntilLoaded("MainMenu");
                     Assert.Equal(firstUserId, WebAPIManager.GetInstance().UserInfo.Id);
                     Assert.Equal(firstName, WebAPIManager.GetInstance().CharacterInfo.Name);
                 }
@@ -343,14 +267,13 @@ namespace IxreLix.Tests
             {
                 folder = run.Folder;
                 Assert.Empty(Social.Reports);
-                lock (run.Host.Server.SyncRoot)
+                run.OnServer((state, character) =>
                 {
-                    CharacterRecord character = run.Host.Server.State.FindCharacter(WebAPIManager.GetInstance().CharacterInfo.Id);
                     character.Level = 12;
                     character.MedalCount = 5;
                     character.UnlockedHoles.Add(new CharacterHoleRecord { MasterHoleCode = 2001 });
-                    run.Host.Server.State.Save(Host.GameHost.ServerStateFile);
-                }
+                    state.Save(Host.GameHost.ServerStateFile);
+                });
             }
             // The next start's main menu updates the achievements the character has reached.
             using (GameRun run = GameRun.Start(folder))

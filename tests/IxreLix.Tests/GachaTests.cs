@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Eagle;
-using Host;
 using IxreLix.Network;
 using Solleren.IteratorTasks;
 using UnityEngine;
@@ -15,47 +14,6 @@ namespace IxreLix.Tests
         const string Camera = "Gacha HUD/2D UI Objects/Camera/";
         const string Pages = Camera + "Gacha Panel/Pages/";
         const string Result = "UI Root (2D)/Camera/Gacha Result HUD";
-
-        /// <summary>A server stand-in of the test's own, which the program started next reaches; its state gives
-        /// the user what it draws with (CP cannot be bought here).</summary>
-        sealed class OwnServer : IDisposable
-        {
-            public readonly GameServer.GameServer Server = GameServer.GameServer.Start(GameHost.MasterDataFolder);
-
-            public OwnServer()
-            {
-                Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, Server.Url);
-            }
-
-            public GameServer.UserRecord User
-            {
-                get { return Server.State.FindUser(WebAPIManager.GetInstance().UserInfo.Id); }
-            }
-
-            public GameServer.CharacterRecord Character
-            {
-                get { return Server.State.FindCharacter(WebAPIManager.GetInstance().CharacterInfo.Id); }
-            }
-
-            /// <summary>Sets the user's balances on the server; the game then reads its user info again.</summary>
-            public void Give(int gachaPoints, int cp, int boxTickets)
-            {
-                lock (Server.SyncRoot)
-                {
-                    User.GachaPoints = gachaPoints;
-                    User.Cp = cp;
-                    User.BoxGachaTickets = boxTickets;
-                }
-                WebAPIManager manager = WebAPIManager.GetInstance();
-                manager.UserInfo = GameRun.Call(manager.WebAPI.Interface.GetUserInfoAsync()).UserInfo;
-            }
-
-            public void Dispose()
-            {
-                Server.Stop();
-                Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, null);
-            }
-        }
 
         /// <summary>The character's code of that gacha (the master data has one per gender: male, female).</summary>
         static int Code(int male, int female)
@@ -154,7 +112,7 @@ namespace IxreLix.Tests
                 Assert.Equal(itemsBefore + 22, own.Character.Items.Count);
                 TapToTheList(run);
                 run.Do("click \"" + Result + "/Home Button\"");
-                run.Until(() => Application.loadedLevelName == "MainMenu" && GameObject.Find("LoadingParamObject") == null, 600);
+                run.UntilLoaded("MainMenu");
             }
         }
 

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using GameServer;
 using Host;
+using IxreLix.Network;
 using UnityEngine;
 using Xunit;
 
@@ -56,7 +58,7 @@ namespace IxreLix.Tests
             run.Host.Start();
             if (!onlyStart)
             {
-                run.Until(() => Application.loadedLevelName == "MainMenu" && !Eagle.SceneSelector.NowLoading() && GameObject.Find("LoadingParamObject") == null, 900);
+                run.UntilLoaded("MainMenu");
             }
             return run;
         }
@@ -94,31 +96,10 @@ namespace IxreLix.Tests
 
         /// <summary>The engine alone as in Bare, reaching a server stand-in of its own through the URL setting;
         /// disposing stops the server.</summary>
-        public static IDisposable BareWithServer()
+        public static OwnServer BareWithServer()
         {
             Bare();
-            GameServer.GameServer server = GameServer.GameServer.Start(GameHost.MasterDataFolder);
-            Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, server.Url);
-            return new Stopper(() =>
-            {
-                server.Stop();
-                Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, null);
-            });
-        }
-
-        sealed class Stopper : IDisposable
-        {
-            readonly Action stop;
-
-            public Stopper(Action stop)
-            {
-                this.stop = stop;
-            }
-
-            public void Dispose()
-            {
-                stop();
-            }
+            return new OwnServer();
         }
 
         /// <summary>Runs the game's call as WebAPI runs it and returns its answer; fails when the call fails.</summary>
@@ -160,6 +141,88 @@ namespace IxreLix.Tests
             Until(() => WebAPIManager.GetInstance().IsLoggedIn());
         }
 
+        /// <summary>Runs until the scene is loaded and its loading has finished (the overlay closed).</summary>
+        public void UntilLoaded(string scene)
+        {
+            Until(() => Application.loadedLevelName == scene && !Eagle.SceneSelector.NowLoading() && GameObject.Find("LoadingParamObject") == null, 900);
+        }
+
+        /// <summary>Loads the main menu again through the loading scene and runs until it has booted.</summary>
+        public void ReloadMainMenu()
+        {
+            Eagle.SceneSelector.LoadMainMenu();
+            Until(() => GameObject.Find("LoadingParamObject") != null);
+            UntilLoaded("MainMenu");
+        }
+
+        /// <summary>From the main menu through the Golf Play menu's button to the scene it loads.</summary>
+        public void GolfPlay(string button, string scene)
+        {
+            Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
+            Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Menu/" + button + "\"");
+            UntilLoaded(scene);
+        }
+
+        /// <summary>The path of the object, quoted as the host's commands take it.</summary>
+        public static string PathOf(Component c)
+        {
+            List<string> names = new List<string>();
+            for (Transform t = c.transform; t != null; t = t.parent) names.Insert(0, t.name);
+            return "\"" + string.Join("/", names) + "\"";
+        }
+
+        /// <summary>Changes the record of the playing character on the server stand-in the host started.</summary>
+        public void OnServer(Action<ServerState, CharacterRecord> change)
+        {
+            lock (Host.Server.SyncRoot)
+            {
+                change(Host.Server.State, Host.Server.State.FindCharacter(WebAPIManager.GetInstance().CharacterInfo.Id));
+            }
+        }
+
+        /// <summary>Where the golf course's HUD parts are.</summary>
+        public const string CourseHud = "GolfCourseHUD(Clone)/2D UI Objects/2D UI Camera/";
+
+        /// <summary>A tap on the debug HUD's nice shot button.</summary>
+        public const string NiceShot = "click \"GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Nice Shot Button UI(Clone)\"";
+
+        public static GolfCourseController CourseController
+        {
+            get { return GameObject.Find("Controller").GetComponent<GolfCourseController>(); }
+        }
+
+        /// <summary>The player addresses the ball on a loaded course.</summary>
+        public static bool IsAtAddress()
+        {
+            CameraSelector camera = UnityEngine.Object.FindObjectOfType<CameraSelector>();
+            return Application.loadedLevelName == "GolfCourse" && GolfEngine.Player != null && !Eagle.SceneSelector.NowLoading()
+                && camera != null && camera.Mode == CameraSelector.CameraMode.PlayerAddress;
+        }
+
+        /// <summary>Runs until the player addresses the ball, or the result object is shown.</summary>
+        public void UntilAddressOr(string result)
+        {
+            Until(() => GameObject.Find(result) != null || IsAtAddress(), 3600);
+        }
+
+        /// <summary>A nice shot: until the ball is hit, then until the next address or the result object.</summary>
+        public void Shoot(string result)
+        {
+            Do(NiceShot);
+            Until(() => GameObject.Find(result) != null || !IsAtAddress());
+            UntilAddressOr(result);
+        }
+
+        /// <summary>Nice shots until the hole ends (its result object is shown).</summary>
+        public void PlayOut(string result)
+        {
+            for (int shot = 0; GameObject.Find(result) == null; shot++)
+            {
+                Assert.True(shot < 20, "no result after 20 shots");
+                Shoot(result);
+            }
+        }
+
         /// <summary>The statics of the game and the stand-ins as the test process found them.</summary>
         static readonly List<Tuple<FieldInfo, object, bool>> initialStatics = Snapshot();
 
@@ -196,6 +259,95 @@ namespace IxreLix.Tests
             Engine.Reset();
             PhotonNetwork.ResetStandIn();
             Debug.Output = null;
+        }
+    }
+
+    /// <summary>
+    /// A server stand-in of the test's own, so that the test sets its clock and its data; the program started
+    /// inside the block reaches it through the URL setting.
+    /// </summary>
+    public sealed class OwnServer : IDisposable
+    {
+        public readonly GameServer.GameServer Server = GameServer.GameServer.Start(GameHost.MasterDataFolder);
+
+        public OwnServer()
+        {
+            Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, Server.Url);
+        }
+
+        public ServerState State
+        {
+            get { return Server.State; }
+        }
+
+        /// <summary>The playing user's record.</summary>
+        public UserRecord User
+        {
+            get { return State.FindUser(WebAPIManager.GetInstance().UserInfo.Id); }
+        }
+
+        /// <summary>The playing character's record.</summary>
+        public CharacterRecord Character
+        {
+            get { return State.FindCharacter(WebAPIManager.GetInstance().CharacterInfo.Id); }
+        }
+
+        /// <summary>Sets the user's balances on the server (CP cannot be bought here); the game then reads its
+        /// user info again.</summary>
+        public void Give(int gachaPoints, int cp, int boxTickets)
+        {
+            lock (Server.SyncRoot)
+            {
+                User.GachaPoints = gachaPoints;
+                User.Cp = cp;
+                User.BoxGachaTickets = boxTickets;
+            }
+            WebAPIManager manager = WebAPIManager.GetInstance();
+            manager.UserInfo = GameRun.Call(manager.WebAPI.Interface.GetUserInfoAsync()).UserInfo;
+        }
+
+        /// <summary>The server's clock stands at that Japan time (the time of the game's schedules).</summary>
+        public void SetJapanTime(DateTime japanTime)
+        {
+            DateTime local = DateTime.SpecifyKind(japanTime.AddHours(-9), DateTimeKind.Utc).ToLocalTime();
+            State.Clock = () => local;
+        }
+
+        /// <summary>A new guild whose master is the character.</summary>
+        public GuildRecord AddGuild(string name, string comment, CharacterRecord master)
+        {
+            lock (Server.SyncRoot)
+            {
+                GuildRecord guild = State.CreateGuild(name, comment, true, true);
+                GuildHandlers.Join(State, master, guild, GuildHandlers.Master, GuildHandlers.FoundedAlert);
+                return guild;
+            }
+        }
+
+        /// <summary>A message of the character in its guild's chat, dated by the server's clock.</summary>
+        public void Post(CharacterRecord character, string message)
+        {
+            lock (Server.SyncRoot)
+            {
+                State.AddGuildMessage(character.GuildId.Value, character.Id, message, false, false);
+            }
+        }
+
+        /// <summary>A character of another user, in the guild when one is given.</summary>
+        public CharacterRecord AddCharacter(string name, GuildRecord guild = null)
+        {
+            lock (Server.SyncRoot)
+            {
+                CharacterRecord character = State.CreateCharacter(State.CreateUser(name + " device", null), name, CharacterHandlers.Male, new int[0]);
+                if (guild != null) GuildHandlers.Join(State, character, guild, GuildHandlers.General, GuildHandlers.JoinedAlert);
+                return character;
+            }
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+            Environment.SetEnvironmentVariable(WebAPI.ServerUrlSetting, null);
         }
     }
 }

@@ -9,55 +9,18 @@ namespace IxreLix.Tests
 {
     public class GolfTests
     {
-        const string Hud = "GolfCourseHUD(Clone)/2D UI Objects/2D UI Camera/";
-        const string NiceShot = "click \"GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Nice Shot Button UI(Clone)\"";
+        const string Hud = GameRun.CourseHud;
+        const string Result = Hud + "Single Play Result(Clone)";
         const string ShotButton = "send GolfCourseHUD(Clone) OnPressShotGaugeButton";
-
-        static GolfCourseController Controller
-        {
-            get { return GameObject.Find("Controller").GetComponent<GolfCourseController>(); }
-        }
-
-        static bool IsShown(string path)
-        {
-            return GameObject.Find(path) != null && GameObject.Find(path).activeInHierarchy;
-        }
-
-        /// <summary>From the main menu through Golf Play and Single Play to the hole select.</summary>
-        static void ToHoleSelect(GameRun run)
-        {
-            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
-            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Menu/Single Play Button\"");
-            run.Until(() => Application.loadedLevelName == "HoleSelect" && !SceneSelector.NowLoading());
-        }
 
         /// <summary>The program from its start to the player's address on the tee of the hole.</summary>
         static GameRun TeeUp(int holeCode)
         {
             GameRun run = GameRun.Start();
-            ToHoleSelect(run);
+            run.GolfPlay("Single Play Button", "HoleSelect");
             run.Do("click \"UI Root (2D)/Camera/Hole Select/grid/" + holeCode + "\"");
-            UntilAddressOrResult(run);
+            run.UntilAddressOr(Result);
             return run;
-        }
-
-        static bool IsAtAddress()
-        {
-            return GolfEngine.Player != null && !SceneSelector.NowLoading() && Object.FindObjectOfType<CameraSelector>().Mode == CameraSelector.CameraMode.PlayerAddress;
-        }
-
-        /// <summary>Runs until the player addresses the ball, or the hole's result is shown.</summary>
-        static void UntilAddressOrResult(GameRun run)
-        {
-            run.Until(() => IsShown(Hud + "Single Play Result(Clone)") || IsAtAddress(), 1800);
-        }
-
-        /// <summary>The shot the command makes: until the ball is hit, then until the next address or the result.</summary>
-        static void Shoot(GameRun run, string command)
-        {
-            run.Do(command);
-            run.Until(() => !IsAtAddress());
-            UntilAddressOrResult(run);
         }
 
         static CharacterHoleInfo ServerHole(int holeCode)
@@ -72,19 +35,19 @@ namespace IxreLix.Tests
             using (GameRun run = GameRun.Start())
             {
                 Assert.Equal(1, CharacterHoleInfo.lastCourseId);
-                ToHoleSelect(run);
+                run.GolfPlay("Single Play Button", "HoleSelect");
                 string list = run.Do("show \"UI Root (2D)/Camera/Hole Select\"");
                 Assert.Contains("1001\n      Label  \"Dolphin Marine Resort Hole 1  Par 4\"", list);
                 Assert.Contains("1002\n      Label  \"Dolphin Marine Resort Hole 2  Par 3\"", list);
                 Assert.Contains("1003\n      Label  \"Dolphin Marine Resort Hole 3  Par 5\"", list);
 
                 run.Do("click \"UI Root (2D)/Camera/Hole Select/grid/1002\"");
-                UntilAddressOrResult(run);
+                run.UntilAddressOr(Result);
                 Assert.Equal("GolfCourse", Application.loadedLevelName);
-                Assert.Equal(1002, Controller.CharacterHoleInfo.MasterHoleCode);
+                Assert.Equal(1002, GameRun.CourseController.CharacterHoleInfo.MasterHoleCode);
                 Assert.False(string.IsNullOrEmpty(SharedObjectManager.Get(CharacterHoleInfo.sharedKeySession) as string));
                 GolfPlayer player = GolfEngine.Player;
-                Assert.Equal(Controller.GolfCourse.TeePosition.position.z, player.GolfBall.transform.position.z, 3);
+                Assert.Equal(GameRun.CourseController.GolfCourse.TeePosition.position.z, player.GolfBall.transform.position.z, 3);
                 Assert.Equal(GroundType.Tee, player.GolfBall.GroundType);
                 // The shortest club that carries to the cup, the putter aside.
                 float remain = player.GolfBall.RemainDistance;
@@ -134,7 +97,7 @@ namespace IxreLix.Tests
                 Assert.True(ball.transform.position.y > 1f);
                 run.Do("drag \"" + Hud + "Ball Spin UI(Clone)\" 0 -40");
 
-                UntilAddressOrResult(run);
+                run.UntilAddressOr(Result);
                 Assert.Equal(1, record.SpinPower);
                 Assert.InRange(record.ShotDistance, 120f, 185f);
                 Assert.True(ball.GroundType == GroundType.Fairway || ball.GroundType == GroundType.Rough);
@@ -154,23 +117,23 @@ namespace IxreLix.Tests
                 GolfPlayer player = GolfEngine.Player;
                 Vector3 tee = player.GolfBall.transform.position;
                 // An iron aimed right into the water hazard, then left out of bounds, again and again.
-                Controller.SendMessage("SelectGolfClub", GolfClubEnum.Iron7);
+                GameRun.CourseController.SendMessage("SelectGolfClub", GolfClubEnum.Iron7);
                 player.RotateShotAngle(25f);
-                Shoot(run, NiceShot);
+                run.Shoot(Result);
                 Assert.Equal(2, GolfEngine.Scorerer.StrokeCount);
                 Assert.Equal(GroundType.WaterHazard, GolfEngine.Scorerer.GetHoleRecord().GetShotRecord(1).GroundType);
                 Assert.True(Vector3.Distance(tee, player.GolfBall.transform.position) < 0.01f);
 
                 for (int shot = 0; shot < 6; shot++)
                 {
-                    Controller.SendMessage("SelectGolfClub", GolfClubEnum.Iron7);
+                    GameRun.CourseController.SendMessage("SelectGolfClub", GolfClubEnum.Iron7);
                     player.RotateShotAngle(-60f);
-                    Shoot(run, NiceShot);
+                    run.Shoot(Result);
                     Assert.True(Vector3.Distance(tee, player.GolfBall.transform.position) < 0.01f);
                 }
                 Assert.Equal(GroundType.OutOfBound, GolfEngine.Scorerer.GetHoleRecord().GetShotRecord(13).GroundType);
                 Assert.Equal(14, GolfEngine.Scorerer.StrokeCount);
-                Assert.Contains("strokeLabel  \"14\"", run.Do("show \"" + Hud + "Single Play Result(Clone)\""));
+                Assert.Contains("strokeLabel  \"14\"", run.Do("show \"" + Result + "\""));
                 Assert.Null(ServerHole(1001).StrokeRecord);
             }
         }
@@ -182,15 +145,15 @@ namespace IxreLix.Tests
             {
                 // MP spent before: nice shots restore it, which scores play points.
                 GolfEngine.Player.Mp = 10;
-                for (int shot = 0; shot < 6 && !IsShown(Hud + "Single Play Result(Clone)"); shot++)
+                for (int shot = 0; shot < 6 && GameObject.Find(Result) == null; shot++)
                 {
-                    Shoot(run, NiceShot);
+                    run.Shoot(Result);
                 }
                 Assert.True(GolfEngine.Player.GolfBall.IsCupIn());
                 HoleRecord hole = GolfEngine.Scorerer.GetHoleRecord();
                 int strokes = hole.StrokeCount, playPoints = hole.GetPlayPoints();
                 Assert.True(playPoints > 0);
-                string result = run.Do("show \"" + Hud + "Single Play Result(Clone)\"");
+                string result = run.Do("show \"" + Result + "\"");
                 Assert.Contains("strokeLabel  \"" + strokes + "\"", result);
                 Assert.Contains("scoreSprite  [" + CharacterHoleInfo.GetScoreSpriteName(strokes, 4) + "]", result);
                 Assert.Contains("playPointsLabel  \"" + playPoints + "pp\"", result);
@@ -204,7 +167,7 @@ namespace IxreLix.Tests
                 Assert.Equal(playPoints, record.PlayPointsRecord);
 
                 run.Do("click \"" + Hud + "Screen Touch UI(Clone)\"");
-                run.Until(() => Application.loadedLevelName == "HoleSelect" && !SceneSelector.NowLoading());
+                run.UntilLoaded("HoleSelect");
                 Assert.Empty(Engine.Errors);
             }
         }
@@ -228,7 +191,7 @@ namespace IxreLix.Tests
 
                 Vector3 landing = Vector3.zero;
                 player.GolfBall.onTouchGround += (ball, collision, inAir) => { if (inAir) landing = ball.transform.position; };
-                Shoot(run, NiceShot);
+                run.Shoot(Result);
                 ShotRecord record = GolfEngine.Scorerer.GetLatestShotRecord();
                 Assert.Equal(ShotImpactType.Nice, record.ShotImpactType);
                 Assert.Equal(0f, record.ShotImpactPoint);

@@ -11,14 +11,6 @@ namespace IxreLix.Tests
 {
     public class MainMenuTests
     {
-
-        static void ReloadMainMenu(GameRun run)
-        {
-            SceneSelector.LoadMainMenu();
-            run.Until(() => GameObject.Find("LoadingParamObject") != null);
-            run.Until(() => GameObject.Find("LoadingParamObject") == null && Application.loadedLevelName == "MainMenu", 900);
-        }
-
         [Fact]
         public void TheProgramStartsIntoTheMainMenuAndShowsWhatItsCallsAnswered()
         {
@@ -53,12 +45,12 @@ namespace IxreLix.Tests
                 Assert.True(GameRun.Call(other.CreateGuildRequestApplyAsync(guildId, otherId)).Success);
 
                 manager.CharacterInfo = GameRun.Call(api.GetCharacterInfoAsync(manager.CharacterInfo.Id)).CharacterInfo;
-                ReloadMainMenu(run);
+                run.ReloadMainMenu();
                 Assert.Contains("joinPersonsLabel  \"1\"", run.Do("show \"Main Menu HUD(Clone)\""));
 
                 int requestId = GameRun.Call(api.ListGuildRequestsAsync(guildId, manager.CharacterInfo.Id)).ApplyList[0].Id;
                 GameRun.Call(api.ApproveGuildRequestAsync(manager.CharacterInfo.Id, requestId));
-                ReloadMainMenu(run);
+                run.ReloadMainMenu();
                 run.Do("wait 4");
                 Assert.Equal(2, UnityEngine.Object.FindObjectOfType<MainMenuAvatarList>().AvatarCount);
                 Assert.Contains("nameLabel  \"Rival\"", run.Do("show \"Main Menu HUD(Clone)\""));
@@ -77,13 +69,13 @@ namespace IxreLix.Tests
                 Assert.DoesNotContain("Notice Web Panel(Clone)", shown);
                 Assert.Contains("presentBoxCountLabel  \"2\"", shown);
 
-                ReloadMainMenu(run);
+                run.ReloadMainMenu();
                 shown = run.Do("show");
                 Assert.DoesNotContain("Notice Web Panel(Clone)", shown);
                 Assert.Contains("presentBoxCountLabel  \"2\"", shown);
 
                 PlayerPrefsManager.SetDateTime<PlayerPrefsManager.CharacterKey>(PlayerPrefsManager.CharacterKey.NoticeShowLastTime, DateTime.Now.AddDays(-1));
-                ReloadMainMenu(run);
+                run.ReloadMainMenu();
                 Assert.Contains("Notice Web Panel(Clone)", run.Do("show"));
             }
         }

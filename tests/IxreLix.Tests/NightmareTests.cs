@@ -8,9 +8,10 @@ namespace IxreLix.Tests
 {
     public class NightmareTests
     {
+        const string Hud = GameRun.CourseHud;
         const string Result = "NightmareResultHUD(Clone)/Camera/Result UI/";
         const string Stage1 = "\"UI Root (2D)/Camera/Stage List/Stage 1\"";
-        const string Retire = "send \"" + TrialTests.Hud + "Menu Anchor(Clone)\" OnClickRetire";
+        const string Retire = "send \"" + Hud + "Menu Anchor(Clone)\" OnClickRetire";
         const string Npc = "\"UI Root (2D)/Camera/NPC Window(Clone)\"";
 
         static NightmareStageRecordInfo ServerRecord()
@@ -22,9 +23,9 @@ namespace IxreLix.Tests
         static GameRun StartStage()
         {
             GameRun run = GameRun.Start();
-            TrialTests.FromMainMenu(run, "Nightmare Button", "Nightmare");
+            run.GolfPlay("Nightmare Button", "Nightmare");
             run.Do("click " + Stage1);
-            TrialTests.UntilAddressOr(run, Result + "Screen Button");
+            run.UntilAddressOr(Result + "Screen Button");
             return run;
         }
 
@@ -33,12 +34,12 @@ namespace IxreLix.Tests
         {
             using (GameRun run = GameRun.Start())
             {
-                TrialTests.FromMainMenu(run, "Nightmare Button", "Nightmare");
+                run.GolfPlay("Nightmare Button", "Nightmare");
                 Assert.Contains("Limit Label  \"10\"\n  Best Label  \"－\"", run.Do("show " + Stage1));
                 run.Do("click " + Stage1);
-                TrialTests.UntilAddressOr(run, Result + "Screen Button");
+                run.UntilAddressOr(Result + "Screen Button");
                 Assert.True(GameMode.IsNightmare);
-                TrialTests.PlayOut(run, Result + "Screen Button");
+                run.PlayOut(Result + "Screen Button");
                 int first = GolfEngine.Scorerer.StrokeCount;
                 string shown = run.Do("show \"" + Result + "\"");
                 Assert.Contains("holeStrokeLabel  \"" + first + "\"\n  totalStrokeLabel  \"" + first + "\"\n  strokeLimitLabel  \"10\"", shown);
@@ -46,15 +47,15 @@ namespace IxreLix.Tests
                 Assert.DoesNotContain("failedObject", shown);
 
                 run.Do("click \"" + Result + "Screen Button\"");
-                TrialTests.UntilAddressOr(run, Result + "Screen Button");
+                run.UntilAddressOr(Result + "Screen Button");
                 CharacterHoleInfo hole = SharedObjectManager.Get<CharacterHoleInfo>();
                 Assert.Equal(2, hole.NightmareStageHoleData.hole_number);
                 NightmareResumeData.StageRecordData saved = NightmareResumeData.GetStageRecordData();
                 Assert.Equal(new[] { 1, 2, hole.GreenType }, new[] { saved.stageCode, saved.holeNumber, saved.greenType });
                 Assert.Equal(first + ",0;", PlayerPrefsManager.GetString(Key.NightmareHoleRecords));
-                Assert.Contains("label  \"" + (10 - first) + "\"", run.Do("show \"" + TrialTests.Hud + "Hole Information UI(Clone)\""));
+                Assert.Contains("label  \"" + (10 - first) + "\"", run.Do("show \"" + Hud + "Hole Information UI(Clone)\""));
 
-                TrialTests.PlayOut(run, Result + "Screen Button");
+                run.PlayOut(Result + "Screen Button");
                 int total = first + GolfEngine.Scorerer.StrokeCount;
                 shown = run.Do("show \"" + Result + "\"");
                 Assert.Contains("totalStrokeLabel  \"" + total + "\"", shown);
@@ -62,7 +63,7 @@ namespace IxreLix.Tests
                 Assert.Equal(total, ServerRecord().StrokeCount);
 
                 run.Do("click \"" + Result + "Screen Button\"");
-                run.Until(() => Application.loadedLevelName == "Nightmare" && !SceneSelector.NowLoading());
+                run.UntilLoaded("Nightmare");
                 Assert.Contains("Best Label  \"" + total + "\"", run.Do("show " + Stage1));
                 Assert.Equal(0, NightmareResumeData.GetStageRecordData().stageCode);
                 Assert.Empty(Engine.Errors);
@@ -77,15 +78,15 @@ namespace IxreLix.Tests
                 // Out of bounds again and again: a stroke and a penalty stroke each time.
                 while (GameObject.Find(Result + "Screen Button") == null)
                 {
-                    GameObject.Find("Controller").SendMessage("SelectGolfClub", GolfClubEnum.Iron7);
+                    GameRun.CourseController.SendMessage("SelectGolfClub", GolfClubEnum.Iron7);
                     GolfEngine.Player.RotateShotAngle(-60f);
-                    TrialTests.Shoot(run, Result + "Screen Button");
+                    run.Shoot(Result + "Screen Button");
                 }
                 string shown = run.Do("show \"" + Result + "\"");
                 Assert.Contains("totalStrokeLabel  \"10\"", shown);
                 Assert.Contains("failedObject", shown);
                 run.Do("click \"" + Result + "Screen Button\"");
-                run.Until(() => Application.loadedLevelName == "Nightmare" && !SceneSelector.NowLoading());
+                run.UntilLoaded("Nightmare");
                 Assert.Equal(0, NightmareResumeData.GetStageRecordData().stageCode);
                 Assert.Null(ServerRecord());
             }
@@ -102,7 +103,7 @@ namespace IxreLix.Tests
                 Assert.Equal("NightmareBreak", Application.loadedLevelName);
                 Assert.Contains("Will you keep going?", run.Do("show " + Npc));
                 run.Do("send " + Npc + " OnYesButtonClick");
-                TrialTests.UntilAddressOr(run, Result + "Screen Button");
+                run.UntilAddressOr(Result + "Screen Button");
                 CharacterHoleInfo resumed = SharedObjectManager.Get<CharacterHoleInfo>();
                 Assert.NotSame(hole, resumed);
                 Assert.Equal(new object[] { 1, hole.GreenType, session }, new object[] { resumed.NightmareStageHoleData.hole_number, resumed.GreenType, SharedObjectManager.Get(CharacterHoleInfo.sharedKeySession) });

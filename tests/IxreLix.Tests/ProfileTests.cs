@@ -24,7 +24,7 @@ namespace IxreLix.Tests
                 GameRun.Call(manager.WebAPI.Interface.CreateGuildAsync(manager.CharacterInfo.Id, "Eagles", "hello", true, false));
                 // Two courses open, as the start sets them from the LastEnabledCourse call (issue 8).
                 CharacterHoleInfo.lastCourseId = 2;
-                OnServer(run, (state, character) =>
+                run.OnServer((state, character) =>
                 {
                     character.FindUnlockedHole(1001).StrokeRecord = 2;
                     character.MedalCount = 2;
@@ -85,7 +85,7 @@ namespace IxreLix.Tests
         {
             using (GameRun run = GameRun.Start())
             {
-                OnServer(run, (state, character) => character.Stamps.Add(new OwnedStamp(401004, null)));
+                run.OnServer((state, character) => character.Stamps.Add(new OwnedStamp(401004, null)));
                 run.Do("click \"Main Menu HUD(Clone)/Camera/Property Menu/Stamp Button\"");
                 run.Until(() => GameObject.Find("StampEquipHUD(Clone)/equipGrid/Stamp Card(Clone)") != null);
                 string shown = Shown(run, "StampEquipHUD(Clone)");
@@ -109,7 +109,7 @@ namespace IxreLix.Tests
                 run.Do("click \"StampEquipHUD(Clone)/Close Button\"");
                 run.Do("frames 5");
                 Assert.Null(GameObject.Find("StampEquipHUD(Clone)"));
-                OnServer(run, (state, character) => Assert.Equal(new int?[] { 3, 1, 2, 0 }, character.Stamps.OrderBy(s => s.Code).Take(4).Select(s => s.Order)));
+                run.OnServer((state, character) => Assert.Equal(new int?[] { 3, 1, 2, 0 }, character.Stamps.OrderBy(s => s.Code).Take(4).Select(s => s.Order)));
             }
         }
 
@@ -128,11 +128,6 @@ namespace IxreLix.Tests
         {
             UICamera.Tap(card.gameObject);
             run.Do("frames 1");
-        }
-
-        static void OnServer(GameRun run, System.Action<ServerState, CharacterRecord> change)
-        {
-            EquipmentTests.OnServer(run, change);
         }
     }
 }

@@ -13,21 +13,19 @@ namespace IxreLix.Tests
     public class RealtimeTests
     {
         const string Lobby = "RealtimeLobbyHUD";
-        const string CourseHud = "GolfCourseHUD(Clone)/2D UI Objects/2D UI Camera/";
-        const string NiceShot = "click \"GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Nice Shot Button UI(Clone)\"";
+        const string CourseHud = GameRun.CourseHud;
         const string RoomHud = "\"Realtime Room HUD(Clone)\"";
 
         static void ToLobby(GameRun run)
         {
-            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
-            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Menu/Realtime Battle Button\"");
-            UntilScene(run, "RealtimeLobby");
+            run.GolfPlay("Realtime Battle Button", "RealtimeLobby");
+            run.Do("frames 5");
             run.Until(() => PhotonNetwork.connected && PhotonNetwork.player.customProperties.Count > 0);
         }
 
         static void UntilScene(GameRun run, string scene)
         {
-            run.Until(() => Application.loadedLevelName == scene && !SceneSelector.NowLoading() && GameObject.Find("LoadingParamObject") == null, 900);
+            run.UntilLoaded(scene);
             run.Do("frames 5");
         }
 
@@ -279,7 +277,7 @@ namespace IxreLix.Tests
         {
             run.Until(() => Application.loadedLevelName == "GolfCourse" && !SceneSelector.NowLoading() && GolfEngine.Player != null && RealtimeManager.Instance.Room.WasStartedHole, 1800);
             run.Do("frames 2");
-            run.Until(() => Object.FindObjectOfType<CameraSelector>().Mode == CameraSelector.CameraMode.PlayerAddress, 300);
+            run.Until(GameRun.IsAtAddress);
         }
 
         /// <summary>Nice shots (the debug HUD's) until the ball is holed or the stroke limit is reached.</summary>
@@ -288,7 +286,7 @@ namespace IxreLix.Tests
             while (!GolfEngine.Player.GolfBall.IsCupIn() && !GolfEngine.Scorerer.IsOverLimitScore())
             {
                 int before = GolfEngine.Scorerer.StrokeCount;
-                run.Do(NiceShot);
+                run.Do(GameRun.NiceShot);
                 run.Until(() => GolfEngine.Scorerer.StrokeCount > before);
                 run.Until(() => GolfEngine.Player.GolfBall.IsCupIn() || GolfEngine.Scorerer.IsOverLimitScore()
                     || GameObject.Find("GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Nice Shot Button UI(Clone)") != null, 1800);
@@ -375,12 +373,12 @@ namespace IxreLix.Tests
             GIMMICK_LOTTERY_DATA.overrideCode = reservedCode;
             if (redraw)
             {
-                GameObject.Find("Controller").GetComponent<GolfCourseController>().DrawGimmick();
+                GameRun.CourseController.DrawGimmick();
             }
             run.Until(() => GameObject.Find(CourseHud + "GimmickRoulette(Clone)/descriptionObject") != null, 1800);
             string shown = run.Do("show \"" + CourseHud + "GimmickRoulette(Clone)\"");
             run.Do("click \"" + CourseHud + "GimmickRoulette(Clone)/descriptionObject/Close Button\"");
-            run.Until(() => Object.FindObjectOfType<CameraSelector>().Mode == CameraSelector.CameraMode.PlayerAddress);
+            run.Until(GameRun.IsAtAddress);
             return shown;
         }
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using Eagle;
 using IxreLix.Network;
-using Solleren.IteratorTasks;
 using UnityEngine;
 using Xunit;
 
@@ -12,12 +11,10 @@ namespace IxreLix.Tests
 {
     public class ReplayBattleTests
     {
-        const string Hud = "GolfCourseHUD(Clone)/2D UI Objects/2D UI Camera/";
-        const string NiceShot = "click \"GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Nice Shot Button UI(Clone)\"";
+        const string Hud = GameRun.CourseHud;
         const string SinglePlayResult = Hud + "Single Play Result(Clone)";
         const string HoleResult = Hud + "Replay Battle Hole Result UI(Clone)";
         const string HoleSetGrid = "\"UI Root (2D)/Camera/Hole Set Grid\"";
-        const string DeviceSetting = "IXRELIX_DEVICE_ID";
 
         /// <summary>The opponent: in a working folder of its own, the device's user plays every hole of hole set
         /// 1 in single play (on hole 1001 with a side wind). Kept with its login id and the shots its game
@@ -39,96 +36,31 @@ namespace IxreLix.Tests
                 played.LoginId = PlayerPrefsManager.GetString(PlayerPrefsManager.AppKey.LoginId);
                 foreach (int hole in new[] { 1001, 1002, 1003 })
                 {
-                    run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
-                    run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Menu/Single Play Button\"");
-                    run.Until(() => Application.loadedLevelName == "HoleSelect" && !SceneSelector.NowLoading());
+                    run.GolfPlay("Single Play Button", "HoleSelect");
                     run.Do("click \"UI Root (2D)/Camera/Hole Select/grid/" + hole + "\"");
-                    UntilAddressOrResult(run, SinglePlayResult);
+                    run.UntilAddressOr(SinglePlayResult);
                     if (hole == 1001)
                     {
-                        Controller.UpdateWind(3f, 90f);
+                        GameRun.CourseController.UpdateWind(3f, 90f);
                     }
-                    PlayHole(run, SinglePlayResult);
+                    run.PlayOut(SinglePlayResult);
                     HoleRecord record = GolfEngine.Scorerer.GetHoleRecord();
                     played.Shots[hole] = Enumerable.Range(1, record.StrokeCount).Select(i => record.GetShotRecord(i)).Where(r => r.IsPlayerShot).ToList();
-                    SceneSelector.LoadMainMenu();
-                    UntilMainMenu(run);
+                    run.ReloadMainMenu();
                 }
             }
             return played;
         });
 
-        static GolfCourseController Controller
-        {
-            get { return GameObject.Find("Controller").GetComponent<GolfCourseController>(); }
-        }
-
-        static bool IsShown(string path)
-        {
-            return GameObject.Find(path) != null && GameObject.Find(path).activeInHierarchy;
-        }
-
-        static void UntilMainMenu(GameRun run)
-        {
-            run.Until(() => Application.loadedLevelName == "MainMenu" && !SceneSelector.NowLoading() && GameObject.Find("LoadingParamObject") == null, 900);
-        }
-
-        static bool IsAtAddress()
-        {
-            return Application.loadedLevelName == "GolfCourse" && GolfEngine.Player != null && !SceneSelector.NowLoading()
-                && UnityEngine.Object.FindObjectOfType<CameraSelector>().Mode == CameraSelector.CameraMode.PlayerAddress;
-        }
-
-        /// <summary>Runs until the player addresses the ball, or the hole's result is shown.</summary>
-        static void UntilAddressOrResult(GameRun run, string result)
-        {
-            run.Until(() => IsShown(result) || IsAtAddress(), 3000);
-        }
-
-        /// <summary>A nice shot (the debug HUD's): until the ball is hit, then until the next address or the result.</summary>
-        static void Shoot(GameRun run, string result)
-        {
-            run.Do(NiceShot);
-            run.Until(() => !IsAtAddress());
-            UntilAddressOrResult(run, result);
-        }
-
-        /// <summary>Nice shots until the hole's result is shown.</summary>
-        static void PlayHole(GameRun run, string result)
-        {
-            UntilAddressOrResult(run, result);
-            for (int shot = 0; !IsShown(result); shot++)
-            {
-                Assert.True(shot < 20, "no result after 20 shots");
-                Shoot(run, result);
-            }
-        }
-
-        /// <summary>The program started as a new user of another phone (IXRELIX_DEVICE_ID) on the opponent's
+        /// <summary>The program started as a new user of another phone (another working folder) on the opponent's
         /// server state: in a folder holding a copy of the opponent's GameServer.json and no saved login id.</summary>
         static GameRun StartAsAnotherUser()
         {
             string folder = GameRun.NewFolder();
             File.Copy(Path.Combine(opponent.Value.Folder, Host.GameHost.ServerStateFile), Path.Combine(folder, Host.GameHost.ServerStateFile));
-            Environment.SetEnvironmentVariable(DeviceSetting, "another phone");
-            try
-            {
-                GameRun run = GameRun.Start(folder);
-                Assert.NotEqual(opponent.Value.CharacterId, WebAPIManager.GetInstance().CharacterInfo.Id);
-                return run;
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable(DeviceSetting, null);
-            }
-        }
-
-        /// <summary>From the main menu through Golf Play and Replay Battle to the hole-set choice.</summary>
-        static void ToHoleSetSelect(GameRun run)
-        {
-            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
-            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Menu/Replay Battle Button\"");
-            run.Until(() => Application.loadedLevelName == "ReplayHoleSetSelect" && !SceneSelector.NowLoading());
+            GameRun run = GameRun.Start(folder);
+            Assert.NotEqual(opponent.Value.CharacterId, WebAPIManager.GetInstance().CharacterInfo.Id);
+            return run;
         }
 
         [Fact]
@@ -176,14 +108,14 @@ namespace IxreLix.Tests
         {
             using (GameRun run = StartAsAnotherUser())
             {
-                ToHoleSetSelect(run);
+                run.GolfPlay("Replay Battle Button", "ReplayHoleSetSelect");
                 run.Do("click " + HoleSetGrid + "/\"Hole Set 1\"");
-                UntilAddressOrResult(run, HoleResult);
-                GolfPlayer replay = Controller.PlayerList.Single(p => p.IsReplay);
-                ShotRecordPlayer player = Controller.ShotRecordPlayer;
+                run.UntilAddressOr(HoleResult);
+                GolfPlayer replay = GameRun.CourseController.PlayerList.Single(p => p.IsReplay);
+                ShotRecordPlayer player = GameRun.CourseController.ShotRecordPlayer;
 
                 // The player's tee shot, then the opponent's, replayed.
-                run.Do(NiceShot);
+                run.Do(GameRun.NiceShot);
                 run.Until(() => player.IsPlaying, 900);
                 RecordedShot path = replay.ReplayData.CurrentShotRecordInfo().GetRecordShot();
                 float start = Time.time;
@@ -211,8 +143,8 @@ namespace IxreLix.Tests
                 Assert.True(Time.time - start >= path.PointList.Last().time);
 
                 // The opponent's next shot: a touch skips to its last SKIP_REMAIN_END_TIME seconds.
-                UntilAddressOrResult(run, HoleResult);
-                run.Do(NiceShot);
+                run.UntilAddressOr(HoleResult);
+                run.Do(GameRun.NiceShot);
                 run.Until(() => player.IsPlaying, 900);
                 path = replay.ReplayData.CurrentShotRecordInfo().GetRecordShot();
                 start = Time.time;
@@ -236,7 +168,7 @@ namespace IxreLix.Tests
             {
                 WebAPIManager manager = WebAPIManager.GetInstance();
                 int me = manager.CharacterInfo.Id;
-                ToHoleSetSelect(run);
+                run.GolfPlay("Replay Battle Button", "ReplayHoleSetSelect");
                 Assert.Contains("Hole Set 2", run.Do("show " + HoleSetGrid));
                 run.Do("click " + HoleSetGrid + "/\"Hole Set 1\"");
 
@@ -244,11 +176,11 @@ namespace IxreLix.Tests
                 int[] holes = { 1001, 1002, 1003 };
                 for (int i = 0; i < holes.Length; i++)
                 {
-                    UntilAddressOrResult(run, HoleResult);
-                    Assert.Equal(holes[i], Controller.CharacterHoleInfo.MasterHoleCode);
-                    Assert.Equal(opponent.Value.CharacterId, Controller.CharacterHoleInfo.PlayRecordInfo.CharacterId);
+                    run.UntilAddressOr(HoleResult);
+                    Assert.Equal(holes[i], GameRun.CourseController.CharacterHoleInfo.MasterHoleCode);
+                    Assert.Equal(opponent.Value.CharacterId, GameRun.CourseController.CharacterHoleInfo.PlayRecordInfo.CharacterId);
                     Assert.Contains("Label  \"" + (i + 1) + "/3\"", run.Do("show \"" + Hud + "Golf Player Info UI(Clone)\""));
-                    PlayHole(run, HoleResult);
+                    run.PlayOut(HoleResult);
 
                     HoleRecord record = GolfEngine.Scorerer.GetHoleRecord();
                     int enemyStrokes = opponent.Value.Shots[holes[i]].Last().StrokeNumber;
@@ -259,7 +191,7 @@ namespace IxreLix.Tests
                     Assert.Contains("enemyStrokeLabel  \"" + enemyStrokes + "\"", result);
                     Assert.Contains("totalLabel  \"" + playerScore + " - " + enemyScore + "\"", result);
                     // The opponent's shots were replayed to their end beside the player's.
-                    Assert.False(Controller.PlayerList.Single(p => p.IsReplay).ReplayData.HasNextShot());
+                    Assert.False(GameRun.CourseController.PlayerList.Single(p => p.IsReplay).ReplayData.HasNextShot());
                     run.Do("click \"" + HoleResult + "/Next Button\"");
                 }
 
@@ -274,7 +206,7 @@ namespace IxreLix.Tests
                 run.Do("click \"" + Hud + "Screen Touch UI(Clone)\"");
                 Assert.Contains("Prize Result UI(Clone)", run.Do("show \"" + Hud + "\""));
                 run.Do("click \"" + Hud + "Result Home Button Anchor(Clone)/Home Button\"");
-                UntilMainMenu(run);
+                run.UntilLoaded("MainMenu");
 
                 // The player's plays were kept: the opponent, logged in on its device, now meets them in a battle.
                 API device = new API(Environment.GetEnvironmentVariable(WebAPI.ServerUrlSetting), null);
@@ -290,12 +222,12 @@ namespace IxreLix.Tests
         {
             using (GameRun run = StartAsAnotherUser())
             {
-                ToHoleSetSelect(run);
+                run.GolfPlay("Replay Battle Button", "ReplayHoleSetSelect");
                 run.Do("click " + HoleSetGrid + "/\"Hole Set 1\"");
-                UntilAddressOrResult(run, HoleResult);
-                int battle = Controller.CharacterHoleInfo.ReplayBattleId;
+                run.UntilAddressOr(HoleResult);
+                int battle = GameRun.CourseController.CharacterHoleInfo.ReplayBattleId;
                 run.Do("send \"" + Hud + "Menu Anchor(Clone)\" OnClickRetire");
-                UntilMainMenu(run);
+                run.UntilLoaded("MainMenu");
                 // The main menu retires the battle after the day's login bonus, its messages and announcements.
                 run.Until(() => GameObject.Find("YesNo Dialog Panel(Clone)") != null);
                 for (int i = 0; i < 8; i++)
@@ -307,10 +239,7 @@ namespace IxreLix.Tests
                 APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
                 int me = WebAPIManager.GetInstance().CharacterInfo.Id;
                 Assert.Single(GameRun.Call(api.GetReplayBattleRankLogAsync(me)).Logs);
-                Task<StartReplayBattleHoleResponse> again = api.StartReplayBattleHoleAsync(me, battle, 1001);
-                WebAPIManager.GetInstance().WebAPI.StartTask(again);
-                GameRun.Frames(() => again.IsDone);
-                Assert.Equal(GameServer.ErrorCodes.Conflict, Assert.IsType<RpcException>(again.Error).Code);
+                Assert.Equal(GameServer.ErrorCodes.Conflict, GameRun.Refused(api.StartReplayBattleHoleAsync(me, battle, 1001)).Code);
             }
         }
 
@@ -319,7 +248,7 @@ namespace IxreLix.Tests
         {
             using (GameRun run = GameRun.Start())
             {
-                ToHoleSetSelect(run);
+                run.GolfPlay("Replay Battle Button", "ReplayHoleSetSelect");
                 Assert.Contains("Label  \"Dolphin Marine Resort 3 Holes\\nDolphin Marine Resort Hole 1 / ", run.Do("show " + HoleSetGrid));
 
                 run.Do("click " + HoleSetGrid + "/\"Hole Set 1\"");

@@ -9,38 +9,8 @@ namespace IxreLix.Tests
 {
     public class TrialTests
     {
-        internal const string Hud = "GolfCourseHUD(Clone)/2D UI Objects/2D UI Camera/";
-        internal const string NiceShot = "GolfCourseDebugHUD(Clone)/2D UI Objects/2D UI Camera/Nice Shot Button UI(Clone)";
+        const string Hud = GameRun.CourseHud;
         const string Result = "TrialStageResultHUD(Clone)/Camera/";
-
-        /// <summary>From the main menu through Golf Play to the Trial or Nightmare button's scene.</summary>
-        internal static void FromMainMenu(GameRun run, string button, string scene)
-        {
-            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Button\"");
-            run.Do("click \"Main Menu HUD(Clone)/Camera/Golf Play Menu/" + button + "\"");
-            run.Until(() => Application.loadedLevelName == scene && !SceneSelector.NowLoading());
-        }
-
-        /// <summary>Runs until the player addresses the ball, or the result object is there.</summary>
-        internal static void UntilAddressOr(GameRun run, string result)
-        {
-            run.Until(() => GameObject.Find(result) != null || (GolfEngine.Player != null && !SceneSelector.NowLoading()
-                && Object.FindObjectOfType<CameraSelector>() != null && Object.FindObjectOfType<CameraSelector>().Mode == CameraSelector.CameraMode.PlayerAddress), 3600);
-        }
-
-        /// <summary>A nice shot (the debug HUD's), then until the next address or the result object.</summary>
-        internal static void Shoot(GameRun run, string result)
-        {
-            run.Do("click \"" + NiceShot + "\"");
-            run.Until(() => GameObject.Find(result) != null || Object.FindObjectOfType<CameraSelector>().Mode != CameraSelector.CameraMode.PlayerAddress);
-            UntilAddressOr(run, result);
-        }
-
-        /// <summary>Nice shots until the hole ends (its result object is there).</summary>
-        internal static void PlayOut(GameRun run, string result)
-        {
-            while (GameObject.Find(result) == null) Shoot(run, result);
-        }
 
         /// <summary>The result sequence's screens up to the next one with its next button, as shown.</summary>
         static string NextScreen(GameRun run)
@@ -55,16 +25,16 @@ namespace IxreLix.Tests
         {
             using (GameRun run = GameRun.Start())
             {
-                FromMainMenu(run, "Trial Button", "Trial");
+                run.GolfPlay("Trial Button", "Trial");
                 Assert.False(GameObject.Find("UI Root (2D)/Camera/Stage List/Stage 2").GetComponent<UIButton>().isEnabled);
                 run.Do("click \"UI Root (2D)/Camera/Event Button\"");
-                run.Until(() => Application.loadedLevelName == "TrialEvent" && !SceneSelector.NowLoading());
+                run.UntilLoaded("TrialEvent");
                 Assert.Contains("Hole Label  \"Snow Wind Mountain Hole 3\"", run.Do("show \"UI Root (2D)/Camera/Stage List\""));
                 run.Do("click \"UI Root (2D)/Camera/Back Button\"");
-                run.Until(() => Application.loadedLevelName == "Trial" && !SceneSelector.NowLoading());
+                run.UntilLoaded("Trial");
 
                 run.Do("click \"UI Root (2D)/Camera/Stage List/Stage 1\"");
-                UntilAddressOr(run, Result);
+                run.UntilAddressOr(Result);
                 Assert.True(GameMode.IsTrialStage);
                 Assert.Equal(1, SharedObjectManager.Get<CharacterHoleInfo>().TrialStageNumber);
                 Assert.Contains("\"UsedStamina\":3,", File.ReadAllText(Path.Combine(run.Folder, "GameServer.json")));
@@ -73,8 +43,8 @@ namespace IxreLix.Tests
                 Assert.Contains("ringLabel  \"0/2\"", goals);
                 Assert.Contains("Strokes Label  \"1/3\"", run.Do("show \"" + Hud + "Player Name UI(Clone)\""));
 
-                PlayOut(run, Result + "Next Screen Button(Clone)");
-                GolfCourseController controller = GameObject.Find("Controller").GetComponent<GolfCourseController>();
+                run.PlayOut(Result + "Next Screen Button(Clone)");
+                GolfCourseController controller = GameRun.CourseController;
                 Assert.True(controller.HoleRingRoot.IsHitAllRings());
                 Assert.InRange(controller.TrialCountDownTimer.CurrentTime, 5f, 60f);
                 string screen = run.Do("show \"" + Result + "\"");
@@ -90,7 +60,7 @@ namespace IxreLix.Tests
                 }
                 Assert.Contains("noTeamObject", NextScreen(run));
                 NextScreen(run);
-                run.Until(() => Application.loadedLevelName == "Trial" && !SceneSelector.NowLoading());
+                run.UntilLoaded("Trial");
                 string list = run.Do("show \"UI Root (2D)/Camera/Stage List\"");
                 Assert.Contains("Trophy Label  \"3/3\"\n    Clear", list);
                 Assert.True(GameObject.Find("UI Root (2D)/Camera/Stage List/Stage 2").GetComponent<UIButton>().isEnabled);
@@ -104,9 +74,9 @@ namespace IxreLix.Tests
         {
             using (GameRun run = GameRun.Start())
             {
-                FromMainMenu(run, "Trial Button", "Trial");
+                run.GolfPlay("Trial Button", "Trial");
                 run.Do("click \"UI Root (2D)/Camera/Stage List/Stage 1\"");
-                UntilAddressOr(run, Result);
+                run.UntilAddressOr(Result);
                 run.Do("wait 90");
                 run.Until(() => GameObject.Find(Result + "Next Screen Button(Clone)") != null, 600);
                 string screen = run.Do("show \"" + Result + "\"");
@@ -115,7 +85,7 @@ namespace IxreLix.Tests
                 Assert.Contains("clearTimeLabel  \"1:30.", screen);
                 NextScreen(run);
                 NextScreen(run);
-                run.Until(() => Application.loadedLevelName == "Trial" && !SceneSelector.NowLoading());
+                run.UntilLoaded("Trial");
                 Assert.Contains("Trophy Label  \"0/3\"", run.Do("show \"UI Root (2D)/Camera/Stage List/Stage 1\""));
                 Assert.False(GameObject.Find("UI Root (2D)/Camera/Stage List/Stage 2").GetComponent<UIButton>().isEnabled);
             }
