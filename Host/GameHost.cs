@@ -20,7 +20,7 @@ namespace Host
             "frames N              run N frames (1/30 s each)\n" +
             "wait SECONDS          run frames for that much game time\n" +
             "show [PATH]           the active hierarchy (or the part under PATH) with label texts and sprite names\n" +
-            "click PATH            a tap on that object (OnClick), then one frame\n" +
+            "click PATH            a tap on that object (OnPress, OnClick), then one frame\n" +
             "press PATH            OnPress(true) to that object, then one frame\n" +
             "release PATH          OnPress(false) to that object (NGUI clicks when a finger lifts), then one frame\n" +
             "drag PATH DX DY       OnDragStart, OnDrag(DX,DY), OnDragEnd to that object, then one frame\n" +

@@ -38,8 +38,6 @@ namespace GameServer
 		public const string FeatureFlagFile = "FeatureFlags.csv";
 		public const string LoginBonusRewardFile = "LoginBonusRewards.csv";
 
-		/// <summary>The folder of the server's own tables, as seen from a program's folder (the repository's layout).</summary>
-
 		private readonly List<ItemData> items = new List<ItemData>();
 		private readonly Dictionary<int, ItemData> itemsByCode = new Dictionary<int, ItemData>();
 		private readonly Dictionary<int, HoleData> holesByCode = new Dictionary<int, HoleData>();

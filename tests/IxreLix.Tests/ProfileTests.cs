@@ -22,7 +22,7 @@ namespace IxreLix.Tests
             {
                 WebAPIManager manager = WebAPIManager.GetInstance();
                 GameRun.Call(manager.WebAPI.Interface.CreateGuildAsync(manager.CharacterInfo.Id, "Eagles", "hello", true, false));
-                // Two courses open, as the start sets them from the LastEnabledCourse call (issue 8).
+                // Two courses open, as the start sets them from the LastEnabledCourse call.
                 CharacterHoleInfo.lastCourseId = 2;
                 run.OnServer((state, character) =>
                 {

@@ -34,7 +34,7 @@ namespace IxreLix.Tests
                 run.UntilLoaded("Trial");
 
                 run.Do("click \"UI Root (2D)/Camera/Stage List/Stage 1\"");
-                run.UntilAddressOr(Result);
+                run.UntilAddressOr(Result.TrimEnd('/'));
                 Assert.True(GameMode.IsTrialStage);
                 Assert.Equal(1, SharedObjectManager.Get<CharacterHoleInfo>().TrialStageNumber);
                 Assert.Contains("\"UsedStamina\":3,", File.ReadAllText(Path.Combine(run.Folder, "GameServer.json")));
@@ -76,7 +76,7 @@ namespace IxreLix.Tests
             {
                 run.GolfPlay("Trial Button", "Trial");
                 run.Do("click \"UI Root (2D)/Camera/Stage List/Stage 1\"");
-                run.UntilAddressOr(Result);
+                run.UntilAddressOr(Result.TrimEnd('/'));
                 run.Do("wait 90");
                 run.Until(() => GameObject.Find(Result + "Next Screen Button(Clone)") != null, 600);
                 string screen = run.Do("show \"" + Result + "\"");
