@@ -30,7 +30,9 @@ namespace Host
             "member NAME           another player, NAME, logs in and joins this realtime room (in the lobby: opens a room)\n" +
             "help                  this list\n" +
             "quit                  ends the program\n" +
-            "A PATH names active objects from a root, separated by '/'; quote a part that holds spaces.";
+            "A PATH names active objects from a root, separated by '/'; quote a part that holds spaces.\n" +
+            "A part NAME[n] is the n-th active object of that name there, counted from 1 (NAME alone: the first);\n" +
+            "show numbers the names that repeat so.";
 
         /// <summary>The game's master data as the build ships it.</summary>
         public static readonly string MasterDataFolder = Path.Combine(AppContext.BaseDirectory, "data", "MasterData");
@@ -187,16 +189,34 @@ namespace Host
         public static GameObject Find(string path)
         {
             string[] parts = path.Trim('/').Split('/');
-            foreach (GameObject root in Engine.Roots().Where(r => r.activeInHierarchy && r.name == parts[0]))
+            int index;
+            string rootName = NameAndIndex(parts[0], out index);
+            IEnumerable<GameObject> roots = Engine.Roots().Where(r => r.activeInHierarchy && r.name == rootName);
+            if (index > 0) roots = roots.Skip(index - 1).Take(1);
+            foreach (GameObject root in roots)
             {
                 Transform t = root.transform;
                 for (int i = 1; i < parts.Length && t != null; i++)
                 {
-                    t = t.Cast<Transform>().FirstOrDefault(c => c.gameObject.activeInHierarchy && c.name == parts[i]);
+                    string name = NameAndIndex(parts[i], out index);
+                    t = t.Cast<Transform>().Where(c => c.gameObject.activeInHierarchy && c.name == name).Skip(Math.Max(index, 1) - 1).FirstOrDefault();
                 }
                 if (t != null) return t.gameObject;
             }
             throw new HostException("no active object at " + path);
+        }
+
+        /// <summary>A PATH part's name and its index n of "NAME[n]" (the n-th active object of that name,
+        /// counted from 1); 0 when the part has no index.</summary>
+        static string NameAndIndex(string part, out int index)
+        {
+            int open = part.LastIndexOf('[');
+            if (open > 0 && part.EndsWith("]") && int.TryParse(part.Substring(open + 1, part.Length - open - 2), NumberStyles.None, CultureInfo.InvariantCulture, out index) && index > 0)
+            {
+                return part.Substring(0, open);
+            }
+            index = 0;
+            return part;
         }
 
         /// <summary>The active hierarchy under the object (or every root), one object a line.</summary>
@@ -206,37 +226,47 @@ namespace Host
             if (top == null)
             {
                 sb.AppendLine("scene " + Application.loadedLevelName);
-                foreach (GameObject root in Engine.Roots().Where(r => r.activeInHierarchy)) Show(root, 0, sb);
+                Show(Engine.Roots().Where(r => r.activeInHierarchy).ToList(), 0, sb);
             }
             else
             {
-                Show(top, 0, sb);
+                Show(top, top.name, 0, sb);
             }
             return sb.ToString();
         }
 
-        static void Show(GameObject go, int depth, StringBuilder sb)
+        /// <summary>Siblings in the order a PATH's index counts them; a name that repeats among them shows
+        /// each one's index, NAME[n].</summary>
+        static void Show(List<GameObject> siblings, int depth, StringBuilder sb)
         {
-            sb.Append(new string(' ', depth * 2)).Append(go.name);
+            foreach (GameObject go in siblings)
+            {
+                List<GameObject> same = siblings.Where(s => s.name == go.name).ToList();
+                Show(go, same.Count > 1 ? go.name + "[" + (same.IndexOf(go) + 1) + "]" : go.name, depth, sb);
+            }
+        }
+
+        static void Show(GameObject go, string name, int depth, StringBuilder sb)
+        {
+            sb.Append(new string(' ', depth * 2)).Append(name);
             foreach (Component c in go.GetComponents<Component>())
             {
                 string text = Describe(c);
                 if (text != null) sb.Append("  ").Append(text);
             }
             sb.AppendLine();
-            foreach (Transform child in go.transform)
-            {
-                if (child.gameObject.activeSelf) Show(child.gameObject, depth + 1, sb);
-            }
+            Show(go.transform.Cast<Transform>().Select(c => c.gameObject).Where(c => c.activeSelf).ToList(), depth + 1, sb);
         }
 
-        /// <summary>A label's text or a sprite's name.</summary>
+        /// <summary>A label's text, a sprite's name or a texture's name.</summary>
         static string Describe(Component c)
         {
             UILabel label = c as UILabel;
             if (label != null) return "\"" + (label.text ?? string.Empty).Replace("\n", "\\n") + "\"";
             UISprite sprite = c as UISprite;
             if (sprite != null) return "[" + sprite.spriteName + "]";
+            UITexture texture = c as UITexture;
+            if (texture != null && texture.mainTexture != null) return "<" + texture.mainTexture.name + ">";
             return null;
         }
 

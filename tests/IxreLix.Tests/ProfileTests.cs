@@ -53,7 +53,7 @@ namespace IxreLix.Tests
                 Assert.Null(GameObject.Find(Profile + "Top Panel"));
                 Assert.Equal(2, GameObject.Find(Profile + "medalPanel").GetComponentsInChildren<ProfileMedalCard>().Length);
                 // Hole 1 is a par 4 played in 2: two medals.
-                Assert.Contains("Card(Clone)\n      Hole 1\n        Medal Normal00  []\n        Medal Normal01  []\n      Hole 2\n", medals.Replace("\r", ""));
+                Assert.Contains("Card(Clone)[1]\n      Hole 1\n        Medal Normal00  []\n        Medal Normal01  []\n      Hole 2\n", medals.Replace("\r", ""));
                 Assert.Contains("holeName  \"Dolphin Marine Resort\"", medals);
                 run.Do("click \"" + Profile + "Back Button\"");
 
