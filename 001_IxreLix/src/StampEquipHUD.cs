@@ -60,11 +60,13 @@ public class StampEquipHUD : OverCoverSceneBase
 		MarkSelected(equipCards, orderedEquipStamps);
 	}
 
-	/// <summary>Shows the slots again in their new order, none selected.</summary>
+	/// <summary>Shows the slots again in their new order, none selected, and no catalogue card selected
+	/// either (a swap ends every selection).</summary>
 	public void UpdateOrder(IList<StampInfo> orderedEquipStamps, int equipCount, int maxEquipCount)
 	{
 		FillCards(equipGrid, equipCards, orderedEquipStamps, OnClickEquipCard);
 		MarkSelected(equipCards, orderedEquipStamps);
+		stampCards.ForEach(card => card.Selected = false);
 		equipCountLabel.text = string.Format("{0} / {1}", equipCount, maxEquipCount);
 	}
 

@@ -104,6 +104,7 @@ namespace IxreLix.Tests
                 Assert.Equal(new[] { false, false, false, true }, Catalogue().Take(4).Select(c => c.Selected));
                 Tap(run, Slots()[0]);
                 Assert.Equal(new int?[] { 401004, 401002, 401003, 401001 }, Slots().Take(4).Select(c => c.Info.Code));
+                Assert.DoesNotContain(Catalogue(), c => c.Selected);
                 Assert.Contains("equipCountLabel  \"4 / 8\"", Shown(run, "StampEquipHUD(Clone)"));
 
                 run.Do("click \"StampEquipHUD(Clone)/Close Button\"");
