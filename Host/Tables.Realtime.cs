@@ -115,6 +115,13 @@ namespace Host
             {
                 Set(c, "rewardList", RealtimeSlots<RealtimeReward>(c, "Reward"));
                 c.gameObject.SetActive(false);
+                // Shown, the rewards stand 3 s and fade out; the fade's end tells the room's HUD, after which a touch on its cover goes on.
+                TweenAlpha fade = c.gameObject.AddComponent<TweenAlpha>();
+                fade.from = 1f;
+                fade.to = 0f;
+                fade.delay = 3f;
+                fade.duration = 0.5f;
+                fade.onFinished.Add(new EventDelegate(c.transform.parent.GetComponent<RealtimeRoomHUD>(), "OnFinishRewardTweens"));
             };
             // Each member's rewards: three slots of an icon on its background, the amount and a stamp mark.
             Engine.SceneValues[typeof(RealtimeReward)] = c => Set(c, "rewardList", Enumerable.Range(0, 3).Select(i =>
