@@ -79,8 +79,9 @@ public class WebAPI
 	/// <summary>
 	/// Runs the task. dataLoadReqCtg shows the loading indicator while it runs; an exclusive task waits
 	/// until no other exclusive task runs. When it fails, a TRANSITION error moves to its target scene;
-	/// else its retry is offered in a dialog whose button re-issues the call (Retry), and a RESTART error
-	/// with no retry goes to the Error scene.
+	/// a RETENTION error (a refusal) shows its message in a dialog whose button closes it, the player
+	/// staying where it is; else its retry is offered in a dialog whose button re-issues the call (Retry),
+	/// and a RESTART error with no retry goes to the Error scene.
 	/// </summary>
 	public void StartTask(Task task, Action retry, bool dataLoadReqCtg, bool exclusive)
 	{
@@ -127,6 +128,12 @@ public class WebAPI
 		if (rpcError != null && rpcError.ErrorType == API.TRANSITION && !string.IsNullOrEmpty(rpcError.TargetScene))
 		{
 			Application.LoadLevel(rpcError.TargetScene);
+		}
+		else if (rpcError != null && rpcError.ErrorType == API.RETENTION)
+		{
+			// A refusal: the player reads it and stays where it is; a retry would be refused again.
+			OfferedRetry = null;
+			YesNoDialogPanel.Open(string.Empty, message, null, null, YesNoDialogPanel.DIALOG_TYPE.YES_ONLY);
 		}
 		else if (retry != null)
 		{

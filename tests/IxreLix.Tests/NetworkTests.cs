@@ -107,7 +107,7 @@ namespace IxreLix.Tests
         }
 
         [Fact]
-        public void AFailedCallShowsItsMessageAndTheDialogsButtonRetriesItUntilTheMainMenu()
+        public void AFailedCallShowsItsMessageAndTheDialogsButtonRetriesItUntilTheMainMenuButOnlyClosesARefusal()
         {
             // Before the server stand-in sits a proxy that answers an HTML page while the server is "down".
             GameServer.GameServer server = GameServer.GameServer.Start(Host.GameHost.MasterDataFolder);
@@ -151,6 +151,22 @@ namespace IxreLix.Tests
                     run.Do("click \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)/rightButton\"");
                     run.Until(() => Application.loadedLevelName == "MainMenu", 900);
                     Assert.Null(GameObject.Find("YesNo Dialog Panel(Clone)"));
+
+                    // A refusal (RETENTION: a new user's team is not found) shows its message too, but the button
+                    // only closes it: no retry, the team screen stays.
+                    run.UntilLoaded("MainMenu");
+                    run.Do("wait 1");
+                    run.Do("click \"Main Menu Avatar List(Clone)/avatarRoot/Main Menu Avatar(Clone)\"");
+                    run.Do("click \"Main Menu HUD(Clone)/Camera/Mini Profile Window/Profile Button\"");
+                    run.Until(() => GameObject.Find("Profile HUD(Clone)") != null);
+                    run.Do("wait 2");
+                    run.Do("click \"UI Root (2D)/Camera/Profile HUD(Clone)/Top Panel/Team Button\"");
+                    run.Until(() => GameObject.Find("YesNo Dialog Panel(Clone)") != null, 900);
+                    Assert.Contains("messageLabel  \"This team was not found.\"", run.Do("show \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)\""));
+                    run.Do("click \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)/rightButton\"");
+                    run.Do("wait 3");
+                    Assert.Null(GameObject.Find("YesNo Dialog Panel(Clone)"));
+                    Assert.Equal("Guild", Application.loadedLevelName);
                 }
             }
             finally
