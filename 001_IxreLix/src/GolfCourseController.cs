@@ -812,6 +812,12 @@ public partial class GolfCourseController : MonoBehaviour
 	private void HoleOut()
 	{
 		state = TurnState.HoleOut;
+		if (CameraRoot.IsShottableCamera())
+		{
+			// Time is up at the address: its UI goes as a shot's does, so no tap on it hides the hole's result.
+			GolfCourseHUD.HideGUI(true);
+			CameraRoot.SendMessage("OnWatchShot");
+		}
 		if (TrialCountDownTimer != null)
 		{
 			TrialCountDownTimer.StopTimer();
