@@ -46,16 +46,18 @@ namespace Host
                 Transform confirmation = Child(hud.transform, "Confirmation", typeof(EnchantCombinedConfirmationRoot));
                 Set(confirmation.GetComponent<EnchantCombinedConfirmationRoot>(), "combinedButton", MessageButton(confirmation, "Combined Button", hud, "OnClickCombined").gameObject);
 
-                // The effect's clip: the jingle, the random icon and digits, their stops, the skip point
+                // The effect's radial animator plays its clip when the effect shows (Skip moves it to the skip
+                // point): the jingle, the random icon and digits, their stops, the skip point
                 // (CompositionEnchant.AnimationSkipFrameTime) and the end, over 13 s.
-                Transform effect = Child(hud.transform, "Enchant Animation", typeof(Animation), typeof(EnchantAnimationEventReciever), typeof(EnchantAnimation));
+                Transform effect = Child(hud.transform, "Enchant Animation", typeof(Animation), typeof(Animator), typeof(EnchantAnimationEventReciever), typeof(EnchantAnimation));
                 Set(effect.GetComponent<EnchantAnimation>(), "animationEventReciever", effect.GetComponent<EnchantAnimationEventReciever>());
-                AnimationClip clip = new AnimationClip { name = "Enchant", length = 13f };
+                Set(effect.GetComponent<EnchantAnimation>(), "enchantRadialAnimator", effect.GetComponent<Animator>());
+                AnimationClip clip = new AnimationClip { name = "Compositionradial", length = 13f };
                 foreach (Tuple<float, string> e in new[] { Tuple.Create(0f, "PlayEnchantStartJingle"), Tuple.Create(1f, "OnStartRandomAnimaiton"), Tuple.Create(4f, "OnStopNumberTextAnimation"), Tuple.Create(4.5f, "OnStopIconAnimation"), Tuple.Create(6.5f, "OnSkipPoint"), Tuple.Create(7f, "PlayEnchantFinishJingle"), Tuple.Create(13f, "OnFinishAnimation") })
                 {
                     clip.AddEvent(new AnimationEvent { time = e.Item1, functionName = e.Item2 });
                 }
-                effect.GetComponent<Animation>().clip = clip;
+                Set(effect.GetComponent<Animator>(), "m_States", new[] { clip });
                 MessageButton(effect, "Skip Button", effect.gameObject, "Skip");
 
                 // The screen's controller comes last, so that the panels have started when its first call answers.

@@ -148,7 +148,6 @@ public class Composition2HUD : MonoBehaviour {
             selectItemRoot.Hide();
             enchantAnimation.gameObject.SetActive(true);
             enchantAnimation.SetParam(new EnchantCompositonResultInfo { item = t.Result.CharacterItemInfo, baseItem = baseItem, materialItem = materialItem });
-            enchantAnimation.GetComponent<Animation>().Play();
         });
         webAPI.StartTask(task);
     }

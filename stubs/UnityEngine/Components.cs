@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's built-in components and assets that the game names (the engine is not part
 // of this project; nothing is drawn or played): renderers, meshes, colliders and rigidbodies hold the state
-// the game sets and reads; legacy animation runs its clips' time and events, moving nothing.
+// the game sets and reads; legacy animation and the animator run their clips' time and events, moving nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -111,16 +111,35 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Mecanim animator: the state asked for is kept as the one playing (nothing moves).</summary>
-    public class Animator : Behaviour
+    /// <summary>Mecanim animator: its controller's states are clips named as the states, the first the default,
+    /// which plays whenever the animator is enabled; a state plays over its clip's length in game time and fires
+    /// its events by name (a jump fires none of those it passes); nothing moves.</summary>
+    public class Animator : MonoBehaviour
     {
-        internal string playingState { get; private set; }
-        internal float playingNormalizedTime { get; private set; }
+        [SerializeField] AnimationClip[] m_States = new AnimationClip[0];
+        AnimationClip playing;
+        float time;
 
         public void Play(string stateName, int layer, float normalizedTime)
         {
-            playingState = stateName;
-            playingNormalizedTime = normalizedTime;
+            playing = m_States.FirstOrDefault(c => c != null && c.name == stateName);
+            time = playing == null ? 0f : normalizedTime * playing.length;
+        }
+
+        void OnEnable()
+        {
+            if (m_States.Length > 0) Play(m_States[0].name, -1, 0f);
+        }
+
+        void Update()
+        {
+            if (playing == null || time >= playing.length) return;
+            float before = time;
+            time += Time.deltaTime;
+            foreach (AnimationEvent e in playing.events.Where(e => e.time > before && e.time <= time || (before == 0f && e.time == 0f)).ToArray())
+            {
+                SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver);
+            }
         }
     }
 
