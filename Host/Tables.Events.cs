@@ -112,10 +112,12 @@ namespace Host
 
             // The Guild scene: the team shown (the player's own, or the one registered under
             // GuildInfo.displayGuildIdKey) with its member cards and, for another team, the join button; and
-            // the guild chat.
+            // the guild chat; its return button goes back to the main menu.
             Engine.Scenes["Guild"] = () =>
             {
-                Transform panel = Child(SceneUI().transform, "Team Information", typeof(TeamInformationPanel));
+                Transform camera = SceneUI().transform;
+                StaticCallButton(camera, "Return Button", "Eagle.SceneSelector.LoadMainMenu");
+                Transform panel = Child(camera, "Team Information", typeof(TeamInformationPanel));
                 TeamInformationPanel info = panel.GetComponent<TeamInformationPanel>();
                 Transform list = Child(panel, "Member List", typeof(UIPanel), typeof(UIScrollView));
                 Transform members = Child(list, "Members", typeof(UITable), typeof(UIDragScrollView));
