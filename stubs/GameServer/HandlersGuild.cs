@@ -28,6 +28,7 @@ namespace GameServer
 		/// <summary>The alerts the server posts in a guild's chat; {0} is the character's name.</summary>
 		public const string FoundedAlert = "{0} founded the team.";
 		public const string JoinedAlert = "{0} joined the team.";
+		public const string LeftAlert = "{0} left the team.";
 
 		public static void Register(EndpointTable table)
 		{
@@ -41,6 +42,9 @@ namespace GameServer
 			table.AddWithSession("/guild_requests/approve", ApproveGuildRequest);
 			table.AddWithSession("/guild_requests/reject", RejectGuildRequest);
 			table.AddWithSession("/guild_requests/cancel", CancelGuildRequest);
+			table.AddWithSession("/guild/edit", EditGuild);
+			table.AddWithSession("/guild_member/change_type", ChangeMembershipType);
+			table.AddWithSession("/guild_member/kick", KickMember);
 		}
 
 		/// <summary>
@@ -271,6 +275,82 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// EditGuild. Args: guildId, characterId (the session user's, the guild's master or a sub-master),
+		/// name, comment (null is empty), autoApproval and recommended (each optional: unchanged when not
+		/// given; autoKick is not kept). Answer: guildInfo (as changed). An unknown guild: RETENTION 404; not
+		/// its master or sub-master: RETENTION 403; an empty name, a name over MaxNameLength or a comment over
+		/// MaxCommentLength: RETENTION 400; a name another guild has (ignoring case): RETENTION 409.
+		/// </summary>
+		public static JsonData EditGuild(ServerRequest request)
+		{
+			GuildRecord guild = ExistingGuild(request, request.GetInt("guildId"));
+			CheckAdmin(CharacterHandlers.OwnCharacter(request, request.GetInt("characterId")), guild.Id);
+			string name = (request.GetOptionalString("name") ?? string.Empty).Trim();
+			string comment = request.GetOptionalString("comment") ?? string.Empty;
+			if (name.Length == 0)
+			{
+				throw ServerRequest.BadArgument("Please enter a team name.");
+			}
+			if (new StringInfo(name).LengthInTextElements > MaxNameLength)
+			{
+				throw ServerRequest.BadArgument("The team name can be at most " + MaxNameLength + " characters long.");
+			}
+			if (new StringInfo(comment).LengthInTextElements > MaxCommentLength)
+			{
+				throw ServerRequest.BadArgument("The team comment can be at most " + MaxCommentLength + " characters long.");
+			}
+			if (request.State.Guilds.Any(g => g.Id != guild.Id && string.Equals(g.Name, name, StringComparison.OrdinalIgnoreCase)))
+			{
+				throw RpcErrorException.Retention(ErrorCodes.Conflict, "A team with this name exists already.");
+			}
+			guild.Name = name;
+			guild.Comment = comment;
+			guild.AutoApprove = request.GetOptionalBool("autoApproval") ?? guild.AutoApprove;
+			guild.Recommended = request.GetOptionalBool("recommended") ?? guild.Recommended;
+			JsonData answer = Json.NewObject();
+			answer["guildInfo"] = GuildInfoOf(request.State, guild);
+			return answer;
+		}
+
+		/// <summary>
+		/// ChangeMembershipType. Args: guildId, characterId (the session user's, the guild's master or a
+		/// sub-master), promotedCharacterId (a member of the guild other than its master), membershipType
+		/// (SubMaster or General). The member gets that type. Answer: success (true). Refusals as
+		/// ManagedMember's; another type: RETENTION 400.
+		/// </summary>
+		public static JsonData ChangeMembershipType(ServerRequest request)
+		{
+			CharacterRecord member = ManagedMember(request, request.GetInt("promotedCharacterId"));
+			int membershipType = request.GetInt("membershipType");
+			if (membershipType != SubMaster && membershipType != General)
+			{
+				throw ServerRequest.BadArgument("A member can be made a sub-master or a general member only.");
+			}
+			member.GuildMembershipType = membershipType;
+			JsonData answer = Json.NewObject();
+			answer["success"] = true;
+			return answer;
+		}
+
+		/// <summary>
+		/// KickMember. Args: guildId, characterId (the session user's, the guild's master or a sub-master),
+		/// kickedCharacterId (a member of the guild other than its master). The member leaves the guild as
+		/// one who leaves: no guild, no membership type, and a LeftAlert in the guild's chat. Answer: success
+		/// (true). Refusals as ManagedMember's.
+		/// </summary>
+		public static JsonData KickMember(ServerRequest request)
+		{
+			CharacterRecord member = ManagedMember(request, request.GetInt("kickedCharacterId"));
+			int guildId = member.GuildId.Value;
+			member.GuildId = null;
+			member.GuildMembershipType = null;
+			request.State.AddGuildMessage(guildId, member.Id, string.Format(CultureInfo.InvariantCulture, LeftAlert, member.Name), false, true);
+			JsonData answer = Json.NewObject();
+			answer["success"] = true;
+			return answer;
+		}
+
+		/// <summary>
 		/// Makes the character a member of the guild with that GUILD_MEMBERSHIP_TYPE, cancels its other
 		/// waiting join requests and posts the alert (its name in {0}) in the guild's chat. A full guild:
 		/// RETENTION 409, and nothing changes.
@@ -326,6 +406,27 @@ namespace GameServer
 				throw RpcErrorException.Retention(ErrorCodes.Conflict, "This join request is no longer waiting.");
 			}
 			return guildRequest;
+		}
+
+		/// <summary>
+		/// The member with that id of the request's guild (guildId), which the session user's character
+		/// (characterId) manages. An unknown guild or a character not in it: RETENTION 404; not the guild's
+		/// master or sub-master, or a member that is the master (who can't be changed or kicked): RETENTION 403.
+		/// </summary>
+		private static CharacterRecord ManagedMember(ServerRequest request, int memberId)
+		{
+			GuildRecord guild = ExistingGuild(request, request.GetInt("guildId"));
+			CheckAdmin(CharacterHandlers.OwnCharacter(request, request.GetInt("characterId")), guild.Id);
+			CharacterRecord member = CharacterHandlers.ExistingCharacter(request, memberId);
+			if (member.GuildId != guild.Id)
+			{
+				throw RpcErrorException.Retention(ErrorCodes.NotFound, member.Name + " is not a member of this team.");
+			}
+			if (member.GuildMembershipType == Master)
+			{
+				throw RpcErrorException.Retention(ErrorCodes.NotOwner, "The team's master can't be changed or kicked.");
+			}
+			return member;
 		}
 
 		private static void CheckNotInGuild(CharacterRecord character)
