@@ -112,7 +112,9 @@ namespace Host
 
             // The Guild scene: the team shown (the player's own, or the one registered under
             // GuildInfo.displayGuildIdKey) with its member cards and, for another team, the join button; and
-            // the guild chat; its return button goes back to the main menu.
+            // the guild chat; its return button goes back to the main menu. The master's own team shows the
+            // settings button (it shows the team settings dialog) and the management cards, whose manage
+            // button opens the member dialog; its master and sub-masters see the join requests' list.
             Engine.Scenes["Guild"] = () =>
             {
                 Transform camera = SceneUI().transform;
@@ -122,23 +124,55 @@ namespace Host
                 Transform list = Child(panel, "Member List", typeof(UIPanel), typeof(UIScrollView));
                 Transform members = Child(list, "Members", typeof(UITable), typeof(UIDragScrollView));
                 Set(info, "memberListTable", members.GetComponent<UITable>());
-                foreach (string card in new[] { "teamManagementOtherPrefab", "teamManagementSelfPrefab", "teamMemberOtherPrefab", "teamMemberSelfPrefab" })
+                foreach (string card in new[] { "teamManagementSelfPrefab", "teamMemberOtherPrefab", "teamMemberSelfPrefab" })
                 {
                     Set(info, card, Resources.Load("UIs/Guild/Team Member"));
                 }
+                Set(info, "teamManagementOtherPrefab", Resources.Load("UIs/Guild/Team Management Member"));
                 GameObject join = MessageButton(panel, "Join Button", panel.gameObject, "OnJoinTeam").gameObject;
                 Set(info, "joinButtonLabel", Child(join.transform, "Label", typeof(UILabel)).GetComponent<UILabel>());
                 Set(info, "otherTeamMemberOnlyObjects", new List<GameObject> { join });
+
+                Transform settings = Child(panel, "Team Management Dialog", typeof(TeamManagementDialog));
+                TeamManagementDialog settingsDialog = settings.GetComponent<TeamManagementDialog>();
+                Set(settingsDialog, "nameInput", Child(settings, "Name Input", typeof(UIInput)).GetComponent<UIInput>());
+                Set(settingsDialog, "commentInput", Child(settings, "Comment Input", typeof(UIInput)).GetComponent<UIInput>());
+                Set(settingsDialog, "autoApproveToggle", Child(settings, "Auto Approve Toggle", typeof(UIToggle)).GetComponent<UIToggle>());
+                MessageButton(settings, "Save Button", settings.gameObject, "OnClickSaveButton");
+                MessageButton(settings, "Close Button", settings.gameObject, "OnClickCloseButton");
+                settings.gameObject.SetActive(false);
+                Set(info, "teamManagementDialog", settingsDialog);
+                Transform settingsButton = Child(panel, "Settings Button", typeof(UIButton), typeof(UIButtonActivate));
+                settingsButton.GetComponent<UIButtonActivate>().target = settings.gameObject;
+                Set(info, "masterOnlyObjects", new List<GameObject> { settingsButton.gameObject });
+
+                Transform member = Child(panel, "Member Management Dialog", typeof(TeamMemberManagementDialog));
+                foreach (string button in new[] { "SubMaster", "General", "Kick", "Close" })
+                {
+                    MessageButton(member, button + " Button", member.gameObject, "OnClick" + button + "Button");
+                }
+                member.gameObject.SetActive(false);
+                Set(info, "teamMemberManagementDialog", member.GetComponent<TeamMemberManagementDialog>());
+
+                RequestListPanel requests = Child(panel, "Request List", typeof(RequestListPanel)).GetComponent<RequestListPanel>();
+                Set(requests, "grid", Child(requests.transform, "Grid", typeof(UIGrid)).GetComponent<UIGrid>());
+                Set(requests, "rowPrefab", Resources.Load<RequestListPanel.RequestRow>("UIs/Guild/Request Row"));
+                Set(info, "requestListPanel", requests);
                 new GameObject("GuildChat", typeof(GuildChatUI));
             };
-            Prefab("UIs/Guild/Team Member", () =>
+            Prefab("UIs/Guild/Team Member", () => TeamMemberCard("Team Member"));
+            Prefab("UIs/Guild/Team Management Member", () =>
             {
-                // A card's panel is the scene's, given when the card is added: the prefab holds none that runs.
-                GameObject card = Widget("Team Member", typeof(TeamMember));
-                Transform none = Child(card.transform, "teamInformationPanel", typeof(TeamInformationPanel));
-                none.gameObject.SetActive(false);
-                Set(card.GetComponent<TeamMember>(), "teamInformationPanel", none.GetComponent<TeamInformationPanel>());
+                GameObject card = TeamMemberCard("Team Management Member");
+                MessageButton(card.transform, "Manage Button", card, "OnClickManageButton");
                 return card;
+            });
+            Prefab("UIs/Guild/Request Row", () =>
+            {
+                GameObject row = Widget("Request Row", typeof(RequestListPanel.RequestRow));
+                MessageButton(row.transform, "Approve Button", row, "OnClickApproveButton");
+                MessageButton(row.transform, "Reject Button", row, "OnClickRejectButton");
+                return row;
             });
 
             // The account transfer: one window per step of TranshipmentUI's flow, opened from the main menu's
@@ -155,6 +189,17 @@ namespace Host
                 Set(flow, "windowConfirmRestoreAccount", TransferWindow("Confirm Restore", new[] { "Name", "Level" }, new string[0]));
                 return ui;
             });
+        }
+
+        /// <summary>A member's card of the team panel. Its panel is the scene's, given when the card is added: the
+        /// prefab holds none that runs.</summary>
+        static GameObject TeamMemberCard(string name)
+        {
+            GameObject card = Widget(name, typeof(TeamMember));
+            Transform none = Child(card.transform, "teamInformationPanel", typeof(TeamInformationPanel));
+            none.gameObject.SetActive(false);
+            Set(card.GetComponent<TeamMember>(), "teamInformationPanel", none.GetComponent<TeamInformationPanel>());
+            return card;
         }
 
         /// <summary>A message row of the guild chat, aligned to the right (the player's) or the left.</summary>

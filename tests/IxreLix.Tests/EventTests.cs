@@ -212,6 +212,47 @@ namespace IxreLix.Tests
         }
 
         [Fact]
+        public void OnlyTheTeamsMasterOrASubMasterManagesItsMembers()
+        {
+            using (OwnServer server = new OwnServer())
+            using (GameRun run = GameRun.Start())
+            {
+                GuildRecord guild = server.AddGuild("Eagles", "", server.Character);
+                CharacterRecord rival = server.AddCharacter("Rival", guild);
+                CharacterRecord caddie = server.AddCharacter("Caddie", guild);
+                SceneSelector.LoadGuild();
+                run.UntilLoaded("Guild");
+                TeamInformationPanel panel = UnityEngine.Object.FindObjectOfType<TeamInformationPanel>();
+                run.Do("click " + GameRun.PathOf(panel.transform.Find("Member List/Members/Team Management Member(Clone)/Manage Button")));
+                Assert.Equal("Rival", Label(panel, "Member Management Dialog/nameLabel"));
+                run.Do("click " + GameRun.PathOf(panel.transform.Find("Member Management Dialog/SubMaster Button")));
+                run.Until(() => run.Do("show " + GameRun.PathOf(panel.transform.Find("Member List"))).Contains("[Team SubMaster]"));
+                Assert.Equal(GuildHandlers.SubMaster, rival.GuildMembershipType);
+
+                // Made a general member, the player sees no controls, and the server refuses its change.
+                lock (server.Server.SyncRoot)
+                {
+                    server.Character.GuildMembershipType = GuildHandlers.General;
+                    rival.GuildMembershipType = GuildHandlers.Master;
+                }
+                SceneSelector.LoadGuild();
+                run.Until(() => GameObject.Find("LoadingParamObject") != null);
+                run.UntilLoaded("Guild");
+                string shown = run.Do("show \"UI Root (2D)/Camera/Team Information\"");
+                Assert.Contains("nameLabel  \"Caddie\"", shown);
+                Assert.DoesNotContain("Settings Button", shown);
+                Assert.DoesNotContain("Manage Button", shown);
+                Assert.DoesNotContain("Request List", shown);
+                WebAPIManager manager = WebAPIManager.GetInstance();
+                Assert.Equal(ErrorCodes.NotOwner, GameRun.Refused(manager.WebAPI.Interface.ChangeMembershipTypeAsync(guild.Id, manager.CharacterInfo.Id, caddie.Id, (int)GUILD_MEMBERSHIP_TYPE.SUBMASTER)).Code);
+                Assert.Equal(GuildHandlers.General, caddie.GuildMembershipType);
+
+                run.Do("click \"UI Root (2D)/Camera/Return Button\"");
+                run.UntilLoaded("MainMenu");
+            }
+        }
+
+        [Fact]
         public void AnAccountSavedWithAPasswordIsRestoredOnAnotherInstallAndAWrongPasswordIsRefused()
         {
             using (OwnServer server = new OwnServer())
