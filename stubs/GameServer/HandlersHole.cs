@@ -60,7 +60,8 @@ namespace GameServer
 		/// FinishHole. Args: characterId (the session user's), sessionKey (of its unfinished play),
 		/// strokeCount (1 or more), playPoints (0 or more), playRecord (the game's HolePlayRecordInfo JSON;
 		/// optional; kept for replay battles, see ReplayBattleHandlers.KeepPlayRecord). The play ends its session. It holed out when the record's last shot lies in the cup:
-		/// then the hole's stroke record keeps the fewest strokes, the experience is ExperiencePerPar times
+		/// then the hole's stroke record keeps the fewest strokes (a new one counts the character's medals
+		/// again, see MedalCountOf), the experience is ExperiencePerPar times
 		/// the par, and the next hole of the HoleTable is unlocked. The play points always count toward the
 		/// experience and the hole's play-point record (the most). The level follows the LevelTable.
 		/// Answer: characterInfo, rewardExperience (no other reward, no team event), nextCharacterHoleInfo (holed out and a next hole exists)
@@ -100,6 +101,7 @@ namespace GameServer
 				if (!hole.StrokeRecord.HasValue || hole.StrokeRecord.Value > strokeCount)
 				{
 					hole.StrokeRecord = strokeCount;
+					character.MedalCount = MedalCountOf(character, request.MasterData);
 				}
 				next = request.MasterData.NextHole(hole.MasterHoleCode);
 				if (next != null && character.FindUnlockedHole(next.Code) == null)
@@ -141,6 +143,27 @@ namespace GameServer
 				throw RpcErrorException.Retention(ErrorCodes.Conflict, "This hole is not unlocked.");
 			}
 			return hole;
+		}
+
+		/// <summary>
+		/// The medals of the character's best strokes, as the game counts them on a hole
+		/// (ProfileMedalHole.UpdateMedal): one each for a best at par-1, par-2 and par-3, none of these below 1.
+		/// </summary>
+		private static int MedalCountOf(CharacterRecord character, MasterData masterData)
+		{
+			int medals = 0;
+			foreach (CharacterHoleRecord hole in character.UnlockedHoles)
+			{
+				HoleData data = masterData.FindHole(hole.MasterHoleCode);
+				for (int under = 1; under <= 3 && data != null && hole.StrokeRecord.HasValue; under++)
+				{
+					if (hole.StrokeRecord.Value <= Math.Max(1, data.Par - under))
+					{
+						medals++;
+					}
+				}
+			}
+			return medals;
 		}
 
 		/// <summary>Whether the play record's last shot lies in the cup.</summary>

@@ -173,6 +173,26 @@ namespace IxreLix.Tests
         }
 
         [Fact]
+        public void HolingOutUnderParCountsTheMedalsOfTheBestStrokesAndReachesTheMedalAchievement()
+        {
+            using (GameRun run = TeeUp(1003))
+            {
+                // Bests kept before: hole 1 (par 4) in 1, three medals; hole 2 (par 3) in 2, one.
+                run.OnServer((state, character) =>
+                {
+                    character.FindUnlockedHole(1001).StrokeRecord = 1;
+                    character.FindUnlockedHole(1002).StrokeRecord = 2;
+                });
+                run.PlayOut(Result);
+                // A birdie on the par 5: one medal more.
+                Assert.Equal(4, GolfEngine.Scorerer.StrokeCount);
+                Assert.Equal(5, WebAPIManager.GetInstance().CharacterInfo.MedalCount);
+                run.Until(() => Social.Reports.Any(r => r.AchievementID == "ACHIEVEMENT_ID_MEDAL_COUNT_5"));
+                run.OnServer((state, character) => Assert.Contains("MedalCount5", character.Achievements));
+            }
+        }
+
+        [Fact]
         public void TheDebugHudsWindAndNiceShotChangeTheNextShot()
         {
             using (GameRun run = TeeUp(1001))
