@@ -9,15 +9,21 @@ namespace GameServer
 	/// <summary>One EventTable row and the point types of its rewards, in the table's order.</summary>
 	public class EventData
 	{
-		public EventData(int code, DateTime announceAt, DateTime expireAt)
+		public EventData(int code, string name, string term, DateTime announceAt, DateTime expireAt)
 		{
 			this.Code = code;
+			this.Name = name;
+			this.Term = term;
 			this.AnnounceAt = announceAt;
 			this.ExpireAt = expireAt;
 			this.PointTypes = new List<int>();
 		}
 
 		public int Code { get; private set; }
+		public string Name { get; private set; }
+
+		/// <summary>From its start to its end day, as "yyyy/MM/dd - yyyy/MM/dd".</summary>
+		public string Term { get; private set; }
 		public DateTime AnnounceAt { get; private set; }
 		public DateTime ExpireAt { get; private set; }
 

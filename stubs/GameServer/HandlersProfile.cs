@@ -1,4 +1,5 @@
 // Stand-in for the game's server (not the real server): the records a character's profile shows.
+using System.Linq;
 using LitJson;
 
 namespace GameServer
@@ -11,14 +12,34 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// GetEventLogs. Args: characterId (any character). Answer: logs (the character's event scores as
-		/// AllEventScoreLogInfo). The server keeps no such logs: always [].
+		/// GetEventLogs. Args: characterId (any character). Answer: logs, an AllEventScoreLogInfo for each
+		/// event of the EventTable (in its order) the character has points kept in: the event's name, its
+		/// term, and the character's points of the event's first three point types as score01 .. score03
+		/// (0 for a type the event does not count).
 		/// </summary>
 		public static JsonData GetEventLogs(ServerRequest request)
 		{
-			CharacterHandlers.ExistingCharacter(request, request.GetInt("characterId"));
+			CharacterRecord character = CharacterHandlers.ExistingCharacter(request, request.GetInt("characterId"));
+			JsonData logs = Json.NewArray();
+			foreach (EventData data in request.MasterData.Events)
+			{
+				if (!character.EventPoints.Any(p => p.EventCode == data.Code))
+				{
+					continue;
+				}
+				JsonData log = Json.NewObject();
+				log["characterId"] = character.Id;
+				log["eventCode"] = data.Code;
+				log["eventName"] = data.Name;
+				log["eventTerm"] = data.Term;
+				for (int i = 0; i < 3; i++)
+				{
+					log["score0" + (i + 1)] = i < data.PointTypes.Count ? EventHandlers.PointsOf(character, data.Code, data.PointTypes[i]) : 0;
+				}
+				logs.Add(log);
+			}
 			JsonData answer = Json.NewObject();
-			answer["logs"] = Json.NewArray();
+			answer["logs"] = logs;
 			return answer;
 		}
 	}

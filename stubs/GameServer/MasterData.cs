@@ -173,7 +173,8 @@ namespace GameServer
 
 			foreach (CsvRow row in GameTable(EventTableFile))
 			{
-				this.events.Add(new EventData(row.GetInt("code"), EventTime(row, "event_announce_at"), EventTime(row, "event_expire_at")));
+				string term = EventTime(row, "event_start_at").ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + " - " + EventTime(row, "event_end_at").ToString("yyyy/MM/dd", CultureInfo.InvariantCulture);
+				this.events.Add(new EventData(row.GetInt("code"), row.GetString("name"), term, EventTime(row, "event_announce_at"), EventTime(row, "event_expire_at")));
 			}
 			foreach (CsvRow row in GameTable(EventRewardTableFile))
 			{
