@@ -9,15 +9,12 @@ namespace GameServer
 		public const int StartLevel = 1;
 		public const int StartRank = 1;
 		public const int StartMaxStorage = 100;
-		public const int StartMp = 100;
 
 		public CharacterRecord()
 		{
 			this.Level = StartLevel;
 			this.Rank = StartRank;
 			this.MaxStorage = StartMaxStorage;
-			this.Mp = StartMp;
-			this.PrefsMp = StartMp;
 			this.Stamps = new List<OwnedStamp>();
 			this.Items = new List<CharacterItemRecord>();
 			this.Equipment = new List<EquipmentSlotRecord>();

@@ -16,7 +16,8 @@ namespace GameServer
 	/// and EventRewardTable.csv, TrialStageTable.csv and TrialEventStageTable.csv (master_trial_event_code,
 	/// stage_number, master_hole_code, stamina_cost), NightmareStageTable.csv (code,
 	/// master_nightmare_event_code, stroke_limit) with NightmareEventTable.csv (code, event_start_at,
-	/// event_end_at). The server's own, from stubs/GameServer (see ServerTablesFolder):
+	/// event_end_at), PlayerParamMaster's skill table (SkillParamFile: param, maxMp). The server's own, from
+	/// stubs/GameServer (see ServerTablesFolder):
 	/// FeatureFlags.csv (key, enabled, extra) and LoginBonusRewards.csv (day, masterItemCode, amount).
 	/// </summary>
 	public class MasterData
@@ -37,6 +38,9 @@ namespace GameServer
 		public const string NightmareEventTableFile = "NightmareEventTable.csv";
 		public const string FeatureFlagFile = "FeatureFlags.csv";
 		public const string LoginBonusRewardFile = "LoginBonusRewards.csv";
+
+		/// <summary>The game's PlayerParamMaster skill table, in the folder beside the master data's.</summary>
+		public static readonly string SkillParamFile = Path.Combine("..", "PlayerParamMaster", "skillParamList.csv");
 
 		private readonly List<ItemData> items = new List<ItemData>();
 		private readonly Dictionary<int, ItemData> itemsByCode = new Dictionary<int, ItemData>();
@@ -215,6 +219,23 @@ namespace GameServer
 		{
 			string path = this.dataFolder == null ? null : Path.Combine(this.dataFolder, file);
 			return File.Exists(path) ? CsvTable.Read(path) : new List<CsvRow>();
+		}
+
+		/// <summary>
+		/// The game's maximum MP for a skill power (PlayerParamMaster.GetMaxMp): the maxMp of the last
+		/// SkillParamFile row whose param it reaches; 0 without one.
+		/// </summary>
+		public int MaxMp(int skillPower)
+		{
+			int maxMp = 0;
+			foreach (CsvRow row in GameTable(SkillParamFile))
+			{
+				if (row.GetInt("param") <= skillPower)
+				{
+					maxMp = row.GetInt("maxMp");
+				}
+			}
+			return maxMp;
 		}
 
 		private static DateTime EventTime(CsvRow row, string column)

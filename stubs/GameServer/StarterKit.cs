@@ -1,5 +1,5 @@
 // Stand-in for the game's server (not the real server): what a new character starts with - its
-// starting clothes and club (owned and worn), the holes of the first hole set, and a welcome present.
+// starting clothes and club (owned and worn), its MP, the holes of the first hole set, and a welcome present.
 using System.Collections.Generic;
 
 namespace GameServer
@@ -37,7 +37,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Gives the character its starting kit, once (StarterKitGiven): one copy of each starting item of
-		/// its gender (StartingItems), worn at the item's attach point; the holes of the first HoleSetTable
+		/// its gender (StartingItems), worn at the item's attach point; its MP full, at the maximum the worn
+		/// items' skill power gives (MasterData.MaxMp); the holes of the first HoleSetTable
 		/// set unlocked; the welcome present in its box. Codes missing from the master data are skipped.
 		/// </summary>
 		public static void Give(ServerState state, MasterData masterData, CharacterRecord character)
@@ -46,14 +47,17 @@ namespace GameServer
 			{
 				return;
 			}
+			int skillPower = 0;
 			foreach (ItemData item in StartingItems(masterData, character.Gender))
 			{
 				CharacterItemRecord copy = state.AddItemCopy(character, item);
+				skillPower += copy.Skill;
 				EquipmentSlotRecord slot = new EquipmentSlotRecord();
 				slot.AttachPoint = item.AttachPoint;
 				slot.MainItemId = copy.Id;
 				character.Equipment.Add(slot);
 			}
+			character.Mp = character.PrefsMp = masterData.MaxMp(skillPower);
 			foreach (int holeCode in FirstHoleSetHoles(masterData))
 			{
 				if (character.FindUnlockedHole(holeCode) == null)
