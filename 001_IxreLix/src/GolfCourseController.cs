@@ -704,7 +704,7 @@ public partial class GolfCourseController : MonoBehaviour
 			return;
 		}
 		GolfCourseHUD.ShowShotResult(record);
-		GolfCourseHUD.ShowLandFormLabel(ball.IsPenalty ? GroundType.OutOfBound : ball.GroundType);
+		GolfCourseHUD.ShowLandFormLabel(record.GroundType);
 	}
 
 	/// <summary>
