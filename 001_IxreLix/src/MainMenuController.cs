@@ -151,23 +151,10 @@ public class MainMenuController : MonoBehaviour {
 			t1 => {
 				if (t1.IsCompleted) {
 					SharedObjectManager.Register (Hole.sharedKeyUnlockHoleList, t1.Result.UnlockedHoles);
-					CheckLastEnabledCourse(next);
-				}
-			});
-		webAPI.StartTask (t, () => CheckUnlockedHoles (next));
-	}
-
-	/// <summary>The last course the character may play; holes of later courses are restricted.</summary>
-	void CheckLastEnabledCourse(Action next) {
-		var webAPIManager = WebAPIManager.GetInstance();
-		var t = webAPIManager.WebAPI.Interface.LastEnabledCourseAsync (webAPIManager.UserInfo.SelectedCharacterId).OnComplete(
-			t1 => {
-				if (t1.IsCompleted) {
-					CharacterHoleInfo.lastCourseId = t1.Result.LastEnabledCourseCode;
 					next();
 				}
 			});
-		webAPIManager.WebAPI.StartTask (t, () => CheckLastEnabledCourse (next));
+		webAPI.StartTask (t, () => CheckUnlockedHoles (next));
 	}
 
 	void CheckUnfinishedReplayBattle () {

@@ -68,6 +68,8 @@ public class TitleController : MonoBehaviour
 			manager.CharacterInfo = t.Result.CharacterInfo;
 			manager.CharacterEquipmentInfo = t.Result.CharacterEquipmentInfo;
 			manager.replayBattleDataCount = t.Result.ReplayBattleDataCount;
+			// The last course the character may play; holes of later courses are restricted.
+			CharacterHoleInfo.lastCourseId = t.Result.LastEnabledCourse;
 			if (manager.CharacterInfo == null)
 			{
 				CreateCharacter();

@@ -22,7 +22,6 @@ namespace GameServer
 			table.AddWithSession("/characterhole/check_clear_hole", CheckClearHole);
 			table.AddWithSession("/holes/unlocked", UnlockedHoleList);
 			table.AddWithSession("/holes/character_unlocked", UnlockedHoleList);
-			table.AddWithSession("/courses/last_enabled", LastEnabledCourse);
 			table.AddWithSession("/holes/confirm", ConfirmHole);
 			table.AddWithSession("/holes/start", StartHole);
 			table.AddWithSession("/holes/finish", FinishHole);
@@ -201,15 +200,6 @@ namespace GameServer
 			CharacterRecord character = CharacterHandlers.ExistingCharacter(request, request.GetInt("characterId"));
 			JsonData answer = Json.NewObject();
 			answer["unlockedHoles"] = Models.ListOf(character.UnlockedHoles, hole => Models.CharacterHoleInfo(character.Id, hole));
-			return answer;
-		}
-
-		/// <summary>LastEnabledCourse. Args: characterId (any character). Answer: lastEnabledCourseCode (see LastEnabledCourseOf).</summary>
-		public static JsonData LastEnabledCourse(ServerRequest request)
-		{
-			CharacterRecord character = CharacterHandlers.ExistingCharacter(request, request.GetInt("characterId"));
-			JsonData answer = Json.NewObject();
-			answer["lastEnabledCourseCode"] = LastEnabledCourseOf(character, request.MasterData);
 			return answer;
 		}
 

@@ -18,12 +18,21 @@ namespace IxreLix.Tests
         [Fact]
         public void TheMiniProfileOpensTheProfileWithItsMedalTrophyStampAndClassPanels()
         {
-            using (GameRun run = GameRun.Start())
+            string folder;
+            using (GameRun first = GameRun.Start())
+            {
+                folder = first.Folder;
+                // A hole of the second course open: the next start's login gives two courses.
+                first.OnServer((state, character) =>
+                {
+                    character.UnlockedHoles.Add(new CharacterHoleRecord { MasterHoleCode = 2001 });
+                    state.Save(Host.GameHost.ServerStateFile);
+                });
+            }
+            using (GameRun run = GameRun.Start(folder))
             {
                 WebAPIManager manager = WebAPIManager.GetInstance();
                 GameRun.Call(manager.WebAPI.Interface.CreateGuildAsync(manager.CharacterInfo.Id, "Eagles", "hello", true, false));
-                // Two courses open, as the start sets them from the LastEnabledCourse call.
-                CharacterHoleInfo.lastCourseId = 2;
                 run.OnServer((state, character) =>
                 {
                     character.FindUnlockedHole(1001).StrokeRecord = 2;
@@ -43,7 +52,7 @@ namespace IxreLix.Tests
                 Assert.Contains("rankSprite  [Icon Rank 1]", top);
                 Assert.Contains("classPointLabel  \"120\"", top);
                 Assert.Contains("medalCountLabel  \"2 / 108\"", top);
-                Assert.Contains("singleHoleCountLabel  \"3 / 36\"", top);
+                Assert.Contains("singleHoleCountLabel  \"4 / 36\"", top);
                 Assert.Contains("trialHoleCountLabel  \"1 / 2\"", top);
                 Assert.Contains("teamNameLabel  \"Eagles\"", top);
                 Assert.Contains("teamPositionLabel  \"Team Master\"", top);
