@@ -77,6 +77,8 @@ public class StampEquipHUD : OverCoverSceneBase
 		cards.Clear();
 		foreach (StampInfo stamp in stamps)
 		{
+			// The catalogue's stamps (StampEquipModel, from ItemTable) carry only their icon path, the stamp's picture.
+			stamp.StampPath = stamp.StampPath ?? stamp.IconPath;
 			StampSubmitCard card = LoadChildUIFromPrefab(grid.transform, cardPrefab.gameObject).GetComponent<StampSubmitCard>();
 			card.SetStampItemData(stamp);
 			card.OnClickCard += onClick;

@@ -28,7 +28,7 @@ public class StampSubmitCard : MonoBehaviour
     {
         this.info = data;
         // The stored info and the icon are both replaced each time the card is given new data.
-        ImageLoader.LoadChatStampIcon(data.IconPath, this.stamp);
+        ImageLoader.LoadChatStampIcon(data.StampPath, this.stamp);
     }
 
     public void OnClick()
