@@ -85,6 +85,7 @@ namespace IxreLix.Tests
 
         internal static void Prepare()
         {
+            initialStatics = Snapshot();
         }
 
         /// <summary>The engine alone, with the host's tables, as a fresh process has it.</summary>
@@ -224,7 +225,7 @@ namespace IxreLix.Tests
         }
 
         /// <summary>The statics of the game and the stand-ins as the test process found them.</summary>
-        static readonly List<Tuple<FieldInfo, object, bool>> initialStatics = Snapshot();
+        static List<Tuple<FieldInfo, object, bool>> initialStatics;
 
         static List<Tuple<FieldInfo, object, bool>> Snapshot()
         {
