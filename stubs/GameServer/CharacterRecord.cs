@@ -55,7 +55,7 @@ namespace GameServer
 		public int PrefsMp { get; set; }
 		public bool ResetRankFlag { get; set; }
 		public bool BelongToGraveGuild { get; set; }
-		/// <summary>The character's gold, which enchanting and combining cost.</summary>
+		/// <summary>The character's gold, which enchanting costs.</summary>
 		public int Gold { get; set; }
 
 		/// <summary>The chat stamps the character owns, each with its slot (or none).</summary>

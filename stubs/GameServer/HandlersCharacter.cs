@@ -1,4 +1,4 @@
-// Stand-in for the game's server (not the real server): characters and the user's own info.
+// Stand-in for the game's server (not the real server): characters.
 using System.Collections.Generic;
 using System.Globalization;
 using LitJson;
@@ -20,9 +20,7 @@ namespace GameServer
 		public static void Register(EndpointTable table)
 		{
 			table.AddWithSession("/characters/create", CreateCharacter);
-			table.AddWithSession("/characters/select", SelectCharacter);
 			table.AddWithSession("/characters/get", GetCharacterInfo);
-			table.AddWithSession("/users/info", GetUserInfo);
 		}
 
 		/// <summary>
@@ -61,33 +59,12 @@ namespace GameServer
 			return answer;
 		}
 
-		/// <summary>
-		/// SelectCharacter. Args: characterId (one of the session user's characters). Answer: characterId.
-		/// Another user's or an unknown character: RETENTION.
-		/// </summary>
-		public static JsonData SelectCharacter(ServerRequest request)
-		{
-			CharacterRecord character = OwnCharacter(request, request.GetInt("characterId"));
-			request.User.SelectedCharacterId = character.Id;
-			JsonData answer = Json.NewObject();
-			answer["characterId"] = character.Id;
-			return answer;
-		}
-
 		/// <summary>GetCharacterInfo. Args: characterId (any character). Answer: characterInfo.</summary>
 		public static JsonData GetCharacterInfo(ServerRequest request)
 		{
 			CharacterRecord character = ExistingCharacter(request, request.GetInt("characterId"));
 			JsonData answer = Json.NewObject();
 			answer["characterInfo"] = Models.CharacterInfo(character);
-			return answer;
-		}
-
-		/// <summary>GetUserInfo. No args. Answer: userInfo of the session user.</summary>
-		public static JsonData GetUserInfo(ServerRequest request)
-		{
-			JsonData answer = Json.NewObject();
-			answer["userInfo"] = Models.UserInfo(request.User);
 			return answer;
 		}
 

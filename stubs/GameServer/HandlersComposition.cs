@@ -1,5 +1,5 @@
-// Stand-in for the game's server (not the real server): a character's items, enchanting one with a
-// material and combining materials into one, by the game's ParameterEnchant* and Merge* tables.
+// Stand-in for the game's server (not the real server): a character's items and enchanting one with a
+// material, by the game's ParameterEnchant* tables.
 using System;
 using System.Collections.Generic;
 using LitJson;
@@ -17,7 +17,6 @@ namespace GameServer
 		{
 			table.AddWithSession("/inventory/list", ListCharacterItems);
 			table.AddWithSession("/equipment/enchant", EnchantEquipment);
-			table.AddWithSession("/equipment/combine", CombineEquipment);
 		}
 
 		/// <summary>
@@ -77,52 +76,6 @@ namespace GameServer
 			}
 			baseItem.AddToParam(picked.GetInt("param_type"), random.Next(enchant.GetInt("min_value"), enchant.GetInt("max_value") + 1));
 			UseUp(character, material);
-			return Answer(character, baseItem);
-		}
-
-		/// <summary>
-		/// CombineEquipment. Args: characterId (the session user's), baseCharacterItemId,
-		/// mergeCharacterItemIdList (one or more other equipment copies). The base gains a level for each
-		/// level of the materials, up to the max_level of MergeLevelupTable for its rarity; each level
-		/// gained adds MergeParameterUpgradeTable's main_up and sub_up to its main and sub parameters and
-		/// costs MergeConstantTable's gold_per_level. The materials are used up. Answer: characterItemInfo
-		/// (the base), characterEquipmentInfo. A copy not owned: RETENTION 403; no material, a copy twice,
-		/// the base among them or no equipment: RETENTION 400; a base at its max level or too little
-		/// gold: RETENTION 409; nothing changes then.
-		/// </summary>
-		public static JsonData CombineEquipment(ServerRequest request)
-		{
-			CharacterRecord character = CharacterHandlers.OwnCharacter(request, request.GetInt("characterId"));
-			CharacterItemRecord baseItem = OwnedItem(character, request.GetInt("baseCharacterItemId"));
-			ItemData baseData = request.MasterData.FindItem(baseItem.Code);
-			List<CharacterItemRecord> materials = new List<CharacterItemRecord>();
-			int levels = 0;
-			foreach (int? id in request.GetNullableIntList("mergeCharacterItemIdList"))
-			{
-				CharacterItemRecord material = OwnedItem(character, id ?? 0);
-				if (material == baseItem || materials.Contains(material) || request.MasterData.FindItem(material.Code).ItemType != ItemData.Equipment)
-				{
-					throw ServerRequest.BadArgument("The item " + material.Id + " cannot be combined into " + baseItem.Id + ".");
-				}
-				materials.Add(material);
-				levels += material.Level;
-			}
-			if (materials.Count == 0 || baseData.MainParamType == ItemData.NoParam)
-			{
-				throw ServerRequest.BadArgument("Nothing to combine.");
-			}
-			int maxLevel = RowOf(request, "MergeLevelupTable.csv", "rarity", baseData.Rarity).GetInt("max_level");
-			if (baseItem.Level >= maxLevel)
-			{
-				throw RpcErrorException.Retention(ErrorCodes.Conflict, "The item is at its highest level.");
-			}
-			levels = Math.Min(levels, maxLevel - baseItem.Level);
-			CsvRow upgrade = RowOf(request, "MergeParameterUpgradeTable.csv", "rarity", baseData.Rarity);
-			Pay(character, levels * request.MasterData.GameTable("MergeConstantTable.csv")[0].GetInt("gold_per_level"));
-			baseItem.Level += levels;
-			baseItem.AddToParam(baseData.MainParamType, levels * upgrade.GetInt("main_up"));
-			baseItem.AddToParam(baseData.SubParamType, levels * upgrade.GetInt("sub_up"));
-			materials.ForEach(delegate(CharacterItemRecord material) { UseUp(character, material); });
 			return Answer(character, baseItem);
 		}
 

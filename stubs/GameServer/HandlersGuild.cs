@@ -31,7 +31,6 @@ namespace GameServer
 
 		public static void Register(EndpointTable table)
 		{
-			table.AddWithSession("/guild/create", CreateGuild);
 			table.AddWithSession("/guild/get", GetGuildInfo);
 			table.AddWithSession("/guild/members", ListGuildMembers);
 			table.AddWithSession("/guild/recommended", RecommendedGuilds);
@@ -41,45 +40,6 @@ namespace GameServer
 			table.AddWithSession("/guild_requests/approve", ApproveGuildRequest);
 			table.AddWithSession("/guild_requests/reject", RejectGuildRequest);
 			table.AddWithSession("/guild_requests/cancel", CancelGuildRequest);
-		}
-
-		/// <summary>
-		/// CreateGuild. Args: characterId (the session user's, in no guild), name, comment (null is
-		/// empty), recommended (optional, default true), autoApproval (optional, default false). The
-		/// character becomes the guild's MASTER, its waiting join requests are cancelled, and the guild's
-		/// chat gets a FoundedAlert. Answer: guildInfo. Already in a guild, or a name another guild has
-		/// (ignoring case): RETENTION 409; an empty name, a name over MaxNameLength or a comment over
-		/// MaxCommentLength: RETENTION 400.
-		/// </summary>
-		public static JsonData CreateGuild(ServerRequest request)
-		{
-			CharacterRecord character = CharacterHandlers.OwnCharacter(request, request.GetInt("characterId"));
-			string name = (request.GetOptionalString("name") ?? string.Empty).Trim();
-			string comment = request.GetOptionalString("comment") ?? string.Empty;
-			bool recommended = request.GetOptionalBool("recommended") ?? true;
-			bool autoApproval = request.GetOptionalBool("autoApproval") ?? false;
-			if (name.Length == 0)
-			{
-				throw ServerRequest.BadArgument("Please enter a team name.");
-			}
-			if (new StringInfo(name).LengthInTextElements > MaxNameLength)
-			{
-				throw ServerRequest.BadArgument("The team name can be at most " + MaxNameLength + " characters long.");
-			}
-			if (new StringInfo(comment).LengthInTextElements > MaxCommentLength)
-			{
-				throw ServerRequest.BadArgument("The team comment can be at most " + MaxCommentLength + " characters long.");
-			}
-			CheckNotInGuild(character);
-			if (request.State.Guilds.Any(g => string.Equals(g.Name, name, StringComparison.OrdinalIgnoreCase)))
-			{
-				throw RpcErrorException.Retention(ErrorCodes.Conflict, "A team with this name exists already.");
-			}
-			GuildRecord guild = request.State.CreateGuild(name, comment, autoApproval, recommended);
-			Join(request.State, character, guild, Master, FoundedAlert);
-			JsonData answer = Json.NewObject();
-			answer["guildInfo"] = GuildInfoOf(request.State, guild);
-			return answer;
 		}
 
 		/// <summary>GetGuildInfo. Args: guildId. Answer: guildInfo. An unknown guild: RETENTION 404.</summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Eagle;
 using GameServer;
@@ -125,41 +124,6 @@ namespace IxreLix.Tests
                 Assert.Equal(shirt.Id, listed.Id);
                 Assert.Equal(enchanted, listed.GetEnchantParam());
                 Assert.Equal("Icon Bg Rare3 Enchant", listed.GetIconBackgroundSpriteName());
-            }
-        }
-
-        [Fact]
-        public void CombiningLevelsTheBaseUpToItsRaritysCapForGoldAndUsesTheMaterialsUp()
-        {
-            using (GameRun run = GameRun.Start())
-            {
-                WebAPIManager manager = WebAPIManager.GetInstance();
-                int worn = manager.CharacterEquipmentInfo.Head.MainCharacterItem.Id;
-                // The Birdie Cap (rarity 3, up to level 20): stability 25 and control 12 at level 1.
-                CharacterItemRecord cap = null, first = null, second = null;
-                run.OnServer((state, character) =>
-                {
-                    cap = Give(state, character, 101020000);
-                    first = Give(state, character, 102002000);
-                    first.Level = 12;
-                    second = Give(state, character, 103002000);
-                    second.Level = 9;
-                    character.Gold = 2000;
-                });
-                CombineEquipmentResponse combined = GameRun.Call(manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { first.Id, worn }));
-                Assert.Equal(new[] { 14, 25 + 13 * 2, 12 + 13 }, new[] { combined.CharacterItemInfo.Level, combined.CharacterItemInfo.Stability, combined.CharacterItemInfo.Control });
-                Assert.Null(combined.CharacterEquipmentInfo.Head.MainCharacterItem);
-
-                combined = GameRun.Call(manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { second.Id }));
-                Assert.Equal(20, combined.CharacterItemInfo.Level);
-                run.OnServer((state, character) =>
-                {
-                    Assert.Equal(2000 - 1300 - 600, character.Gold);
-                    Assert.Equal(new[] { cap.Id }, character.Items.Select(i => i.Id).Intersect(new[] { cap.Id, first.Id, second.Id, worn }));
-                    second = Give(state, character, 103002000);
-                });
-
-                Assert.Equal(409, GameRun.Refused(manager.WebAPI.Interface.CombineEquipmentAsync(manager.CharacterInfo.Id, cap.Id, new List<int> { second.Id })).Code);
             }
         }
     }

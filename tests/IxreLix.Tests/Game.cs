@@ -293,8 +293,8 @@ namespace IxreLix.Tests
             get { return State.FindCharacter(WebAPIManager.GetInstance().CharacterInfo.Id); }
         }
 
-        /// <summary>Sets the user's balances on the server (CP cannot be bought here); the game then reads its
-        /// user info again.</summary>
+        /// <summary>Sets the user's balances on the server (CP cannot be bought here) and in the game's user
+        /// info, as the login would have read them.</summary>
         public void Give(int gachaPoints, int cp, int boxTickets)
         {
             lock (Server.SyncRoot)
@@ -303,8 +303,10 @@ namespace IxreLix.Tests
                 User.Cp = cp;
                 User.BoxGachaTickets = boxTickets;
             }
-            WebAPIManager manager = WebAPIManager.GetInstance();
-            manager.UserInfo = GameRun.Call(manager.WebAPI.Interface.GetUserInfoAsync()).UserInfo;
+            UserInfo info = WebAPIManager.GetInstance().UserInfo;
+            info.GachaPoints = gachaPoints;
+            info.Cp = cp;
+            info.BoxGachaTickets = boxTickets;
         }
 
         /// <summary>The server's clock stands at that Japan time (the time of the game's schedules).</summary>

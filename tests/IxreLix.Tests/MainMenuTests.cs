@@ -36,7 +36,13 @@ namespace IxreLix.Tests
             {
                 WebAPIManager manager = WebAPIManager.GetInstance();
                 APIInterface api = manager.WebAPI.Interface;
-                int guildId = GameRun.Call(api.CreateGuildAsync(manager.CharacterInfo.Id, "Eagles", "hello", true, false)).GuildInfo.Id;
+                int guildId = 0;
+                run.OnServer((state, character) =>
+                {
+                    GameServer.GuildRecord guild = state.CreateGuild("Eagles", "hello", false, true);
+                    GameServer.GuildHandlers.Join(state, character, guild, GameServer.GuildHandlers.Master, GameServer.GuildHandlers.FoundedAlert);
+                    guildId = guild.Id;
+                });
 
                 API other = new API(Environment.GetEnvironmentVariable(WebAPI.ServerUrlSetting), null);
                 string loginId = GameRun.Call(other.GameLoginAsync("another device", string.Empty)).LoginId;

@@ -21,11 +21,11 @@ namespace IxreLix.Tests
             using (GameRun run = GameRun.Start())
             {
                 WebAPIManager manager = WebAPIManager.GetInstance();
-                GameRun.Call(manager.WebAPI.Interface.CreateGuildAsync(manager.CharacterInfo.Id, "Eagles", "hello", true, false));
                 // Two courses open, as the start sets them from the LastEnabledCourse call.
                 CharacterHoleInfo.lastCourseId = 2;
                 run.OnServer((state, character) =>
                 {
+                    GuildHandlers.Join(state, character, state.CreateGuild("Eagles", "hello", false, true), GuildHandlers.Master, GuildHandlers.FoundedAlert);
                     character.FindUnlockedHole(1001).StrokeRecord = 2;
                     character.MedalCount = 2;
                     character.RankPoints = 120;
