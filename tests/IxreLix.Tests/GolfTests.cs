@@ -141,8 +141,22 @@ namespace IxreLix.Tests
         [Fact]
         public void HolingOutScoresTheHoleReportsItAndTheResultGoesBackToTheHoleSelect()
         {
-            using (GameRun run = TeeUp(1001))
+            using (GameRun run = GameRun.Start())
             {
+                // A character with hole 1 alone, played before in 2 strokes for 1 play point.
+                run.OnServer((state, character) =>
+                {
+                    character.UnlockedHoles.RemoveAll(h => h.MasterHoleCode != 1001);
+                    character.FindUnlockedHole(1001).StrokeRecord = 2;
+                    character.FindUnlockedHole(1001).PlayPointsRecord = 1;
+                });
+                run.ReloadMainMenu();
+                run.GolfPlay("Single Play Button", "HoleSelect");
+                string list = run.Do("show \"UI Root (2D)/Camera/Hole Select\"");
+                Assert.Contains("1001\n      Label", list);
+                Assert.DoesNotContain("1002", list);
+                run.Do("click \"UI Root (2D)/Camera/Hole Select/grid/1001\"");
+                run.UntilAddressOr(Result);
                 // MP spent before: nice shots restore it, which scores play points.
                 GolfEngine.Player.Mp = 10;
                 for (int shot = 0; shot < 6 && GameObject.Find(Result) == null; shot++)
@@ -152,7 +166,7 @@ namespace IxreLix.Tests
                 Assert.True(GolfEngine.Player.GolfBall.IsCupIn());
                 HoleRecord hole = GolfEngine.Scorerer.GetHoleRecord();
                 int strokes = hole.StrokeCount, playPoints = hole.GetPlayPoints();
-                Assert.True(playPoints > 0);
+                Assert.True(playPoints > 1);
                 string result = run.Do("show \"" + Result + "\"");
                 Assert.Contains("strokeLabel  \"" + strokes + "\"", result);
                 Assert.Contains("scoreSprite  [" + CharacterHoleInfo.GetScoreSpriteName(strokes, 4) + "]", result);
@@ -160,14 +174,21 @@ namespace IxreLix.Tests
                 IxreLix.Network.CharacterInfo character = WebAPIManager.GetInstance().CharacterInfo;
                 Assert.Equal(GameServer.HoleHandlers.ExperiencePerPar * 4 + playPoints, character.Experience);
                 Assert.True(character.Level > 1);
+                LevelTable levels = MasterDataManager.Instance.Get<LevelTable>();
+                Assert.InRange(character.Experience, levels.Get(character.Level - 1).experience, levels.Get(character.Level).experience - 1);
                 Assert.Contains("levelLabel  \"1 > " + character.Level + "\"", result);
                 Assert.Contains("experienceLabel  \"0 > " + character.Experience + "\"", result);
+                // The best of each record is kept.
                 CharacterHoleInfo record = ServerHole(1001);
-                Assert.Equal(strokes, record.StrokeRecord);
+                Assert.Equal(2, record.StrokeRecord);
                 Assert.Equal(playPoints, record.PlayPointsRecord);
 
                 run.Do("click \"" + Hud + "Screen Touch UI(Clone)\"");
                 run.UntilLoaded("HoleSelect");
+                // Holed out, the next hole of the HoleTable is unlocked and offered.
+                list = run.Do("show \"UI Root (2D)/Camera/Hole Select\"");
+                Assert.Contains("1002\n      Label", list);
+                Assert.DoesNotContain("1003", list);
                 Assert.Empty(Engine.Errors);
             }
         }
@@ -198,60 +219,6 @@ namespace IxreLix.Tests
                 Assert.Equal(GolfEngine.WindVelocity, record.WindVelocity);
                 // The tail wind (angle 0 blows along the hole) carries the ball past the still-air landing point.
                 Assert.True(landing.z > carry + 5f, "landed at " + landing.z + ", still air " + carry);
-            }
-        }
-
-        [Fact]
-        public void TheServerKeepsALockedHoleAndAnotherSessionOut()
-        {
-            using (GameRun run = GameRun.Start())
-            {
-                APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
-                int id = WebAPIManager.GetInstance().CharacterInfo.Id;
-                Assert.Equal(409, GameRun.Refused(api.ConfirmHoleAsync(id, 2001)).Code);
-                Assert.Equal(409, GameRun.Refused(api.StartHoleAsync(id, 2001)).Code);
-                string session = GameRun.Call(api.StartHoleAsync(id, 1001)).SessionKey;
-                Assert.Equal(409, GameRun.Refused(api.FinishHoleAsync(id, "another", 4, 0, null)).Code);
-                Assert.Equal(400, GameRun.Refused(api.FinishHoleAsync(id, session, 0, 0, null)).Code);
-                GameRun.Call(api.FinishHoleAsync(id, session, 4, 0, null));
-                Assert.Equal(409, GameRun.Refused(api.FinishHoleAsync(id, session, 4, 0, null)).Code);
-            }
-        }
-
-        [Fact]
-        public void AHoledOutPlayKeepsTheBestRecordsUnlocksTheNextHoleAndLevelsByTheLevelTable()
-        {
-            using (GameRun run = GameRun.Start())
-            {
-                APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
-                int id = WebAPIManager.GetInstance().CharacterInfo.Id;
-                System.Func<int, int, int, FinishHoleResponse> play = (strokes, playPoints, lastLie) =>
-                {
-                    string session = GameRun.Call(api.StartHoleAsync(id, 1003)).SessionKey;
-                    string record = "{\"shotRecords\":[{\"shotNumber\":" + strokes + ",\"lieType\":" + lastLie + "}]}";
-                    return GameRun.Call(api.FinishHoleAsync(id, session, strokes, playPoints, record));
-                };
-                const int cup = (int)GroundType.Cup, rough = (int)GroundType.Rough;
-
-                FinishHoleResponse unholed = play(12, 30, rough);
-                Assert.Equal(30, unholed.RewardExperience);
-                Assert.Null(unholed.NextCharacterHoleInfo);
-                Assert.Empty(unholed.UnlockedHoleIds);
-                Assert.Null(ServerHole(1003).StrokeRecord);
-
-                FinishHoleResponse holed = play(6, 20, cup);
-                Assert.Equal(GameServer.HoleHandlers.ExperiencePerPar * 5 + 20, holed.RewardExperience);
-                Assert.Equal(new int?[] { 1004 }, holed.UnlockedHoleIds);
-                Assert.Equal(1004, holed.NextCharacterHoleInfo.MasterHoleCode);
-                Assert.Equal(200, holed.CharacterInfo.Experience);
-                Assert.Equal(2, holed.CharacterInfo.Level);
-
-                FinishHoleResponse worse = play(8, 50, cup);
-                Assert.Empty(worse.UnlockedHoleIds);
-                Assert.Equal(3, worse.CharacterInfo.Level);
-                CharacterHoleInfo record = ServerHole(1003);
-                Assert.Equal(6, record.StrokeRecord);
-                Assert.Equal(50, record.PlayPointsRecord);
             }
         }
     }

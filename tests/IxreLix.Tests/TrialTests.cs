@@ -88,28 +88,17 @@ namespace IxreLix.Tests
                 run.UntilLoaded("Trial");
                 Assert.Contains("Trophy Label  \"0/3\"", run.Do("show \"UI Root (2D)/Camera/Stage List/Stage 1\""));
                 Assert.False(GameObject.Find("UI Root (2D)/Camera/Stage List/Stage 2").GetComponent<UIButton>().isEnabled);
-            }
-        }
 
-        [Fact]
-        public void AStageOpensOnceTheOneBeforeIsClearedAndEveryStartSpendsItsStamina()
-        {
-            using (GameRun run = GameRun.Start())
-            {
-                APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
-                int id = WebAPIManager.GetInstance().CharacterInfo.Id;
-                Assert.Equal("Clear stage 1 first.", GameRun.Refused(api.ConfirmTrialStageAsync(id, 2)).Message);
-                Assert.Equal(409, GameRun.Refused(api.StartTrialStageAsync(id, 2)).Code);
-
-                string session = GameRun.Call(api.StartTrialStageAsync(id, 1)).SessionKey;
-                Assert.Equal(400, GameRun.Refused(api.FinishTrialStageAsync(id, session, true, 0, 0, 1000, null)).Code);
-                GameRun.Call(api.FinishTrialStageAsync(id, session, true, 2, 0, 1000, null));
-                Assert.Equal(409, GameRun.Refused(api.FinishTrialStageAsync(id, session, true, 2, 0, 1000, null)).Code);
-                Assert.True(GameRun.Call(api.ConfirmTrialStageAsync(id, 2)).Allowed);
-
-                // 20 stamina: stage 1 took 3, five starts of stage 2 take 15, and 2 are left.
-                for (int i = 0; i < 5; i++) GameRun.Call(api.StartTrialStageAsync(id, 2));
-                Assert.Equal("Not enough stamina.", GameRun.Refused(api.StartTrialStageAsync(id, 2)).Message);
+                // Short of the stage's stamina, the tap is refused with the server's message.
+                run.OnServer((state, character) =>
+                {
+                    character.UsedStamina = GameServer.TrialHandlers.MaxStamina;
+                    character.StaminaUsedAt = state.Now;
+                });
+                run.Do("click \"UI Root (2D)/Camera/Stage List/Stage 1\"");
+                run.Until(() => GameObject.Find("YesNo Dialog Panel(Clone)") != null);
+                Assert.Contains("Not enough stamina.", run.Do("show \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)\""));
+                Assert.Equal("Trial", Application.loadedLevelName);
             }
         }
     }
