@@ -1,4 +1,4 @@
-// Stand-in for the game's server (not the real server): the gachas of the master data the game ships,
+// Stand-in for the game's server (not the real server): the gachas of the game's master data,
 // GachaTable.csv (code, gacha_type), GachaDrawTypeTable.csv (code, master_gacha_code, cost_type,
 // cost_value, draw_count) and GachaLineupTable.csv (code, master_gacha_code, master_item_code,
 // initial_skill_level, amount).

@@ -1,5 +1,5 @@
 // Stand-in for the game's server (not the real server): the master data it reads from the same data
-// folder the game ships (plain CSV, one file per table, header row = column names), and the server's
+// folder as the game (plain CSV, one file per table, header row = column names), and the server's
 // own small tables, which are CSV files beside this file.
 using System;
 using System.Collections.Generic;
