@@ -32,9 +32,9 @@ namespace IxreLix.Tests
             using (GameRun run = GameRun.Start(folder))
             {
                 WebAPIManager manager = WebAPIManager.GetInstance();
-                GameRun.Call(manager.WebAPI.Interface.CreateGuildAsync(manager.CharacterInfo.Id, "Eagles", "hello", true, false));
                 run.OnServer((state, character) =>
                 {
+                    GuildHandlers.Join(state, character, state.CreateGuild("Eagles", "hello", false, true), GuildHandlers.Master, GuildHandlers.FoundedAlert);
                     character.FindUnlockedHole(1001).StrokeRecord = 2;
                     character.MedalCount = 2;
                     character.RankPoints = 120;
