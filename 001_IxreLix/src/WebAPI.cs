@@ -79,9 +79,9 @@ public class WebAPI
 	/// <summary>
 	/// Runs the task. dataLoadReqCtg shows the loading indicator while it runs; an exclusive task waits
 	/// until no other exclusive task runs. When it fails, a TRANSITION error moves to its target scene;
-	/// a RETENTION error (a refusal) shows its message in a dialog whose button closes it, the player
-	/// staying where it is; else its retry is offered in a dialog whose button re-issues the call (Retry),
-	/// and a RESTART error with no retry goes to the Error scene.
+	/// a RETENTION error (a refusal) ends a pending scene load and shows its message in a dialog whose
+	/// button closes it, the player staying where it is; else its retry is offered in a dialog whose
+	/// button re-issues the call (Retry), and a RESTART error with no retry goes to the Error scene.
 	/// </summary>
 	public void StartTask(Task task, Action retry, bool dataLoadReqCtg, bool exclusive)
 	{
@@ -131,8 +131,10 @@ public class WebAPI
 		}
 		else if (rpcError != null && rpcError.ErrorType == API.RETENTION)
 		{
-			// A refusal: the player reads it and stays where it is; a retry would be refused again.
+			// A refusal: the player reads it and stays where it is; a retry would be refused again. A scene
+			// load waiting for the refused call ends, so that the screen can be left.
 			OfferedRetry = null;
+			Eagle.SceneSelector.CloseNowLoading();
 			YesNoDialogPanel.Open(string.Empty, message, null, null, YesNoDialogPanel.DIALOG_TYPE.YES_ONLY);
 		}
 		else if (retry != null)

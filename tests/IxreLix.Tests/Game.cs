@@ -112,11 +112,11 @@ namespace IxreLix.Tests
             return task.Result;
         }
 
-        /// <summary>Runs the game's call as WebAPI runs it and returns the server's refusal; fails when the call succeeds.</summary>
+        /// <summary>Runs the game's call as WebAPI runs it, until WebAPI has handled its refusal, and returns it; fails when the call succeeds.</summary>
         public static IxreLix.Network.RpcException Refused<T>(Solleren.IteratorTasks.Task<T> task)
         {
             WebAPIManager.GetInstance().WebAPI.StartTask(task);
-            Frames(() => task.IsDone);
+            Frames(() => task.IsCompleted || (task.IsDone && WebAPIManager.GetInstance().WebAPI.LastError == task.Error));
             Assert.False(task.IsCompleted);
             return Assert.IsType<IxreLix.Network.RpcException>(task.Error);
         }

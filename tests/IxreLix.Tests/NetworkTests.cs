@@ -153,7 +153,7 @@ namespace IxreLix.Tests
                     Assert.Null(GameObject.Find("YesNo Dialog Panel(Clone)"));
 
                     // A refusal (RETENTION: a new user's team is not found) shows its message too, but the button
-                    // only closes it: no retry, the team screen stays.
+                    // only closes it: no retry, the team screen stays, its pending load ended so that it can be left.
                     run.UntilLoaded("MainMenu");
                     run.Do("wait 1");
                     run.Do("click \"Main Menu Avatar List(Clone)/avatarRoot/Main Menu Avatar(Clone)\"");
@@ -167,6 +167,8 @@ namespace IxreLix.Tests
                     run.Do("wait 3");
                     Assert.Null(GameObject.Find("YesNo Dialog Panel(Clone)"));
                     Assert.Equal("Guild", Application.loadedLevelName);
+                    run.Do("click \"UI Root (2D)/Camera/Return Button\"");
+                    run.UntilLoaded("MainMenu");
                 }
             }
             finally
