@@ -131,8 +131,8 @@ public class WebAPI
 		}
 		else if (rpcError != null && rpcError.ErrorType == API.RETENTION)
 		{
-			// A refusal: the player reads it and stays where it is; a retry would be refused again. A scene
-			// load waiting for the refused call ends, so that the screen can be left.
+			// A refusal: the player reads it and stays where it is; a retry would be refused again. A pending
+			// scene load ends (one waiting for this call would never end), so that the screen can be left.
 			OfferedRetry = null;
 			Eagle.SceneSelector.CloseNowLoading();
 			YesNoDialogPanel.Open(string.Empty, message, null, null, YesNoDialogPanel.DIALOG_TYPE.YES_ONLY);
