@@ -58,10 +58,5 @@ namespace GameServer
 			Endpoint endpoint;
 			return this.endpoints.TryGetValue(path, out endpoint) ? endpoint : null;
 		}
-
-		public IEnumerable<string> Paths
-		{
-			get { return this.endpoints.Keys; }
-		}
 	}
 }

@@ -8,8 +8,6 @@ namespace GameServer
 		public const string Restart = "RESTART";
 		/// <summary>The request is refused; the player stays and may retry.</summary>
 		public const string Retention = "RETENTION";
-		public const string Transition = "TRANSITION";
-		public const string Reload = "RELOAD";
 	}
 
 	public static class ErrorCodes

@@ -128,7 +128,8 @@ namespace GameServer
 			}
 		}
 
-		private static int FindFreePort()
+		/// <summary>A loopback port that nothing listens on now.</summary>
+		public static int FindFreePort()
 		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
@@ -242,7 +243,7 @@ namespace GameServer
 						throw RpcErrorException.Restart(ErrorCodes.InvalidSession, "Your session has expired. Please restart the game.");
 					}
 				}
-				ServerRequest request = new ServerRequest(path, args, user, this.state, this.masterData, this.url);
+				ServerRequest request = new ServerRequest(args, user, this.state, this.masterData, this.url);
 				JsonData answer = endpoint.Handler(request);
 				if (answer == null)
 				{

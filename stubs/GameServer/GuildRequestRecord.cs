@@ -22,9 +22,6 @@ namespace GameServer
 		/// <summary>GUILD_REQUEST_STATUS: Applied while it waits for a guild master's answer.</summary>
 		public int Status { get; set; }
 
-		/// <summary>True for a guild's invitation (the server makes none yet).</summary>
-		public bool FromInvite { get; set; }
-
 		/// <summary>Server clock.</summary>
 		public DateTime CreatedAt { get; set; }
 	}

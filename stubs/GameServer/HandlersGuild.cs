@@ -40,7 +40,6 @@ namespace GameServer
 			table.AddWithSession("/guild_requests/list", ListGuildRequests);
 			table.AddWithSession("/guild_requests/approve", ApproveGuildRequest);
 			table.AddWithSession("/guild_requests/reject", RejectGuildRequest);
-			table.AddWithSession("/guild_requests/cancel", CancelGuildRequest);
 			table.AddWithSession("/guild/edit", EditGuild);
 			table.AddWithSession("/guild_member/change_type", ChangeMembershipType);
 			table.AddWithSession("/guild_member/kick", KickMember);
@@ -168,8 +167,7 @@ namespace GameServer
 			JsonData answer = Json.NewObject();
 			answer["applyList"] = Models.ListOf(requests.Where(r => r.Status == GuildRequestRecord.Applied),
 				r => Models.GuildRequestInfo(r, guildInfo, Models.CharacterInfo(request.State.FindCharacter(r.CharacterId))));
-			answer["inviteList"] = Models.ListOf(requests.Where(r => r.Status == GuildRequestRecord.Invited),
-				r => Models.GuildRequestInfo(r, guildInfo, Models.CharacterInfo(request.State.FindCharacter(r.CharacterId))));
+			answer["inviteList"] = Json.NewArray();
 			return answer;
 		}
 
@@ -210,25 +208,6 @@ namespace GameServer
 			GuildRequestRecord guildRequest = WaitingRequest(request, request.GetInt("guildRequestId"));
 			CheckAdmin(character, guildRequest.GuildId);
 			guildRequest.Status = GuildRequestRecord.Rejected;
-			JsonData answer = Json.NewObject();
-			answer["success"] = true;
-			return answer;
-		}
-
-		/// <summary>
-		/// CancelGuildRequest. Args: characterId (the session user's, the applicant), guildRequestId (its
-		/// waiting join request). The request becomes CANCELLED. Answer: success (true). An unknown
-		/// request: RETENTION 404; another character's: RETENTION 403; no longer waiting: RETENTION 409.
-		/// </summary>
-		public static JsonData CancelGuildRequest(ServerRequest request)
-		{
-			CharacterRecord character = CharacterHandlers.OwnCharacter(request, request.GetInt("characterId"));
-			GuildRequestRecord guildRequest = WaitingRequest(request, request.GetInt("guildRequestId"));
-			if (guildRequest.CharacterId != character.Id)
-			{
-				throw RpcErrorException.Retention(ErrorCodes.NotOwner, "This join request is not yours.");
-			}
-			guildRequest.Status = GuildRequestRecord.Cancelled;
 			JsonData answer = Json.NewObject();
 			answer["success"] = true;
 			return answer;

@@ -21,7 +21,6 @@ namespace GameServer
 		{
 			table.AddWithSession("/characterhole/check_clear_hole", CheckClearHole);
 			table.AddWithSession("/holes/unlocked", UnlockedHoleList);
-			table.AddWithSession("/holes/character_unlocked", UnlockedHoleList);
 			table.AddWithSession("/holes/confirm", ConfirmHole);
 			table.AddWithSession("/holes/start", StartHole);
 			table.AddWithSession("/holes/finish", FinishHole);
@@ -191,7 +190,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// UnlockedHoleList (/holes/unlocked) and CharacterUnlockedHoleList (/holes/character_unlocked).
+		/// UnlockedHoleList (/holes/unlocked).
 		/// Args: characterId (any character). Answer: unlockedHoles, the character's unlocked holes as
 		/// CharacterHoleInfo in the order they were unlocked.
 		/// </summary>

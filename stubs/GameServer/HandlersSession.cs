@@ -1,4 +1,5 @@
 // Stand-in for the game's server (not the real server): version check, device login and login.
+using System.Linq;
 using LitJson;
 
 namespace GameServer
@@ -7,9 +8,6 @@ namespace GameServer
 	{
 		/// <summary>The oldest client version the server accepts.</summary>
 		public const int MinimumVersion = 1;
-
-		/// <summary>The answer's replayBattleDataCount (no replay battles yet).</summary>
-		public const int ReplayBattleDataCount = 0;
 
 		/// <summary>The answer's lastEnabledCourse without a selected character (the first course).</summary>
 		public const int LastEnabledCourse = 1;
@@ -39,17 +37,16 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// GameLogin. Args: deviceUniqueId, snsId (strings, may be null). Answer: loginId. A device seen
+		/// GameLogin. Args: deviceUniqueId (a string, may be null; snsId is not kept). Answer: loginId. A device seen
 		/// before gets its user's login id again; otherwise a new user is created.
 		/// </summary>
 		public static JsonData GameLogin(ServerRequest request)
 		{
 			string deviceUniqueId = request.GetOptionalString("deviceUniqueId");
-			string snsId = request.GetOptionalString("snsId");
 			UserRecord user = request.State.FindUserByDevice(deviceUniqueId);
 			if (user == null)
 			{
-				user = request.State.CreateUser(deviceUniqueId, snsId);
+				user = request.State.CreateUser(deviceUniqueId);
 			}
 			JsonData answer = Json.NewObject();
 			answer["loginId"] = user.LoginId;
@@ -59,7 +56,7 @@ namespace GameServer
 		/// <summary>
 		/// LoginLogin. Args: login_id; version, base_login, deviceInfo (optional, ignored). Answer: token,
 		/// userInfo, characterInfo and characterEquipmentInfo (of the selected character, the same as
-		/// ListCharacterEquipment answers; both left out without one), replayBattleDataCount,
+		/// ListCharacterEquipment answers; both left out without one), replayBattleDataCount (its finished replay battles),
 		/// lastEnabledCourse (the highest course of the character's unlocked holes, see
 		/// HoleHandlers.LastEnabledCourseOf). An unknown login id: RETENTION 404.
 		/// </summary>
@@ -82,7 +79,7 @@ namespace GameServer
 			answer["userInfo"] = Models.UserInfo(user);
 			Json.SetOptional(answer, "characterInfo", Models.CharacterInfo(character));
 			Json.SetOptional(answer, "characterEquipmentInfo", Models.CharacterEquipmentInfo(character));
-			answer["replayBattleDataCount"] = ReplayBattleDataCount;
+			answer["replayBattleDataCount"] = character != null ? character.ReplayBattles.Count(b => b.Result != null && b.Result != ReplayBattleHandlers.Retired) : 0;
 			answer["lastEnabledCourse"] = character != null ? HoleHandlers.LastEnabledCourseOf(character, request.MasterData) : LastEnabledCourse;
 			return answer;
 		}

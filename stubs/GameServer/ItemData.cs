@@ -43,9 +43,6 @@ namespace GameServer
 		/// <summary>The skill the item carries; 0 for none.</summary>
 		public int SkillCode { get; set; }
 
-		/// <summary>The ItemSeriesTable code (2 is the starter series).</summary>
-		public int SeriesId { get; set; }
-
 		/// <summary>The MAIN_PARAMETER of the item's first and second stat (NoParam for none).</summary>
 		public int MainParamType { get; set; }
 		public int SubParamType { get; set; }

@@ -64,10 +64,7 @@ namespace GameServer
 		{
 			MasterData data = new MasterData();
 			data.dataFolder = dataFolder;
-			if (dataFolder != null)
-			{
-				data.LoadGameTables(dataFolder);
-			}
+			data.LoadGameTables();
 			string serverFolder = ServerTablesFolder();
 			if (serverFolder != null)
 			{
@@ -86,70 +83,53 @@ namespace GameServer
 			return Path.Combine(AppContext.BaseDirectory, "GameServer");
 		}
 
-		private void LoadGameTables(string dataFolder)
+		private void LoadGameTables()
 		{
-			string itemPath = Path.Combine(dataFolder, ItemTableFile);
-			if (File.Exists(itemPath))
+			foreach (CsvRow row in GameTable(ItemTableFile))
 			{
-				foreach (CsvRow row in CsvTable.Read(itemPath))
-				{
-					ItemData item = new ItemData(
-						row.GetInt("code"),
-						row.GetString("name"),
-						row.GetInt("itemType"),
-						row.GetString("iconPath"));
-					item.Rarity = row.GetInt("rarity");
-					item.AttachPoint = row.GetInt("attachPoint");
-					item.SkillCode = row.GetInt("skillCode");
-					item.SeriesId = row.GetInt("seriesId");
-					item.MainParamType = row.GetInt("mainParamType");
-					item.SubParamType = row.GetInt("subParamType");
-					item.MaxParam = row.GetInt("maxParam");
-					AddItem(item);
-				}
+				ItemData item = new ItemData(
+					row.GetInt("code"),
+					row.GetString("name"),
+					row.GetInt("itemType"),
+					row.GetString("iconPath"));
+				item.Rarity = row.GetInt("rarity");
+				item.AttachPoint = row.GetInt("attachPoint");
+				item.SkillCode = row.GetInt("skillCode");
+				item.MainParamType = row.GetInt("mainParamType");
+				item.SubParamType = row.GetInt("subParamType");
+				item.MaxParam = row.GetInt("maxParam");
+				AddItem(item);
 			}
 			this.items.Sort(delegate(ItemData a, ItemData b) { return a.Code.CompareTo(b.Code); });
 
-			string holePath = Path.Combine(dataFolder, HoleTableFile);
-			if (File.Exists(holePath))
+			foreach (CsvRow row in GameTable(HoleTableFile))
 			{
-				foreach (CsvRow row in CsvTable.Read(holePath))
+				HoleData hole = new HoleData(row.GetInt("code"), row.GetInt("master_course_code"), row.GetInt("par"));
+				if (this.holesByCode.ContainsKey(hole.Code))
 				{
-					HoleData hole = new HoleData(row.GetInt("code"), row.GetInt("master_course_code"), row.GetInt("par"));
-					if (this.holesByCode.ContainsKey(hole.Code))
-					{
-						throw new InvalidDataException(HoleTableFile + ": the hole code " + hole.Code + " appears twice.");
-					}
-					this.holesByCode.Add(hole.Code, hole);
+					throw new InvalidDataException(HoleTableFile + ": the hole code " + hole.Code + " appears twice.");
 				}
+				this.holesByCode.Add(hole.Code, hole);
 			}
 
-			string holeSetPath = Path.Combine(dataFolder, HoleSetTableFile);
-			if (File.Exists(holeSetPath))
+			foreach (CsvRow row in GameTable(HoleSetTableFile))
 			{
-				foreach (CsvRow row in CsvTable.Read(holeSetPath))
+				List<int> holeCodes = new List<int>();
+				foreach (string part in row.GetString("master_hole_code").Split('|'))
 				{
-					List<int> holeCodes = new List<int>();
-					foreach (string part in row.GetString("master_hole_code").Split('|'))
+					int code;
+					if (int.TryParse(part.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out code))
 					{
-						int code;
-						if (int.TryParse(part.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out code))
-						{
-							holeCodes.Add(code);
-						}
+						holeCodes.Add(code);
 					}
-					this.holeSets.Add(new HoleSetData(row.GetInt("code"), holeCodes));
 				}
+				this.holeSets.Add(new HoleSetData(row.GetInt("code"), holeCodes));
 			}
 			this.holeSets.Sort(delegate(HoleSetData a, HoleSetData b) { return a.Code.CompareTo(b.Code); });
 
-			string coursePath = Path.Combine(dataFolder, CourseTableFile);
-			if (File.Exists(coursePath))
+			foreach (CsvRow row in GameTable(CourseTableFile))
 			{
-				foreach (CsvRow row in CsvTable.Read(coursePath))
-				{
-					this.courseCodes.Add(row.GetInt("code"));
-				}
+				this.courseCodes.Add(row.GetInt("code"));
 			}
 			this.courseCodes.Sort();
 

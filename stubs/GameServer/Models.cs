@@ -246,7 +246,7 @@ namespace GameServer
 			Json.SetOptional(json, "characterInfo", characterInfo);
 			json["status"] = request.Status;
 			json["priority"] = false;
-			json["fromInvite"] = request.FromInvite;
+			json["fromInvite"] = false;
 			return json;
 		}
 

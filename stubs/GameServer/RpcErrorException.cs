@@ -1,5 +1,5 @@
 // Stand-in for the game's server (not the real server): a refused call, answered as
-// {"rpcError":{"errorType","code","message","targetScene"}} (targetScene left out when there is none).
+// {"rpcError":{"errorType","code","message"}}.
 using System;
 using LitJson;
 
@@ -7,26 +7,24 @@ namespace GameServer
 {
 	public class RpcErrorException : Exception
 	{
-		public RpcErrorException(string errorType, int code, string message, string targetScene)
+		public RpcErrorException(string errorType, int code, string message)
 			: base(message)
 		{
 			this.ErrorType = errorType;
 			this.Code = code;
-			this.TargetScene = targetScene;
 		}
 
 		public string ErrorType { get; private set; }
 		public int Code { get; private set; }
-		public string TargetScene { get; private set; }
 
 		public static RpcErrorException Retention(int code, string message)
 		{
-			return new RpcErrorException(ErrorTypes.Retention, code, message, null);
+			return new RpcErrorException(ErrorTypes.Retention, code, message);
 		}
 
 		public static RpcErrorException Restart(int code, string message)
 		{
-			return new RpcErrorException(ErrorTypes.Restart, code, message, null);
+			return new RpcErrorException(ErrorTypes.Restart, code, message);
 		}
 
 		public JsonData ToJson()
@@ -35,7 +33,6 @@ namespace GameServer
 			error["errorType"] = this.ErrorType;
 			error["code"] = this.Code;
 			error["message"] = this.Message ?? string.Empty;
-			Json.SetOptional(error, "targetScene", this.TargetScene);
 			JsonData answer = Json.NewObject();
 			answer["rpcError"] = error;
 			return answer;

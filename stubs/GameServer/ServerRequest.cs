@@ -7,18 +7,14 @@ namespace GameServer
 {
 	public class ServerRequest
 	{
-		public ServerRequest(string path, JsonData args, UserRecord user, ServerState state, MasterData masterData, string serverUrl)
+		public ServerRequest(JsonData args, UserRecord user, ServerState state, MasterData masterData, string serverUrl)
 		{
-			this.Path = path;
 			this.Args = args;
 			this.User = user;
 			this.State = state;
 			this.MasterData = masterData;
 			this.ServerUrl = serverUrl;
 		}
-
-		/// <summary>The call's path without "/v1", e.g. "/login/login".</summary>
-		public string Path { get; private set; }
 
 		/// <summary>The JSON object the client posted.</summary>
 		public JsonData Args { get; private set; }

@@ -117,13 +117,12 @@ namespace GameServer
 		}
 
 		/// <summary>A new user with a fresh unique login id.</summary>
-		public UserRecord CreateUser(string deviceUniqueId, string snsId)
+		public UserRecord CreateUser(string deviceUniqueId)
 		{
 			UserRecord user = new UserRecord();
 			user.Id = this.nextUserId++;
 			user.LoginId = Guid.NewGuid().ToString("N");
 			user.DeviceUniqueId = deviceUniqueId;
-			user.SnsId = snsId;
 			user.InviteCode = NewInviteCode();
 			user.TranshipmentCode = NewCode(10);
 			this.users.Add(user.Id, user);
@@ -139,52 +138,24 @@ namespace GameServer
 		/// <summary>The user with that login id, or null (also for null/empty).</summary>
 		public UserRecord FindUserByLoginId(string loginId)
 		{
-			if (string.IsNullOrEmpty(loginId))
-			{
-				return null;
-			}
-			foreach (UserRecord user in this.users.Values)
-			{
-				if (user.LoginId == loginId)
-				{
-					return user;
-				}
-			}
-			return null;
+			return FindUserBy(loginId, u => u.LoginId);
 		}
 
 		/// <summary>The user created for that device, or null (also for null/empty).</summary>
 		public UserRecord FindUserByDevice(string deviceUniqueId)
 		{
-			if (string.IsNullOrEmpty(deviceUniqueId))
-			{
-				return null;
-			}
-			foreach (UserRecord user in this.users.Values)
-			{
-				if (user.DeviceUniqueId == deviceUniqueId)
-				{
-					return user;
-				}
-			}
-			return null;
+			return FindUserBy(deviceUniqueId, u => u.DeviceUniqueId);
 		}
 
 		/// <summary>The user whose current session token this is, or null (also for null/empty).</summary>
 		public UserRecord FindUserByToken(string token)
 		{
-			if (string.IsNullOrEmpty(token))
-			{
-				return null;
-			}
-			foreach (UserRecord user in this.users.Values)
-			{
-				if (user.SessionToken == token)
-				{
-					return user;
-				}
-			}
-			return null;
+			return FindUserBy(token, u => u.SessionToken);
+		}
+
+		private UserRecord FindUserBy(string value, Func<UserRecord, string> key)
+		{
+			return string.IsNullOrEmpty(value) ? null : this.users.Values.FirstOrDefault(u => key(u) == value);
 		}
 
 		/// <summary>Gives the user a new session token; the previous one stops working.</summary>

@@ -7,7 +7,6 @@ namespace GameServer
 		/// <summary>The id the device keeps and logs in with (the answer of /sns/gamelogin).</summary>
 		public string LoginId { get; set; }
 		public string DeviceUniqueId { get; set; }
-		public string SnsId { get; set; }
 		/// <summary>The token of the latest login; null before the first login.</summary>
 		public string SessionToken { get; set; }
 		/// <summary>Null until the user creates a character.</summary>

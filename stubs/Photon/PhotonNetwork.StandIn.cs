@@ -1,9 +1,8 @@
 // The host's side of the Photon stand-in (not part of PUN): the realtime server is not rebuilt, so the other
-// members of a room are stand-in players that the host (or a test) puts into rooms, and whose property
-// changes and RPCs it sends. What a stand-in does reaches this client as it would over the network: one
+// members of a room are stand-in players that the host (or a test) puts into rooms, and whose room
+// property changes it sends. What a stand-in does reaches this client as it would over the network: one
 // round trip later, on the player loop, as PUN's callbacks (OnPhotonPlayerConnected,
-// OnPhotonPlayerPropertiesChanged, OnPhotonCustomRoomPropertiesChanged, OnMasterClientSwitched,
-// OnPhotonPlayerDisconnected, the RPC itself). RPCs this client sends to the others are recorded in
+// OnPhotonCustomRoomPropertiesChanged). RPCs this client sends to the others are recorded in
 // StandInRPCs.
 using System;
 using System.Collections.Generic;
@@ -13,9 +12,6 @@ using Hashtable = ExitGames.Client.Photon.Hashtable;
 
 public static partial class PhotonNetwork
 {
-    /// <summary>When true the server cannot be reached: ConnectUsingSettings ends in OnFailedToConnectToPhoton.</summary>
-    public static bool StandInServerDown;
-
     /// <summary>Every RPC this client sent while stand-in players were in its room, with the values as sent.</summary>
     public static readonly List<StandInRPC> StandInRPCs = new List<StandInRPC>();
 
@@ -35,7 +31,6 @@ public static partial class PhotonNetwork
         handler = null;
         isMessageQueueRunning = true;
         autoCleanUpPlayerObjects = true;
-        StandInServerDown = false;
         StandInRPCs.Clear();
     }
 
@@ -58,7 +53,7 @@ public static partial class PhotonNetwork
         Room created = new Room(name, options ?? new RoomOptions(), false);
         rooms.Add(created);
         created.Join(creator);
-        RoomChanged(created);
+        RoomListChanged();
         return created;
     }
 
@@ -78,14 +73,14 @@ public static partial class PhotonNetwork
         if (target != currentRoom)
         {
             target.Join(joining);
-            RoomChanged(target);
+            RoomListChanged();
             return;
         }
         Arrive(() =>
         {
             if (!rooms.Contains(target)) return;
             target.Join(joining);
-            RoomChanged(target);
+            RoomListChanged();
             if (target == currentRoom) SendMonoMessage("OnPhotonPlayerConnected", joining);
         });
     }
@@ -100,33 +95,6 @@ public static partial class PhotonNetwork
     public static PhotonPlayer[] PlayersIn(Room room)
     {
         return room.players.OrderBy(p => p.ID).ToArray();
-    }
-
-    /// <summary>A stand-in player leaves its room (OnMasterClientSwitched if it was the master, then
-    /// OnPhotonPlayerDisconnected).</summary>
-    public static void RemoveStandInPlayer(PhotonPlayer standIn)
-    {
-        Room from = standIn.room;
-        if (from == null) return;
-        if (from != currentRoom) StandInLeaves(standIn, from);
-        else Arrive(() => StandInLeaves(standIn, from));
-    }
-
-    /// <summary>A stand-in player sets its own custom properties (OnPhotonPlayerPropertiesChanged).</summary>
-    public static void SetStandInPlayerProperties(PhotonPlayer standIn, Hashtable properties)
-    {
-        Hashtable sent = PhotonWire.CopyStringKeys(properties);
-        Room from = standIn.room;
-        if (from == null || from != currentRoom)
-        {
-            standIn.Merge(sent);
-            return;
-        }
-        Arrive(() =>
-        {
-            standIn.Merge(sent);
-            if (standIn.room != null && standIn.room == currentRoom) SendMonoMessage("OnPhotonPlayerPropertiesChanged", standIn, sent);
-        });
     }
 
     /// <summary>A stand-in player sets custom properties of its room (OnPhotonCustomRoomPropertiesChanged).</summary>
@@ -144,19 +112,6 @@ public static partial class PhotonNetwork
         {
             from.Merge(sent);
             if (from == currentRoom) SendMonoMessage("OnPhotonCustomRoomPropertiesChanged", sent);
-        });
-    }
-
-    /// <summary>A stand-in player calls an RPC on a view id; it runs on this client's view with that id, with
-    /// the stand-in as PhotonMessageInfo.sender. Nothing reaches this client outside the stand-in's room.</summary>
-    public static void SendStandInRPC(PhotonPlayer standIn, int viewID, string methodName, params object[] parameters)
-    {
-        Room from = standIn.room;
-        if (from == null || from != currentRoom) return;
-        object[] sent = (parameters ?? new object[0]).Select(a => PhotonWire.Copy(a)).ToArray();
-        Arrive(() =>
-        {
-            if (standIn.room != null && standIn.room == currentRoom && state == ClientState.InRoom) ExecuteRpc(viewID, methodName, sent, standIn);
         });
     }
 }

@@ -108,7 +108,7 @@ public static partial class PhotonNetwork
     // ---------------------------------------------------------------- operations
 
     /// <summary>Connects to the server and, as PUN's autoJoinLobby does, joins the lobby: OnConnectedToPhoton,
-    /// OnJoinedLobby, OnReceivedRoomListUpdate. An unreachable server gives OnFailedToConnectToPhoton.</summary>
+    /// OnJoinedLobby, OnReceivedRoomListUpdate.</summary>
     public static bool ConnectUsingSettings(string gameVersion)
     {
         if (state != ClientState.Disconnected)
@@ -117,16 +117,6 @@ public static partial class PhotonNetwork
             return false;
         }
         state = ClientState.Connecting;
-        if (StandInServerDown)
-        {
-            Arrive(() =>
-            {
-                state = ClientState.Disconnected;
-                SendMonoMessage("OnFailedToConnectToPhoton", DisconnectCause.ExceptionOnConnect);
-                SendMonoMessage("OnDisconnectedFromPhoton");
-            });
-            return true;
-        }
         Arrive(() =>
         {
             state = ClientState.OnMaster;
@@ -316,7 +306,7 @@ public static partial class PhotonNetwork
         currentRoom = target;
         target.Join(localPlayer);
         state = ClientState.InRoom;
-        RoomChanged(target);
+        RoomListChanged();
     }
 
     /// <summary>Takes this client out of its room; an emptied room is closed by the server.</summary>
@@ -327,7 +317,7 @@ public static partial class PhotonNetwork
         left.Remove(localPlayer);
         if (left.playerCount == 0) rooms.Remove(left);
         roomList = new RoomInfo[0];
-        RoomChanged(left);
+        RoomListChanged();
     }
 
     /// <summary>A member other than this client leaves a room (kicked, or removed by the host).</summary>
@@ -336,7 +326,7 @@ public static partial class PhotonNetwork
         if (leaving.room != from) return;
         bool masterSwitched = from.Remove(leaving);
         if (from.playerCount == 0) rooms.Remove(from);
-        RoomChanged(from);
+        RoomListChanged();
         if (from != currentRoom) return;
         if (masterSwitched) SendMonoMessage("OnMasterClientSwitched", from.MasterClient);
         SendMonoMessage("OnPhotonPlayerDisconnected", leaving);
@@ -364,12 +354,7 @@ public static partial class PhotonNetwork
     }
 
     /// <summary>A room changed on the server; a client in the lobby gets a fresh room list.</summary>
-    internal static void RoomChanged(Room changed)
-    {
-        RoomListChanged();
-    }
-
-    static void RoomListChanged()
+    internal static void RoomListChanged()
     {
         if (state != ClientState.InLobby || roomListPending) return;
         roomListPending = true;

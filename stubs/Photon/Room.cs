@@ -106,7 +106,7 @@ public class Room : RoomInfo
         {
             WarnIfNotInside("maxPlayers");
             maxPlayersField = value;
-            PhotonNetwork.RoomChanged(this);
+            PhotonNetwork.RoomListChanged();
         }
     }
 
@@ -117,7 +117,7 @@ public class Room : RoomInfo
         {
             WarnIfNotInside("open");
             openField = value;
-            PhotonNetwork.RoomChanged(this);
+            PhotonNetwork.RoomListChanged();
         }
     }
 
@@ -128,7 +128,7 @@ public class Room : RoomInfo
         {
             WarnIfNotInside("visible");
             visibleField = value;
-            PhotonNetwork.RoomChanged(this);
+            PhotonNetwork.RoomListChanged();
         }
     }
 
@@ -166,7 +166,7 @@ public class Room : RoomInfo
             else customPropertiesField[pair.Key] = pair.Value;
             if (propsListedInLobby.Contains((string)pair.Key)) listedChanged = true;
         }
-        if (listedChanged) PhotonNetwork.RoomChanged(this);
+        if (listedChanged) PhotonNetwork.RoomListChanged();
     }
 
     internal int Join(PhotonPlayer player)

@@ -13,9 +13,6 @@ public class PlayMakerFSM : MonoBehaviour
 {
     readonly FsmVariables variables = new FsmVariables();
 
-    /// <summary>The events sent to this FSM, in order.</summary>
-    public readonly List<string> ReceivedEvents = new List<string>();
-
     public FsmVariables FsmVariables
     {
         get { return variables; }
@@ -37,7 +34,6 @@ public class PlayMakerFSM : MonoBehaviour
 
     public void SendEvent(string eventName)
     {
-        ReceivedEvents.Add(eventName);
         foreach (StaticCall call in staticCalls.Where(c => c.eventName == eventName).ToList())
         {
             int dot = call.method.LastIndexOf('.');

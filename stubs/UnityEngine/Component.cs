@@ -96,8 +96,6 @@ namespace UnityEngine
         internal bool awoken;
         internal bool started;
 
-        public bool useGUILayout { get; set; }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Coroutines.Start(this, routine);
@@ -162,11 +160,6 @@ namespace UnityEngine
         public bool IsInvoking()
         {
             return Invokes.IsInvoking(this, null);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 }

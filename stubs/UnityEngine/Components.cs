@@ -251,7 +251,6 @@ namespace UnityEngine
     {
         public string functionName { get; set; }
         public float time { get; set; }
-        public int intParameter { get; set; }
         public string stringParameter { get; set; }
     }
 
@@ -794,7 +793,6 @@ namespace UnityEngine
         public GUIStyleState normal { get; set; } = new GUIStyleState();
         public RectOffset padding { get; set; } = new RectOffset(0, 0, 0, 0);
         public int fontSize { get; set; }
-        public bool wordWrap { get; set; }
     }
 
     /// <summary>Immediate-mode GUI: nothing is drawn and nothing is clicked; a text area keeps its text.</summary>

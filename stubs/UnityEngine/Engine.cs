@@ -253,7 +253,6 @@ namespace UnityEngine
             finally
             {
                 InFrame = false;
-                Input.EndFrame();
             }
         }
 

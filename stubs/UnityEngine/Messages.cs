@@ -104,9 +104,15 @@ namespace UnityEngine
         {
             MethodInfo m = Pick(target.GetType(), name, value, value != null, true);
             if (m == null) return false;
+            Run(target, m, value, name);
+            return true;
+        }
+
+        /// <summary>Calls the method; an IEnumerator it returns starts as a coroutine.</summary>
+        static void Run(MonoBehaviour target, MethodInfo m, object value, string name)
+        {
             IEnumerator routine = Invoke(target, m, value) as IEnumerator;
             if (routine != null && !target.isDestroyed) Coroutines.Start(target, routine, name);
-            return true;
         }
 
         /// <summary>Invoke's call: the parameterless overload only.</summary>
@@ -118,8 +124,7 @@ namespace UnityEngine
                 Debug.LogError("Trying to Invoke method: " + target.GetType().Name + "." + name + " couldn't be called.");
                 return false;
             }
-            IEnumerator routine = Invoke(target, m, null) as IEnumerator;
-            if (routine != null && !target.isDestroyed) Coroutines.Start(target, routine, name);
+            Run(target, m, null, name);
             return true;
         }
 
@@ -134,8 +139,7 @@ namespace UnityEngine
                 MethodInfo m = Pick(mb.GetType(), name, value, hasValue, true);
                 if (m == null) continue;
                 received = true;
-                IEnumerator routine = Invoke(mb, m, value) as IEnumerator;
-                if (routine != null && !mb.isDestroyed) Coroutines.Start(mb, routine, name);
+                Run(mb, m, value, name);
             }
             return received;
         }

@@ -77,75 +77,33 @@ namespace UnityEngine
         Mouse0 = 323, Mouse1 = 324
     }
 
-    /// <summary>Keys and pointer are fed by the host: a key pressed for one frame, or held until released.</summary>
+    /// <summary>Keys are fed by the host: a key tapped is down (and held) for exactly the next frame.</summary>
     public static class Input
     {
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> nextDown = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> nextUp = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> tapped = new HashSet<KeyCode>();
-
-        public static Vector3 mousePosition { get; set; }
 
         internal static void Reset()
         {
-            foreach (HashSet<KeyCode> set in new[] { held, down, up, nextDown, nextUp, tapped }) set.Clear();
-            mousePosition = Vector3.zero;
-        }
-
-        /// <summary>Host: the key goes down at the next frame and stays held until Release.</summary>
-        public static void Press(KeyCode key)
-        {
-            nextDown.Add(key);
-        }
-
-        /// <summary>Host: the key goes up at the next frame.</summary>
-        public static void Release(KeyCode key)
-        {
-            nextUp.Add(key);
+            down.Clear();
+            nextDown.Clear();
         }
 
         /// <summary>Host: the key is down for exactly the next frame and up in the one after (a tap).</summary>
         public static void Tap(KeyCode key)
         {
             nextDown.Add(key);
-            tapped.Add(key);
         }
 
         internal static void BeginFrame()
         {
             down.Clear();
-            up.Clear();
-            foreach (KeyCode k in nextUp)
-            {
-                if (held.Remove(k)) up.Add(k);
-            }
-            nextUp.Clear();
-            foreach (KeyCode k in nextDown)
-            {
-                down.Add(k);
-                held.Add(k);
-            }
+            down.UnionWith(nextDown);
             nextDown.Clear();
         }
 
-        internal static void EndFrame()
-        {
-            foreach (KeyCode k in tapped.Where(k => down.Contains(k)).ToArray())
-            {
-                tapped.Remove(k);
-                nextUp.Add(k);
-            }
-        }
-
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
+        public static bool GetKey(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-        public static bool GetMouseButton(int button) { return held.Contains(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonUp(int button) { return up.Contains(KeyCode.Mouse0 + button); }
     }
 
     public static class Screen
@@ -187,9 +145,6 @@ namespace UnityEngine
         public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
         public static void LogError(object message) { Write(LogType.Error, message); }
         public static void LogError(object message, Object context) { Write(LogType.Error, message); }
-        public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
-        public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception); }
     }
 
@@ -197,8 +152,6 @@ namespace UnityEngine
     {
         public static string loadedLevelName { get; internal set; }
         public static int loadedLevel { get; internal set; }
-
-        public static bool isLoadingLevel { get; internal set; }
 
         public static void LoadLevel(string name)
         {
@@ -224,7 +177,6 @@ namespace UnityEngine
 
         public bool isDone { get { return done; } }
         public float progress { get { return done ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
 
         internal void Complete()
         {

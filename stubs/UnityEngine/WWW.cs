@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public sealed class WWW : IDisposable
+    public sealed class WWW
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
@@ -119,10 +119,6 @@ namespace UnityEngine
                 body = new byte[0];
                 errorText = e.GetBaseException().Message;
             }
-        }
-
-        public void Dispose()
-        {
         }
     }
 }

@@ -341,7 +341,7 @@ namespace IxreLix.Tests
         {
             lock (Server.SyncRoot)
             {
-                CharacterRecord character = State.CreateCharacter(State.CreateUser(name + " device", null), name, CharacterHandlers.Male, new int[0]);
+                CharacterRecord character = State.CreateCharacter(State.CreateUser(name + " device"), name, CharacterHandlers.Male, new int[0]);
                 if (guild != null) GuildHandlers.Join(State, character, guild, GuildHandlers.General, GuildHandlers.JoinedAlert);
                 return character;
             }

@@ -26,7 +26,7 @@ namespace IxreLix.Tests
         static CharacterHoleInfo ServerHole(int holeCode)
         {
             WebAPIManager manager = WebAPIManager.GetInstance();
-            return GameRun.Call(manager.WebAPI.Interface.CharacterUnlockedHoleListAsync(manager.CharacterInfo.Id)).UnlockedHoles.FirstOrDefault(h => h.MasterHoleCode == holeCode);
+            return GameRun.Call(manager.WebAPI.Interface.UnlockedHoleListAsync(manager.CharacterInfo.Id)).UnlockedHoles.FirstOrDefault(h => h.MasterHoleCode == holeCode);
         }
 
         [Fact]

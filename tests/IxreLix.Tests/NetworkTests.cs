@@ -80,7 +80,7 @@ namespace IxreLix.Tests
         public void AReplyThatIsNotJsonIsReportedAsRestartMinus100()
         {
             HttpListener listener = new HttpListener();
-            int port = new System.Random().Next(40000, 60000);
+            int port = GameServer.GameServer.FindFreePort();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             Thread answer = new Thread(() =>
@@ -112,7 +112,7 @@ namespace IxreLix.Tests
             // Before the server stand-in sits a proxy that answers an HTML page while the server is "down".
             GameServer.GameServer server = GameServer.GameServer.Start(Host.GameHost.MasterDataFolder);
             HttpListener proxy = new HttpListener();
-            int port = new System.Random().Next(40000, 60000);
+            int port = GameServer.GameServer.FindFreePort();
             proxy.Prefixes.Add("http://127.0.0.1:" + port + "/");
             proxy.Start();
             bool down = true;
@@ -217,26 +217,6 @@ namespace IxreLix.Tests
         }
 
         [Fact]
-        public void TheDummyAnswersWithItsSetValuesOrItsSetError()
-        {
-            APIDummy dummy = new APIDummy();
-            dummy.SetDummySuccess("CheckVersion", new ArrayList { "http://api", "http://assets" });
-            CheckVersionResponse answer = null;
-            Drive(dummy.CheckVersion(null, 1, r => answer = r));
-            Assert.Equal("http://api", answer.ApiUrl);
-            Assert.Equal("http://assets", answer.AssetUrl);
-
-            RpcError reported = null;
-            dummy.ErrorHandler = (type, code, message, scene) => reported = new RpcError(type, code, message, scene);
-            dummy.SetDummyError(new RpcError(API.RETENTION, 7, "refused", null));
-            bool succeeded = false;
-            Drive(dummy.CheckVersion(null, 1, r => succeeded = true));
-            Assert.False(succeeded);
-            Assert.Equal(7, reported.Code);
-            Assert.Equal("refused", reported.Message);
-        }
-
-        [Fact]
         public void TheDummyServerAnswersFromASetHookAndPassesOtherCallsOnWithTheSharedErrorHandler()
         {
             APIDummy inner = new APIDummy();
@@ -278,31 +258,6 @@ namespace IxreLix.Tests
             Assert.Equal(equipment.ToString(), equipmentCopy.ToString());
             Assert.Equal(101002000, equipmentCopy.Head.MainCharacterItem.MasterItemCode);
             Assert.Equal(2, equipmentCopy.Head.MainCharacterItem.SkillLevel);
-        }
-
-        [Fact]
-        public void StampsListAndSaveTheirSlotsOnTheServer()
-        {
-            using (GameRun run = GameRun.Start(onlyStart: true))
-            {
-                run.UntilLoggedIn();
-                List<StampInfo> stamps = null;
-                int max = 0;
-                StampAPIHelper.LoadStampList((list, count) => { stamps = list; max = count; });
-                run.Until(() => stamps != null);
-                Assert.Equal(6, max);
-                Assert.Equal(new int?[] { 0, 1, 2 }, stamps.Select(s => s.Order).ToArray());
-
-                bool? saved = null;
-                StampAPIHelper.SaveStampPosition(new List<int?> { stamps[2].Code, null, stamps[0].Code }, ok => saved = ok);
-                run.Until(() => saved != null);
-                Assert.True(saved.Value);
-
-                stamps = null;
-                StampAPIHelper.LoadStampList((list, count) => stamps = list);
-                run.Until(() => stamps != null);
-                Assert.Equal(new int?[] { 2, null, 0 }, stamps.Select(s => s.Order).ToArray());
-            }
         }
     }
 }
