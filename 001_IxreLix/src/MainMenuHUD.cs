@@ -202,9 +202,9 @@ public class MainMenuHUD : UIBehaviour
 			}
 			return;
 		}
-		retireBeforeRankSprite.spriteName = RankIconName(before.Rank);
+		retireBeforeRankSprite.spriteName = PlayerRankTable.GetRankIconName(before.Rank);
 		retireBeforeRankPointLabel.text = before.RankPoints.ToString();
-		retireAfterRankSprite.spriteName = RankIconName(after.Rank);
+		retireAfterRankSprite.spriteName = PlayerRankTable.GetRankIconName(after.Rank);
 		retireAfterRankPointLabel.text = after.RankPoints.ToString();
 		ranking.UpdateInfo(after);
 		onRetireReplayBattleClosed = next;
@@ -298,11 +298,5 @@ public class MainMenuHUD : UIBehaviour
 		}
 		miniProfileWindow.SetActive(false);
 		ProfileHUDManager.ShowPanel(miniProfileAvatar.CharacterInfo.Id, false);
-	}
-
-	private static string RankIconName(int rank)
-	{
-		PLAYER_RANK_DATA rankData = PlayerRankTable.GetRankData(rank);
-		return rankData == null ? string.Empty : rankData.GetIconName();
 	}
 }

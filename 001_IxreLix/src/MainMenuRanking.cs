@@ -30,8 +30,7 @@ public class MainMenuRanking : UIBehaviour
 
 	public void UpdateInfo(CharacterInfo characterInfo)
 	{
-		PLAYER_RANK_DATA rankData = PlayerRankTable.GetRankData(characterInfo.Rank);
-		rankSprite.spriteName = rankData == null ? string.Empty : rankData.GetIconName();
+		rankSprite.spriteName = PlayerRankTable.GetRankIconName(characterInfo.Rank);
 		rankPointLabel.text = characterInfo.RankPoints.ToString();
 		rankPointSlider.value = Mathf.Clamp01((float)characterInfo.RankPoints / (int)PLAYER_RANKS.MAX_RANK_POINT);
 	}

@@ -6,9 +6,6 @@ using Solleren.IteratorTasks;
 
 public class NightmareStageTable : TableBase<NightmareStageTable, NIGHTMARE_STAGE_DATA>
 {
-	/// <summary>Where the stage start keeps the play's session key (CharacterHoleInfo.sharedKeySession).</summary>
-	private const string SessionKey = "SinglePlayGolfCourseSessionKey";
-
 	private void _unusedAOTHint()
 	{
 		var l = new SortedList<int, NIGHTMARE_STAGE_DATA>() ;
@@ -45,8 +42,8 @@ public class NightmareStageTable : TableBase<NightmareStageTable, NIGHTMARE_STAG
 	public static void GiveupNightmareStage(Action onFinished)
 	{
 		var api = WebAPIManager.GetInstance();
-		// The key StartNightmareStage registered (CharacterHoleInfo.sharedKeySession).
-		string sessionKey = SharedObjectManager.Get(SessionKey) as string;
+		// The key StartNightmareStage registered.
+		string sessionKey = SharedObjectManager.Get(CharacterHoleInfo.sharedKeySession) as string;
 
 		Task task = api.WebAPI.Interface.GiveupNightmareStageAsync(api.CharacterInfo.Id, sessionKey)
 			.OnComplete(t => {

@@ -8,6 +8,13 @@ public class PlayerRankTable : TableBase<PlayerRankTable, PLAYER_RANK_DATA>
 		return MasterDataManager.Instance.Get<PlayerRankTable>().Get(rank);
 	}
 
+	/// <summary>The rank's icon sprite name; empty for a rank the table does not have.</summary>
+	public static string GetRankIconName(int rank)
+	{
+		PLAYER_RANK_DATA rankData = GetRankData(rank);
+		return rankData == null ? string.Empty : rankData.GetIconName();
+	}
+
 	private void _unusedAOTHint()
 	{
 		var l = new SortedList<int, PLAYER_RANK_DATA>() ;

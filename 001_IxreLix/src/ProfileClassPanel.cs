@@ -21,8 +21,7 @@ public class ProfileClassPanel : UIBehaviour
 
 	public void SetInfo(List<ReplayBattleRankLogInfo> battleRankLogs, CharacterInfo characterInfo)
 	{
-		PLAYER_RANK_DATA rankData = PlayerRankTable.GetRankData(characterInfo.Rank);
-		rankSprite.spriteName = rankData == null ? string.Empty : rankData.GetIconName();
+		rankSprite.spriteName = PlayerRankTable.GetRankIconName(characterInfo.Rank);
 		rankPointLabel.text = characterInfo.RankPoints.ToString();
 		battleCountLabel.text = battleRankLogs.Count.ToString();
 	}

@@ -34,8 +34,7 @@ public class TeamMember : MonoBehaviour
 		this.characterInfo = characterInfo;
 		nameLabel.text = characterInfo.Name;
 		levelLabel.text = characterInfo.Level.ToString();
-		PLAYER_RANK_DATA rankData = PlayerRankTable.GetRankData(characterInfo.Rank);
-		rankSprite.spriteName = rankData == null ? string.Empty : rankData.GetIconName();
+		rankSprite.spriteName = PlayerRankTable.GetRankIconName(characterInfo.Rank);
 		int memberShipType = characterInfo.GuildMembershipType ?? (int)GUILD_MEMBERSHIP_TYPE.GENERAL;
 		if (memberShipType == (int)GUILD_MEMBERSHIP_TYPE.MASTER)
 		{

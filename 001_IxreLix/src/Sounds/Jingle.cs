@@ -7,12 +7,6 @@ namespace Sounds
 	{
 		private static readonly SoundChannel channel = new SoundChannel("Sounds/Jingle");
 
-		/// <summary>The jingle playing now, or null.</summary>
-		public static SoundLoader Playing
-		{
-			get { return channel.Playing; }
-		}
-
 		public static SoundLoader EnchantStart
 		{
 			get { return channel.Get("EnchantStart"); }

@@ -7,12 +7,6 @@ namespace Sounds
 	{
 		private static readonly SoundChannel channel = new SoundChannel("Sounds/LoopSE");
 
-		/// <summary>The loop playing now, or null.</summary>
-		public static SoundLoader Playing
-		{
-			get { return channel.Playing; }
-		}
-
 		public static SoundLoader BallSpin
 		{
 			get { return channel.Get("BallSpin"); }

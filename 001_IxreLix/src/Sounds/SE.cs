@@ -7,12 +7,6 @@ namespace Sounds
 	{
 		private static readonly SoundChannel channel = new SoundChannel("Sounds/SE");
 
-		/// <summary>The effect playing now, or null.</summary>
-		public static SoundLoader Playing
-		{
-			get { return channel.Playing; }
-		}
-
 		public static SoundLoader CupIn
 		{
 			get { return channel.Get("CupIn"); }

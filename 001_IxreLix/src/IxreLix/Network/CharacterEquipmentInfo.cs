@@ -49,7 +49,7 @@ namespace IxreLix.Network {
         /// <summary>
         /// The nine slots from HEAD to FACE; empty slots are null.
         /// </summary>
-        private CharacterAttachPointInfo[] Slots() {
+        public CharacterAttachPointInfo[] Slots() {
             return new[] { Head, UpperBody, LowerBody, Hands, Feet, Club, Accessory, Hair, Face };
         }
         /// <summary>

@@ -96,23 +96,11 @@ namespace IxreLix.Network {
                 return UnityEngine.Mathf.Clamp01((float)(Experience - start) / need);
             }
         }
-        [NonSerialized]
-        private int usedStamina;
-        [NonSerialized]
-        private DateTime staminaUsedAt;
         /// <summary>
-        /// Counts the stamina a start the server accepted has spent. The server keeps the stamina
-        /// itself; here the spent amount comes back STAMINA_RESTORE.VALUE every STAMINA_RESTORE.INTERVAL
-        /// seconds, as the server restores it, until nothing is left spent.
+        /// Called once the server has accepted a start that costs stamina. The server keeps the stamina
+        /// and restores it (STAMINA_RESTORE); the client keeps no count of its own.
         /// </summary>
         public void UseStamina(int cost) {
-            DateTime now = DateTime.Now;
-            if (usedStamina > 0) {
-                int restored = (int)((now - staminaUsedAt).TotalSeconds / (int)STAMINA_RESTORE.INTERVAL) * (int)STAMINA_RESTORE.VALUE;
-                usedStamina = Math.Max(0, usedStamina - restored);
-            }
-            usedStamina += cost;
-            staminaUsedAt = now;
         }
         public override string ToString() {
             var fields = new[] {

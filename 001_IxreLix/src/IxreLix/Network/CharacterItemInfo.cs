@@ -144,7 +144,7 @@ namespace IxreLix.Network {
         /// True when this copy is the main item of one of the slots the current character wears.
         /// </summary>
         public bool IsMainSlotItem() {
-            foreach (CharacterAttachPointInfo attachPoint in GetEquippedAttachPoints()) {
+            foreach (CharacterAttachPointInfo attachPoint in WebAPIManager.GetInstance().CharacterEquipmentInfo.Slots()) {
                 if (attachPoint != null && attachPoint.MainCharacterItem != null && attachPoint.MainCharacterItem.Id == Id) {
                     return true;
                 }
@@ -155,20 +155,13 @@ namespace IxreLix.Network {
         /// True when this copy is among the sub items of one of the slots the current character wears.
         /// </summary>
         public bool IsSubSlotItem() {
-            foreach (CharacterAttachPointInfo attachPoint in GetEquippedAttachPoints()) {
+            foreach (CharacterAttachPointInfo attachPoint in WebAPIManager.GetInstance().CharacterEquipmentInfo.Slots()) {
                 if (attachPoint != null && attachPoint.SubCharacterItems != null
                     && attachPoint.SubCharacterItems.Exists(item => item != null && item.Id == Id)) {
                     return true;
                 }
             }
             return false;
-        }
-        private static List<CharacterAttachPointInfo> GetEquippedAttachPoints() {
-            CharacterEquipmentInfo equipment = WebAPIManager.GetInstance().CharacterEquipmentInfo;
-            return new List<CharacterAttachPointInfo>() {
-                equipment.Head, equipment.UpperBody, equipment.LowerBody, equipment.Hands, equipment.Feet,
-                equipment.Club, equipment.Accessory, equipment.Hair, equipment.Face,
-            };
         }
         /// <summary>
         /// The stat an enchant added to this copy: the first stat, in MAIN_PARAMETER order, that the

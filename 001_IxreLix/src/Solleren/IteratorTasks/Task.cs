@@ -129,14 +129,6 @@ namespace Solleren.IteratorTasks
 			return new ChainedTask(this, next);
 		}
 
-		public void Cancel()
-		{
-			if (Cancellation != null)
-			{
-				Cancellation.Cancel();
-			}
-		}
-
 		class ChainedTask : Task
 		{
 			readonly Task first;
