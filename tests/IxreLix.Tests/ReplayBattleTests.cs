@@ -222,6 +222,7 @@ namespace IxreLix.Tests
         {
             using (GameRun run = StartAsAnotherUser())
             {
+                run.OnServer((state, character) => character.RankPoints = 500);
                 run.GolfPlay("Replay Battle Button", "ReplayHoleSetSelect");
                 run.Do("click " + HoleSetGrid + "/\"Hole Set 1\"");
                 run.UntilAddressOr(HoleResult);
@@ -236,6 +237,12 @@ namespace IxreLix.Tests
                     else if (GameObject.Find("NPC Window(Clone)") != null) run.Do("send \"UI Root (2D)/Camera/NPC Window(Clone)\" OnYesButtonClick");
                     run.Do("wait 1");
                 }
+                // The class change shows until its Close Button.
+                const string Retire = "Main Menu HUD(Clone)/Camera/Retire Replay Battle Panel";
+                Assert.Contains("retireAfterRankPointLabel  \"400\"", run.Do("show \"Main Menu HUD(Clone)\""));
+                Assert.NotNull(GameObject.Find(Retire));
+                run.Do("click \"" + Retire + "/Close Button\"");
+                Assert.Null(GameObject.Find(Retire));
                 APIInterface api = WebAPIManager.GetInstance().WebAPI.Interface;
                 int me = WebAPIManager.GetInstance().CharacterInfo.Id;
                 Assert.Single(GameRun.Call(api.GetReplayBattleRankLogAsync(me)).Logs);
