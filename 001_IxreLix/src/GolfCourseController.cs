@@ -218,7 +218,7 @@ public partial class GolfCourseController : MonoBehaviour
 		{
 			GolfCourseHUD.SetSinglePlayerInfo(Player);
 		}
-		GolfCourseHUD.SetPlayerRotationUIEventReceiver(OnBeginRotation, OnRotation, OnMoveLandingPoint, OnEndRotation);
+		GolfCourseHUD.SetPlayerRotationUIEventReceiver(null, OnRotation, OnMoveLandingPoint, null);
 		GolfCourseHUD.AddFirstTouchScreenEventReceiver(OnFirstTouchScreen);
 		if (GameMode.IsTrialStage)
 		{
@@ -386,10 +386,6 @@ public partial class GolfCourseController : MonoBehaviour
 
 	#region プレイヤー操作
 
-	private void OnBeginRotation()
-	{
-	}
-
 	private void OnRotation(float degree)
 	{
 		if (state != TurnState.Address)
@@ -414,10 +410,6 @@ public partial class GolfCourseController : MonoBehaviour
 		}
 		Player.AssistedShotPower = Mathf.Clamp01(Player.AssistedShotPower + length / distance);
 		Player.UpdateEstimatedLandingPoint();
-	}
-
-	private void OnEndRotation()
-	{
 	}
 
 	/// <summary>Message from the HUD's club table.</summary>
@@ -916,8 +908,7 @@ public partial class GolfCourseController : MonoBehaviour
 	/// <summary>Tells the other players of the room the gimmick this player sends them.</summary>
 	public void SendGimmick(int gimmickCode)
 	{
-		RealtimePlayer me = new RealtimePlayer(PhotonNetwork.player);
-		me.GimmickCodes = new List<int> { gimmickCode };
+		RealtimeManager.Instance.Player.GimmickCodes = new List<int> { gimmickCode };
 	}
 
 	#endregion

@@ -64,8 +64,6 @@ public static class GolfEngine
 	public static event Action<ShotRecord> onShoot;
 	public static event Action<ShotRecord> onShotFinished;
 
-	public static int CourseCode { get; private set; }
-
 	public static Scorerer Scorerer { get; set; }
 
 	/// <summary>The player whose shot is being played.</summary>
@@ -81,7 +79,6 @@ public static class GolfEngine
 	/// </summary>
 	public static void Initialize(int courseCode)
 	{
-		CourseCode = courseCode;
 		Scorerer = null;
 		Player = null;
 		WindVelocity = 0f;
