@@ -72,8 +72,7 @@ namespace GameServer
 		/// RecommendedGuilds. Args: characterId (the session user's). Answer: guilds (the recommended
 		/// guilds with room, other than the character's own, lowest id first, at most RecommendedLimit),
 		/// sendingRequestGuild and sendingRequestId (the guild and id of the character's waiting join
-		/// request; without one the guild is left out and the id is NoRequestId, since the game's parser
-		/// casts it with (int?), which fails on a missing key).
+		/// request; without one the guild is left out and the id is NoRequestId).
 		/// </summary>
 		public static JsonData RecommendedGuilds(ServerRequest request)
 		{

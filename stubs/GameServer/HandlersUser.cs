@@ -14,10 +14,9 @@ namespace GameServer
 
 		/// <summary>
 		/// ConfirmUserAppReward. No args. No partner app ever leaves a reward here, so the answer is {}:
-		/// appRewardCode, the waiting reward's code, is left out for "none". The game's parser casts it
-		/// with (int?), which this LitJson cannot do for a missing key or a JSON null: the game's task
-		/// fails quietly and AppRewardManager asks no more (no reward is shown, as intended). There is no
-		/// code that means "none" to the game: any number is applied as a reward on its next Confirm.
+		/// appRewardCode, the waiting reward's code, is left out for "none". The game's parser reads the
+		/// missing key as a null code, so the check succeeds with no code and nothing is applied. There is
+		/// no code that means "none" to the game: any number is applied as a reward on its next Confirm.
 		/// </summary>
 		public static JsonData ConfirmUserAppReward(ServerRequest request)
 		{

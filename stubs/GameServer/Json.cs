@@ -23,7 +23,7 @@ namespace GameServer
 
 		/// <summary>
 		/// Sets key to value, or leaves key out when value is null. The game's readers cast values with
-		/// LitJson 0.19, whose (string)/(int?)/(bool?) casts throw on a JSON null; the records' Create
+		/// LitJson 0.19, whose (string)/(int)/(bool) casts throw on a JSON null; the records' Create
 		/// methods (TryGetValue) read an absent key as null. So the server never writes a JSON null.
 		/// </summary>
 		public static void SetOptional(JsonData json, string key, string value)

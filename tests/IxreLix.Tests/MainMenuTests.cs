@@ -74,6 +74,16 @@ namespace IxreLix.Tests
                 string shown = run.Do("show");
                 Assert.DoesNotContain("Notice Web Panel(Clone)", shown);
                 Assert.Contains("presentBoxCountLabel  \"2\"", shown);
+                // The login bonus, the event's dialog and the NPC news (two windows); then the chain ends with no dialog.
+                for (int i = 0; i < 4; i++)
+                {
+                    run.Do("wait 2");
+                    run.Do(i < 2 ? "click \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)/rightButton\"" : "send \"UI Root (2D)/Camera/NPC Window(Clone)\" OnYesButtonClick");
+                }
+                run.Do("wait 2");
+                shown = run.Do("show");
+                Assert.DoesNotContain("YesNo Dialog Panel(Clone)", shown);
+                Assert.DoesNotContain("NPC Window(Clone)", shown);
 
                 run.ReloadMainMenu();
                 shown = run.Do("show");

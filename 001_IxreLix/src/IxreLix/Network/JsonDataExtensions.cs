@@ -20,11 +20,27 @@ namespace IxreLix.Network
 			return true;
 		}
 
-		/// <summary>The key's value, or null when it is missing.</summary>
-		public static JsonData GetValueOrDefault(this JsonData jsonData, string key)
+		/// <summary>The key's value (its JsonData is null when the key is missing or holds a JSON null).</summary>
+		public static Value GetValueOrDefault(this JsonData jsonData, string key)
 		{
 			JsonData value;
-			return jsonData.TryGetValue(key, out value) ? value : null;
+			return new Value(jsonData.TryGetValue(key, out value) ? value : null);
+		}
+
+		/// <summary>A key's value: cast to int? or bool?, a null JsonData gives null; every other read is
+		/// JsonData's own.</summary>
+		public struct Value
+		{
+			private readonly JsonData data;
+
+			public Value(JsonData data) { this.data = data; }
+
+			public static implicit operator JsonData(Value value) { return value.data; }
+			public static explicit operator int?(Value value) { return value.data == null ? (int?)null : (int)value.data; }
+			public static explicit operator bool?(Value value) { return value.data == null ? (bool?)null : (bool)value.data; }
+			public static explicit operator int(Value value) { return (int)value.data; }
+			public static explicit operator bool(Value value) { return (bool)value.data; }
+			public static explicit operator string(Value value) { return (string)value.data; }
 		}
 	}
 }
