@@ -154,11 +154,16 @@ public class MainMenuHUD : UIBehaviour
 		get { return balloons; }
 	}
 
+	/// <summary>The panels start closed as the HUD is made, so a report opened before Start stays open.</summary>
+	private void Awake()
+	{
+		miniProfileWindow.SetActive(false);
+		retireReplayBattlePanel.SetActive(false);
+	}
+
 	private void Start()
 	{
 		ranking.UpdateInfo(WebAPIManager.GetInstance().CharacterInfo);
-		miniProfileWindow.SetActive(false);
-		retireReplayBattlePanel.SetActive(false);
 	}
 
 	/// <summary>The number of join requests to the player's guild; the badge shows only above 0.</summary>

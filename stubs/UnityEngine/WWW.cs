@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.WWW (the Unity engine is not part of this project): a real HTTP request through
 // System.Net.Http. The request starts at construction; isDone waits for its answer, so a coroutine that polls
-// it or yields it resumes on the next frame with the answer in hand, whatever the network's timing.
+// it has the answer on the same frame, whatever the network's timing.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -223,20 +223,22 @@ namespace IxreLix.Tests
             using (GameRun run = StartAsAnotherUser())
             {
                 run.OnServer((state, character) => character.RankPoints = 500);
-                run.GolfPlay("Replay Battle Button", "ReplayHoleSetSelect");
-                run.Do("click " + HoleSetGrid + "/\"Hole Set 1\"");
-                run.UntilAddressOr(HoleResult);
-                int battle = GameRun.CourseController.CharacterHoleInfo.ReplayBattleId;
-                run.Do("send \"" + Hud + "Menu Anchor(Clone)\" OnClickRetire");
-                run.UntilLoaded("MainMenu");
-                // The main menu retires the battle after the day's login bonus, its messages and announcements.
-                run.Until(() => GameObject.Find("YesNo Dialog Panel(Clone)") != null);
+                // The day's notice, login bonus, messages and announcements are answered before the battle, so
+                // the main menu the retire returns to opens the report at once.
+                run.Do("send \"UI Root (2D)/Camera/Notice Web Panel(Clone)\" OnCloseButton");
                 for (int i = 0; i < 8; i++)
                 {
                     if (GameObject.Find("YesNo Dialog Panel(Clone)") != null) run.Do("click \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)/rightButton\"");
                     else if (GameObject.Find("NPC Window(Clone)") != null) run.Do("send \"UI Root (2D)/Camera/NPC Window(Clone)\" OnYesButtonClick");
                     run.Do("wait 1");
                 }
+                run.GolfPlay("Replay Battle Button", "ReplayHoleSetSelect");
+                run.Do("click " + HoleSetGrid + "/\"Hole Set 1\"");
+                run.UntilAddressOr(HoleResult);
+                int battle = GameRun.CourseController.CharacterHoleInfo.ReplayBattleId;
+                run.Do("send \"" + Hud + "Menu Anchor(Clone)\" OnClickRetire");
+                run.UntilLoaded("MainMenu");
+                run.Do("wait 1");
                 // The class change shows until its Close Button.
                 const string Retire = "Main Menu HUD(Clone)/Camera/Retire Replay Battle Panel";
                 Assert.Contains("retireAfterRankPointLabel  \"400\"", run.Do("show \"Main Menu HUD(Clone)\""));
