@@ -46,12 +46,20 @@ public class CircleShadow : MonoBehaviour
         FadeOutShadow(height);
     }
 
+    void OnDestroy()
+    {
+        if (shadowTransform != null)
+        {
+            Destroy(shadowTransform.gameObject);
+        }
+    }
+
     private void UpdateShadowTransform()
     {
         Ray ray = new Ray(transform.position, Vector3.down);
         RaycastHit hit;
 
-        int layerMask = int.MaxValue - LayerMask.NameToLayer(raycastLayer);
+        int layerMask = 1 << LayerMask.NameToLayer(raycastLayer);
         if (Physics.Raycast(ray, out hit, float.MaxValue, layerMask))
         {
             shadowTransform.position = hit.point + hit.normal * 0.001f;	// Z-fihgthingを避けるために少し位置をずらす
