@@ -12,13 +12,14 @@ public class DebugSettingButton : MonoBehaviour
     private CameraSelector cameraRoot;
 
     /// <summary>
-    /// Taken once at construction with integer division, e.g. width 1135 gives 567.
+    /// Taken once in Start with integer division, e.g. width 1135 gives 567.
     /// </summary>
-    private float screenCenterX = Screen.width / 2;
+    private float screenCenterX;
     private int cameraSpeed = 50;
 
     void Start()
     {
+        screenCenterX = Screen.width / 2;
         cameraRoot = GameObject.Find("CameraRoot(Clone)").GetComponent<CameraSelector>();
         SetButtonPosition();
     }
