@@ -171,8 +171,8 @@ namespace Eagle.Realtime.Instant
 
         private void OnConnectionFailed()
         {
-            // Connection failure does not call RevertInstantCharacterInfo, so the temporary
-            // character stays in WebAPIManager.
+            // The real character is restored so the temporary one does not stay in WebAPIManager.
+            RevertInstantCharacterInfo();
             YesNoDialogPanel.Open(TextManager.GetString("INSTANT_REALTIME_CONNECTION_FAILED_TITLE"), TextManager.GetString("INSTANT_REALTIME_CONNECTION_FAILED_MESSAGE"));
         }
 
