@@ -450,7 +450,7 @@ namespace Eagle.Realtime
 			var apiI = webAPI.Interface;
 			var time = UnixTime.ToUnixTime(WebAPIManager.GetInstance().WebAPI.ServerTime);
 
-			var otherMemberIds = this.room.OtherMemberIds(this.Player.CharacterId);
+			var otherMemberIds = this.Room.OtherMemberIds(this.Player.CharacterId);
 			var task = apiI.SaveRealtimeChatLogAsync(
 				room.Name, room.DisplayName, room.CreatorCharacterId, room.RoomStateForBigQuery, room.BattleId, Player.CharacterId, time, ChatType, Message, otherMemberIds
 			)
