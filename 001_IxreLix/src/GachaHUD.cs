@@ -365,6 +365,11 @@ public class GachaHUD : UIBehaviour
 
     void Update()
     {
+        if (gachaGrid == null)
+        {
+            return;
+        }
+
         //横の幅でmod演算して位置が中央付近だったらスプリングを停止します。
         var targetValue = Mathf.Abs(gachaPanel.clipOffset.x % gachaGrid.cellWidth);
 

@@ -65,6 +65,7 @@ namespace IxreLix.Tests
             {
                 own.Give(1000, 30, 2);
                 OpenGacha(run);
+                Assert.Empty(Engine.Errors);
                 string shown = run.Do("show \"Gacha HUD\"");
                 Assert.Equal(new[] { "Normal Gacha", "Rare Gacha", "Box Gacha" }, UnityEngine.Object.FindObjectsOfType<Gacha>().OrderBy(g => g.transform.localPosition.x).Select(g => g.GachaData.gacha_title));
                 Assert.Equal(new[] { "Dot on", "Dot off", "Dot off" }, DotSprites());
