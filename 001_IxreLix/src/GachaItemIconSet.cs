@@ -95,6 +95,15 @@ public class GachaItemIconSet : MonoBehaviour
 			card.SetSelectableSubItemCard(item);
 		}
 
+		foreach(var itemCard in this.itemCardList)
+		{
+			var cardTween = itemCard.GetComponent<TweenScale>();
+			if(cardTween != null)
+			{
+				EventDelegate.Remove(cardTween.onFinished, OnLastCardAnimationFinished);
+			}
+		}
+
 		var lastCard = this.itemCardList[itemCount - 1];
 		this.AddAnimationEndEvent(lastCard);
 	}
