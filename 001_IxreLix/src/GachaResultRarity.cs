@@ -164,9 +164,16 @@ public class GachaResultRarity : MonoBehaviour
 
     public void PlayAnimation()
     {
-        // Adds an event at the end of the current clip that calls AnimationFinishedEvent; each
-        // call adds another event to the shared clip, so repeated calls fire the finish callback
-        // more than once per play.
+        // Adds an event at the end of the current clip that calls AnimationFinishedEvent, unless
+        // the shared clip already carries one, so the finish callback fires once per play.
+        foreach (var existing in animation.clip.events)
+        {
+            if (existing.functionName == "AnimationFinishedEvent")
+            {
+                return;
+            }
+        }
+
         var ev = new AnimationEvent();
         ev.functionName = "AnimationFinishedEvent";
         ev.time = animation.clip.length;

@@ -233,7 +233,7 @@ namespace UnityEngine
     public class AnimationClip : Object
     {
         [SerializeField] float m_Length;
-        internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
+        readonly List<AnimationEvent> eventList = new List<AnimationEvent>();
 
         public float length
         {
@@ -241,9 +241,14 @@ namespace UnityEngine
             set { m_Length = value; }
         }
 
+        public AnimationEvent[] events
+        {
+            get { return eventList.ToArray(); }
+        }
+
         public void AddEvent(AnimationEvent evt)
         {
-            events.Add(evt);
+            eventList.Add(evt);
         }
     }
 
