@@ -18,8 +18,12 @@ public class GachaSisters : MonoBehaviour
     public void UpdateGachaData(GACHA_DATA data)
     {
         message.text = (data != null) ? data.sister_message : string.Empty;
-        // data is dereferenced here even though the line above allows null, so a null data throws
-        // after the message is cleared.
+        // With no data the message is cleared and the guide character is hidden.
+        if (data == null)
+        {
+            HideSister();
+            return;
+        }
         ShowSister(data.sister_atlas);
     }
 
