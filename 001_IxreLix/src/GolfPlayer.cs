@@ -654,9 +654,9 @@ public class GolfPlayer
 			{
 				preferentialClub = ClubSet.Get(GolfClubEnum.SandWedge);
 			}
-			else
+			else if (IsAllowIron)
 			{
-				// When wedges are restricted, a 9 iron is preferred in bunkers.
+				// When wedges are restricted but irons are not, a 9 iron is preferred in bunkers.
 				preferentialClub = ClubSet.Get(GolfClubEnum.Iron9);
 			}
 		}
