@@ -151,9 +151,12 @@ public class ItemInfomation : MonoBehaviour
         var ev = new AnimationEvent();
         ev.functionName = "AnimationFinishedEvent";
         ev.time = animation.clip.length;
-        // The event is appended to the clip asset, so every SetItemInfo with the same rarity adds
-        // one more finish event to that clip.
-        animation.clip.AddEvent(ev);
+        // The event is appended to the clip asset once; later SetItemInfo calls with the same
+        // rarity reuse the finish event already on that clip.
+        if (!Array.Exists(animation.clip.events, e => e.functionName == ev.functionName))
+        {
+            animation.clip.AddEvent(ev);
+        }
     }
 
     void AnimationFinishedEvent()
