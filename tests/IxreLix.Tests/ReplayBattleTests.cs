@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Eagle;
@@ -108,6 +109,8 @@ namespace IxreLix.Tests
         {
             using (GameRun run = StartAsAnotherUser())
             {
+                // A phone whose locale writes decimals with a comma.
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
                 run.GolfPlay("Replay Battle Button", "ReplayHoleSetSelect");
                 run.Do("click " + HoleSetGrid + "/\"Hole Set 1\"");
                 run.UntilAddressOr(HoleResult);

@@ -2,6 +2,7 @@ using IxreLix.Network;
 using LitJson;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -102,15 +103,15 @@ namespace IxreLix.Network
 			// as sent.
 			for(int ii = 0 ; ii < paths.Length ; ii += 4 )
 			{
-				float time =float.Parse(paths[ii+0]);
-				float posx =float.Parse(paths[ii+1]);
-				float posy =float.Parse(paths[ii+2]);
-				float posz =float.Parse(paths[ii+3]);
+				float time =float.Parse(paths[ii+0], CultureInfo.InvariantCulture);
+				float posx =float.Parse(paths[ii+1], CultureInfo.InvariantCulture);
+				float posy =float.Parse(paths[ii+2], CultureInfo.InvariantCulture);
+				float posz =float.Parse(paths[ii+3], CultureInfo.InvariantCulture);
 				shot.AddPoint(time, new Vector3(posx, posy, posz));
 			}
 			// The landing time is set after the points are added. It is read from index 0 of the
 			// unsplit list, which is not part of paths.
-			shot.TimeToLanding =float.Parse(pathList[0]);
+			shot.TimeToLanding =float.Parse(pathList[0], CultureInfo.InvariantCulture);
 			return shot;
 		}
 
