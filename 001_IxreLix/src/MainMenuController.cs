@@ -137,10 +137,11 @@ public class MainMenuController : MonoBehaviour {
 
 	void CheckUnlockedHoles(Action next) {
 		var webAPIManager = WebAPIManager.GetInstance();
-		// When not logged in, next is never called, so the rest of Start (HUD content, avatars,
-		// tutorial, closing the loading screen) does not run.
+		// When not logged in, the hole list is not fetched and next is called straight away, so
+		// the rest of Start (HUD content, avatars, tutorial, closing the loading screen) still runs.
 		if (!webAPIManager.IsLoggedIn()) {
 			Debug.Log ("[MAIN] User is not logged in, all holes will be unlocked");
+			next();
 			return;
 		}
 
