@@ -139,7 +139,10 @@ public class MenuBadge : MonoBehaviour
 				// 有効化されたら復帰戻し
 				this.isOnStartEventRecieved = false;
 				// Event Badgeのアニメーションの初回再生を遅延させるために発生した遅延時間分アニメーションの時間を長くする
-				SyncInitialTweenDuration();
+				if ((bool) this.tweenAlpha)
+				{
+					SyncInitialTweenDuration();
+				}
 			}
 		}		
 	}
