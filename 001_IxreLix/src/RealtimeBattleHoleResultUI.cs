@@ -44,8 +44,8 @@ public class RealtimeBattleHoleResultUI : Eagle.UI.UIBehaviour
         // for the table.
         StartCoroutine(LoadTable(players, holeInfo.GetHoleCount(), holeInfo.CurrentHoleSetIndex));
 
-        // Callbacks are added and never removed here, so a second call runs both callbacks.
-        this.onFinished += onFinished;
+        // Each call replaces the previous callback; each wait runs only the callback set for its call.
+        this.onFinished = onFinished;
 
         StartCoroutine(WaitAndRunFinish());
     }
@@ -57,10 +57,11 @@ public class RealtimeBattleHoleResultUI : Eagle.UI.UIBehaviour
     IEnumerator WaitAndRunFinish()
     {
         // Finishes after a fixed 3 seconds with no input needed.
+        var callback = onFinished;
         yield return new WaitForSeconds(3f);
-        if (onFinished != null)
+        if (callback != null)
         {
-            onFinished();
+            callback();
         }
     }
 
