@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 [System.Serializable]
@@ -32,7 +33,7 @@ public class REALTIME_HOLE_DATA : DATA
 		if (list.Length != 3) {
 			return new UnityEngine.Vector3(0,0,0);
 		}
-		return new UnityEngine.Vector3 (float.Parse (list [0]), float.Parse (list [1]), float.Parse (list [2]));
+		return new UnityEngine.Vector3 (float.Parse (list [0], CultureInfo.InvariantCulture), float.Parse (list [1], CultureInfo.InvariantCulture), float.Parse (list [2], CultureInfo.InvariantCulture));
 	
 	}
 		
