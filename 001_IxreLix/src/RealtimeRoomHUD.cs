@@ -43,9 +43,9 @@ public class RealtimeRoomHUD : UIBehaviour
     public event OnReloadMemberHandler OnReloadMember = delegate { };
 
     /// <summary>
-    /// Starting needs at least two entries in the list. Null slots are counted too.
+    /// Starting needs at least two players in the list. Null slots are not counted.
     /// </summary>
-    public bool Ready { get { return memberList.Count() > 1; } }
+    public bool Ready { get { return memberList.Count(p => p != null) > 1; } }
 
     private void Awake()
     {
