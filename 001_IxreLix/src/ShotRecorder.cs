@@ -24,10 +24,15 @@ public class ShotRecorder : MonoBehaviour {
     private void Awake()
     {
         this.recordedShot = new RecordedShot();
-		// Subscribes to static events and never unsubscribes, so a destroyed recorder stays
-		// referenced by GolfEngine.
+		// Subscribes to static events; OnDestroy unsubscribes them.
 		GolfEngine.onShoot += OnShoot;
         GolfEngine.onShotFinished += OnShotFinished;
+    }
+
+    private void OnDestroy()
+    {
+        GolfEngine.onShoot -= OnShoot;
+        GolfEngine.onShotFinished -= OnShotFinished;
     }
 
     public void SetGolfBall(BallBehaviour ball) {
@@ -58,9 +63,13 @@ public class ShotRecorder : MonoBehaviour {
     }
 
     /// <summary>
-    /// Contacts are recorded even when IsRecording is false.
+    /// Contacts are recorded only while IsRecording is true.
     /// </summary>
     private void OnBallTouchGround(BallBehaviour ball, Collision coll, bool firstTouch) {
+        if (!this.IsRecording) {
+            return;
+        }
+
         // 接地まで記録する
         if (firstTouch)
         {
