@@ -45,15 +45,15 @@ public class TeamEventCountDownTimer : MonoBehaviour
 
         if (hour != null && minute != null && second != null)
         {
-            // Hours shows only the hours component, so a span of 1 day 2 hours shows 2, not 26.
-            hour.text = string.Format("{0:D1}", remaining.Hours);
+            // Hours shows the total hours, so a span of 1 day 2 hours shows 26.
+            hour.text = string.Format("{0:D1}", (int)remaining.TotalHours);
             minute.text = string.Format("{0:D2}", remaining.Minutes);
             second.text = string.Format("{0:D2}", remaining.Seconds);
         }
 
         if (all != null)
         {
-            all.text = string.Format("{0:D1}:{1:D2}:{2:D2}", remaining.Hours, remaining.Minutes, remaining.Seconds);
+            all.text = string.Format("{0:D1}:{1:D2}:{2:D2}", (int)remaining.TotalHours, remaining.Minutes, remaining.Seconds);
         }
     }
 }
