@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class DATA:ICloneable
 {
@@ -77,7 +78,7 @@ public class FieldReader
 
 	public float Read_float( string key ) {
 		string str = Get( key );
-		return ( str.Length != 0 ) ? float.Parse( str ) : 0.0f;
+		return ( str.Length != 0 ) ? float.Parse( str, CultureInfo.InvariantCulture ) : 0.0f;
 	}
 
 	public bool Read_intbool( string key ) {
