@@ -55,7 +55,7 @@ namespace IxreLix.Network
         /// </summary>
         public IEnumerator ListStamps(int characterId, Action<ListStampsResponse> success)
         {
-            return this.ListStamps(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.ListStamps(characterId, success, null, null, null);
         }
         
         /// <summary>
@@ -85,7 +85,7 @@ namespace IxreLix.Network
         /// </summary>
         public IEnumerator ListTournamentRankings(int characterId, int eventCode, int pointType, Action<ListTournamentRankingsResponse> success)
         {
-            return this.ListTournamentRankings(characterId, eventCode, pointType, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.ListTournamentRankings(characterId, eventCode, pointType, success, null, null, null);
         }
         
         /// <summary>
@@ -115,7 +115,7 @@ namespace IxreLix.Network
 
         public IEnumerator ListTradeShopLog(int characterId, Action<ListTradeShopLogResponse> success)
         {
-            return this.ListTradeShopLog(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.ListTradeShopLog(characterId, success, null, null, null);
         }
         
         /// <summary>
@@ -141,7 +141,7 @@ namespace IxreLix.Network
 
         public IEnumerator ListTransferableGuilds(int characterId, Action<ListTransferableGuildsResponse> success)
         {
-            return this.ListTransferableGuilds(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.ListTransferableGuilds(characterId, success, null, null, null);
         }
         
         /// <summary>
@@ -167,7 +167,7 @@ namespace IxreLix.Network
 
         public IEnumerator LockHole(int characterId, int masterHoleCode, Action<LockHoleResponse> success)
         {
-            return this.LockHole(characterId, masterHoleCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.LockHole(characterId, masterHoleCode, success, null, null, null);
         }
         
         /// <summary>
@@ -193,7 +193,7 @@ namespace IxreLix.Network
         
         public IEnumerator LoginBonus(int characterId, Action<LoginBonusResponse> success)
         {
-            return this.LoginBonus(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.LoginBonus(characterId, success, null, null, null);
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace IxreLix.Network
         /// </summary>
         public IEnumerator LoginLogin(string loginId, string version, string baseLogin, string deviceInfo, Action<LoginLoginResponse> success)
         {
-            return this.LoginLogin(loginId, version, baseLogin, deviceInfo, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.LoginLogin(loginId, version, baseLogin, deviceInfo, success, null, null, null);
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace IxreLix.Network
 
         public IEnumerator MatchingReplayBattleSecondSeason(int characterId, Action<MatchingReplayBattleSecondSeasonResponse> success)
         {
-            return this.MatchingReplayBattleSecondSeason(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.MatchingReplayBattleSecondSeason(characterId, success, null, null, null);
         }
         
         /// <summary>
@@ -289,7 +289,7 @@ namespace IxreLix.Network
 
         public IEnumerator Monitorid(int userId, Action<MonitoridResponse> success)
         {
-            return this.Monitorid(userId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.Monitorid(userId, success, null, null, null);
         }
         
         /// <summary>
@@ -314,7 +314,7 @@ namespace IxreLix.Network
 
         public IEnumerator RankingTop(int characterId, Action<RankingTopResponse> success)
         {
-            return this.RankingTop(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.RankingTop(characterId, success, null, null, null);
         }
 
         /// <summary>
@@ -342,7 +342,7 @@ namespace IxreLix.Network
 
         public IEnumerator ReceiveAllPresentItem(int characterId, int receiveTypeCode, Action<ReceiveAllPresentItemResponse> success)
         {
-            return this.ReceiveAllPresentItem(characterId, receiveTypeCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.ReceiveAllPresentItem(characterId, receiveTypeCode, success, null, null, null);
         }
         
         /// <summary>
@@ -373,7 +373,7 @@ namespace IxreLix.Network
         
         public IEnumerator ReceivePresentItem(int characterId, List<int> presentIds, Action<ReceivePresentItemResponse> success)
         {
-            return this.ReceivePresentItem(characterId, presentIds, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.ReceivePresentItem(characterId, presentIds, success, null, null, null);
         }
         
         /// <summary>
@@ -405,7 +405,7 @@ namespace IxreLix.Network
         
         public IEnumerator RecommendedGuilds(int characterId, Action<RecommendedGuildsResponse> success)
         {
-            return this.RecommendedGuilds(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.RecommendedGuilds(characterId, success, null, null, null);
         }
         
         /// <summary>
@@ -432,7 +432,7 @@ namespace IxreLix.Network
 
         public IEnumerator RejectGuildRequest(int characterId, int? guildRequestId, Action<RejectGuildRequestResponse> success)
         {
-            return this.RejectGuildRequest(characterId, guildRequestId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.RejectGuildRequest(characterId, guildRequestId, success, null, null, null);
         }
         
         /// <summary>
@@ -458,7 +458,7 @@ namespace IxreLix.Network
 
         public IEnumerator RemoveCharacterItem(int characterId, int masterItemCode, int amount, Action<RemoveCharacterItemResponse> success)
         {
-            return this.RemoveCharacterItem(characterId, masterItemCode, amount, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.RemoveCharacterItem(characterId, masterItemCode, amount, success, null, null, null);
         }
         
         /// <summary>
@@ -489,7 +489,7 @@ namespace IxreLix.Network
         /// </summary>
         public IEnumerator ResetCharacter(int characterId, Action<ResetCharacterResponse> success)
         {
-            return this.ResetCharacter(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+            return this.ResetCharacter(characterId, success, null, null, null);
         }
     }
 }

@@ -35,9 +35,9 @@ namespace IxreLix.Network
 			// LitJson reads whole JSON numbers as int, so these importers let such values fill
 			// double, double? and int? members. The registration is process-wide, and every new
 			// API instance repeats it.
-			LitJson.JsonMapper.RegisterImporter<int, Nullable<double>>(x => (double?)x);
-			LitJson.JsonMapper.RegisterImporter<int, double>(x => (double)x);
-			LitJson.JsonMapper.RegisterImporter<int, Nullable<int>>(x => (int?)x);
+			LitJson.JsonMapper.RegisterImporter<int, Nullable<double>>(x => x);
+			LitJson.JsonMapper.RegisterImporter<int, double>(x => x);
+			LitJson.JsonMapper.RegisterImporter<int, Nullable<int>>(x => x);
 		}
 
 		private Dictionary<string, string> commonParameterList = new Dictionary<string, string>();
@@ -126,8 +126,8 @@ namespace IxreLix.Network
 			string path = "/sessions/checkversion";
 			LitJson.JsonData args = new LitJson.JsonData();
 			// When os has no value the key is left out of the body rather than sent as JSON null.
-			if (os.HasValue)args["os"] = ((Nullable<int>)os).HasValue ? new LitJson.JsonData(((Nullable<int>)os).Value) : default(LitJson.JsonData);
-			args["version"] = new LitJson.JsonData((int)version);
+			if (os.HasValue)args["os"] = os.HasValue ? new LitJson.JsonData(os.Value) : default(LitJson.JsonData);
+			args["version"] = new LitJson.JsonData(version);
 			string text = null;
 			string errorText = null;
 			// PostTextFromWww reports only through the two callbacks. text and errorText are read
@@ -270,9 +270,9 @@ namespace IxreLix.Network
 		{
 			string path = "/video_ad/video_event_log";
 			LitJson.JsonData args = new LitJson.JsonData();
-			args["userId"] = new LitJson.JsonData((int)userId);
-			args["characterId"] = new LitJson.JsonData((int)characterId);
-			args["status"] = new LitJson.JsonData((int)status);
+			args["userId"] = new LitJson.JsonData(userId);
+			args["characterId"] = new LitJson.JsonData(characterId);
+			args["status"] = new LitJson.JsonData(status);
 			string text = null;
 			string errorText = null;
 			IEnumerable w = PostTextFromWww(BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, x => { text = x; }, x => { errorText = x; });
@@ -297,10 +297,10 @@ namespace IxreLix.Network
 		{
 			string path = "/guild_requests/accept";
 			LitJson.JsonData args = new LitJson.JsonData();
-			args["characterId"] = new LitJson.JsonData((int)characterId);
+			args["characterId"] = new LitJson.JsonData(characterId);
 			// guildRequestId is left out of the body when null, as in the approve and cancel
 			// calls.
-			if (guildRequestId.HasValue)args["guildRequestId"] = ((Nullable<int>)guildRequestId).HasValue ? new LitJson.JsonData(((Nullable<int>)guildRequestId).Value) : default(LitJson.JsonData);
+			if (guildRequestId.HasValue)args["guildRequestId"] = guildRequestId.HasValue ? new LitJson.JsonData(guildRequestId.Value) : default(LitJson.JsonData);
 			string text = null;
 			string errorText = null;
 			IEnumerable w = PostTextFromWww(BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, x => { text = x; }, x => { errorText = x; });
@@ -325,9 +325,9 @@ namespace IxreLix.Network
 		{
 			string path = "/inventory/add";
 			LitJson.JsonData args = new LitJson.JsonData();
-			args["characterId"] = new LitJson.JsonData((int)characterId);
-			args["masterItemCode"] = new LitJson.JsonData((int)masterItemCode);
-			args["amount"] = new LitJson.JsonData((int)amount);
+			args["characterId"] = new LitJson.JsonData(characterId);
+			args["masterItemCode"] = new LitJson.JsonData(masterItemCode);
+			args["amount"] = new LitJson.JsonData(amount);
 			string text = null;
 			string errorText = null;
 			IEnumerable w = PostTextFromWww(BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, x => { text = x; }, x => { errorText = x; });
@@ -352,7 +352,7 @@ namespace IxreLix.Network
 		{
 			string path = "/users/apply_app_reward";
 			LitJson.JsonData args = new LitJson.JsonData();
-			args["appRewardCode"] = new LitJson.JsonData((int)appRewardCode);
+			args["appRewardCode"] = new LitJson.JsonData(appRewardCode);
 			string text = null;
 			string errorText = null;
 			IEnumerable w = PostTextFromWww(BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, x => { text = x; }, x => { errorText = x; });
@@ -377,8 +377,8 @@ namespace IxreLix.Network
 		{
 			string path = "/guild_requests/approve";
 			LitJson.JsonData args = new LitJson.JsonData();
-			args["characterId"] = new LitJson.JsonData((int)characterId);
-			if (guildRequestId.HasValue)args["guildRequestId"] = ((Nullable<int>)guildRequestId).HasValue ? new LitJson.JsonData(((Nullable<int>)guildRequestId).Value) : default(LitJson.JsonData);
+			args["characterId"] = new LitJson.JsonData(characterId);
+			if (guildRequestId.HasValue)args["guildRequestId"] = guildRequestId.HasValue ? new LitJson.JsonData(guildRequestId.Value) : default(LitJson.JsonData);
 			string text = null;
 			string errorText = null;
 			IEnumerable w = PostTextFromWww(BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, x => { text = x; }, x => { errorText = x; });
@@ -403,8 +403,8 @@ namespace IxreLix.Network
 		{
 			string path = "/gacha/box_contents";
 			LitJson.JsonData args = new LitJson.JsonData();
-			args["characterId"] = new LitJson.JsonData((int)characterId);
-			args["gachaCode"] = new LitJson.JsonData((int)gachaCode);
+			args["characterId"] = new LitJson.JsonData(characterId);
+			args["gachaCode"] = new LitJson.JsonData(gachaCode);
 			string text = null;
 			string errorText = null;
 			IEnumerable w = PostTextFromWww(BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, x => { text = x; }, x => { errorText = x; });
@@ -433,8 +433,8 @@ namespace IxreLix.Network
 		{
 			string path = "/gacha/box_reset";
 			LitJson.JsonData args = new LitJson.JsonData();
-			args["characterId"] = new LitJson.JsonData((int)characterId);
-			args["gachaCode"] = new LitJson.JsonData((int)gachaCode);
+			args["characterId"] = new LitJson.JsonData(characterId);
+			args["gachaCode"] = new LitJson.JsonData(gachaCode);
 			string text = null;
 			string errorText = null;
 			IEnumerable w = PostTextFromWww(BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, x => { text = x; }, x => { errorText = x; });
@@ -459,8 +459,8 @@ namespace IxreLix.Network
 		{
 			string path = "/gacha/box_status";
 			LitJson.JsonData args = new LitJson.JsonData();
-			args["characterId"] = new LitJson.JsonData((int)characterId);
-			args["gachaCode"] = new LitJson.JsonData((int)gachaCode);
+			args["characterId"] = new LitJson.JsonData(characterId);
+			args["gachaCode"] = new LitJson.JsonData(gachaCode);
 			string text = null;
 			string errorText = null;
 			IEnumerable w = PostTextFromWww(BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, x => { text = x; }, x => { errorText = x; });
@@ -488,9 +488,9 @@ namespace IxreLix.Network
 		{
 			string path = "/shop/buy/item";
 			LitJson.JsonData args = new LitJson.JsonData();
-			args["characterId"] = new LitJson.JsonData((int)characterId);
-			args["lineupCode"] = new LitJson.JsonData((int)lineupCode);
-			args["priceCp"] = new LitJson.JsonData((int)priceCp);
+			args["characterId"] = new LitJson.JsonData(characterId);
+			args["lineupCode"] = new LitJson.JsonData(lineupCode);
+			args["priceCp"] = new LitJson.JsonData(priceCp);
 			string text = null;
 			string errorText = null;
 			IEnumerable w = PostTextFromWww(BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, x => { text = x; }, x => { errorText = x; });
@@ -517,8 +517,8 @@ namespace IxreLix.Network
 		{
 			string path = "/trade_shop/buy";
 			LitJson.JsonData args = new LitJson.JsonData();
-			args["characterId"] = new LitJson.JsonData((int)characterId);
-			args["lineupCode"] = new LitJson.JsonData((int)lineupCode);
+			args["characterId"] = new LitJson.JsonData(characterId);
+			args["lineupCode"] = new LitJson.JsonData(lineupCode);
 			string text = null;
 			string errorText = null;
 			IEnumerable w = PostTextFromWww(BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, x => { text = x; }, x => { errorText = x; });
@@ -544,8 +544,8 @@ namespace IxreLix.Network
 		{
 			string path = "/guild_requests/cancel";
 			LitJson.JsonData args = new LitJson.JsonData();
-			args["characterId"] = new LitJson.JsonData((int)characterId);
-			if (guildRequestId.HasValue)args["guildRequestId"] = ((Nullable<int>)guildRequestId).HasValue ? new LitJson.JsonData(((Nullable<int>)guildRequestId).Value) : default(LitJson.JsonData);
+			args["characterId"] = new LitJson.JsonData(characterId);
+			if (guildRequestId.HasValue)args["guildRequestId"] = guildRequestId.HasValue ? new LitJson.JsonData(guildRequestId.Value) : default(LitJson.JsonData);
 			string text = null;
 			string errorText = null;
 			IEnumerable w = PostTextFromWww(BaseUrl + path, true, args, throwIfCancelRequested, reportProgress, x => { text = x; }, x => { errorText = x; });

@@ -21,7 +21,7 @@ using Solleren.IteratorTasks;
             // The cast is required because a method group and null have no common type, so the
             // conditional would not compile without it. When progress is null, the RPC receives
             // null instead of a no-op delegate, so it must cope with a missing reporter.
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             // The Task supplies its own success callback. Errors go to ThrowOnError through a new
             // RpcErrorHandler each call. Keep the trailing arguments in the order success, error
             // handler, cancellation check, report, as every wrapper here does.
@@ -38,7 +38,7 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetNightmareStageRecordResponse> GetNightmareStageRecordAsync(this APIInterface api, int characterId, int nightmareStageCode)
         {
-            return api.GetNightmareStageRecordAsync(characterId, nightmareStageCode, (IProgress<float>)null);
+            return api.GetNightmareStageRecordAsync(characterId, nightmareStageCode, null);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ using Solleren.IteratorTasks;
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetNightmareStageRecordResponse>(success => api.GetNightmareStageRecord(characterId, nightmareStageCode, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -61,7 +61,7 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetReplayBattleResponse> GetReplayBattleAsync(this APIInterface api, int characterId, int replayBattleId)
         {
-            return api.GetReplayBattleAsync(characterId, replayBattleId, (IProgress<float>)null);
+            return api.GetReplayBattleAsync(characterId, replayBattleId, null);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ using Solleren.IteratorTasks;
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetReplayBattleResponse>(success => api.GetReplayBattle(characterId, replayBattleId, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -84,14 +84,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetReplayBattleRankLogResponse> GetReplayBattleRankLogAsync(this APIInterface api, int characterId)
         {
-            return api.GetReplayBattleRankLogAsync(characterId, (IProgress<float>)null);
+            return api.GetReplayBattleRankLogAsync(characterId, null);
         }
 
         public static Task<GetReplayBattleRankLogResponse> GetReplayBattleRankLogAsync(this APIInterface api, int characterId, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetReplayBattleRankLogResponse>(success => api.GetReplayBattleRankLog(characterId, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -104,14 +104,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetScoreResponse> GetScoreAsync(this APIInterface api, int userId, int characterId)
         {
-            return api.GetScoreAsync(userId, characterId, (IProgress<float>)null);
+            return api.GetScoreAsync(userId, characterId, null);
         }
 
         public static Task<GetScoreResponse> GetScoreAsync(this APIInterface api, int userId, int characterId, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetScoreResponse>(success => api.GetScore(userId, characterId, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -123,7 +123,7 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetTeamEventInfoResponse> GetTeamEventInfoAsync(this APIInterface api, int characterId, int teamEventCode)
         {
-            return api.GetTeamEventInfoAsync(characterId, teamEventCode, (IProgress<float>)null);
+            return api.GetTeamEventInfoAsync(characterId, teamEventCode, null);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ using Solleren.IteratorTasks;
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetTeamEventInfoResponse>(success => api.GetTeamEventInfo(characterId, teamEventCode, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -142,14 +142,14 @@ using Solleren.IteratorTasks;
 
         public static Task<GetTeamEventProgressResponse> GetTeamEventProgressAsync(this APIInterface api, int characterId, int teamEventCode)
         {
-            return api.GetTeamEventProgressAsync(characterId, teamEventCode, (IProgress<float>)null);
+            return api.GetTeamEventProgressAsync(characterId, teamEventCode, null);
         }
 
         public static Task<GetTeamEventProgressResponse> GetTeamEventProgressAsync(this APIInterface api, int characterId, int teamEventCode, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetTeamEventProgressResponse>(success => api.GetTeamEventProgress(characterId, teamEventCode, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -161,14 +161,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetTokenResponse> GetTokenAsync(this APIInterface api, string identifier)
         {
-            return api.GetTokenAsync(identifier, (IProgress<float>)null);
+            return api.GetTokenAsync(identifier, null);
         }
 
         public static Task<GetTokenResponse> GetTokenAsync(this APIInterface api, string identifier, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetTokenResponse>(success => api.GetToken(identifier, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -180,14 +180,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetTournamentScoreResponse> GetTournamentScoreAsync(this APIInterface api, int characterId, int eventCode)
         {
-            return api.GetTournamentScoreAsync(characterId, eventCode, (IProgress<float>)null);
+            return api.GetTournamentScoreAsync(characterId, eventCode, null);
         }
 
         public static Task<GetTournamentScoreResponse> GetTournamentScoreAsync(this APIInterface api, int characterId, int eventCode, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetTournamentScoreResponse>(success => api.GetTournamentScore(characterId, eventCode, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -199,7 +199,7 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetTrialEventProgressResponse> GetTrialEventProgressAsync(this APIInterface api, int characterId, int trialEventCode)
         {
-            return api.GetTrialEventProgressAsync(characterId, trialEventCode, (IProgress<float>)null);
+            return api.GetTrialEventProgressAsync(characterId, trialEventCode, null);
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ using Solleren.IteratorTasks;
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetTrialEventProgressResponse>(success => api.GetTrialEventProgress(characterId, trialEventCode, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -221,14 +221,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetTrialProgressResponse> GetTrialProgressAsync(this APIInterface api, int characterId)
         {
-            return api.GetTrialProgressAsync(characterId, (IProgress<float>)null);
+            return api.GetTrialProgressAsync(characterId, null);
         }
 
         public static Task<GetTrialProgressResponse> GetTrialProgressAsync(this APIInterface api, int characterId, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetTrialProgressResponse>(success => api.GetTrialProgress(characterId, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -241,14 +241,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetUserFlagsResponse> GetUserFlagsAsync(this APIInterface api)
         {
-            return api.GetUserFlagsAsync((IProgress<float>)null);
+            return api.GetUserFlagsAsync(null);
         }
 
         public static Task<GetUserFlagsResponse> GetUserFlagsAsync(this APIInterface api, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetUserFlagsResponse>(success => api.GetUserFlags(success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -260,14 +260,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetUserInfoResponse> GetUserInfoAsync(this APIInterface api)
         {
-            return api.GetUserInfoAsync((IProgress<float>)null);
+            return api.GetUserInfoAsync(null);
         }
 
         public static Task<GetUserInfoResponse> GetUserInfoAsync(this APIInterface api, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetUserInfoResponse>(success => api.GetUserInfo(success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -279,14 +279,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GetUserTotalPayCpResponse> GetUserTotalPayCpAsync(this APIInterface api)
         {
-            return api.GetUserTotalPayCpAsync((IProgress<float>)null);
+            return api.GetUserTotalPayCpAsync(null);
         }
 
         public static Task<GetUserTotalPayCpResponse> GetUserTotalPayCpAsync(this APIInterface api, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GetUserTotalPayCpResponse>(success => api.GetUserTotalPayCp(success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -299,14 +299,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GiveupNightmareStageResponse> GiveupNightmareStageAsync(this APIInterface api, int characterId, string sessionKey)
         {
-            return api.GiveupNightmareStageAsync(characterId, sessionKey, (IProgress<float>)null);
+            return api.GiveupNightmareStageAsync(characterId, sessionKey, null);
         }
 
         public static Task<GiveupNightmareStageResponse> GiveupNightmareStageAsync(this APIInterface api, int characterId, string sessionKey, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GiveupNightmareStageResponse>(success => api.GiveupNightmareStage(characterId, sessionKey, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -318,7 +318,7 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<GiveupReplayBattleResponse> GiveupReplayBattleAsync(this APIInterface api, int characterId, int replayBattleId)
         {
-            return api.GiveupReplayBattleAsync(characterId, replayBattleId, (IProgress<float>)null);
+            return api.GiveupReplayBattleAsync(characterId, replayBattleId, null);
         }
 
         /// <summary>
@@ -328,7 +328,7 @@ using Solleren.IteratorTasks;
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<GiveupReplayBattleResponse>(success => api.GiveupReplayBattle(characterId, replayBattleId, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -341,7 +341,7 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<InsertAchievementResponse> InsertAchievementAsync(this APIInterface api, int userId, int characterId, string googleAchievementKey, string googleAchievementId)
         {
-            return api.InsertAchievementAsync(userId, characterId, googleAchievementKey, googleAchievementId, (IProgress<float>)null);
+            return api.InsertAchievementAsync(userId, characterId, googleAchievementKey, googleAchievementId, null);
         }
 
         /// <summary>
@@ -352,7 +352,7 @@ using Solleren.IteratorTasks;
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<InsertAchievementResponse>(success => api.InsertAchievement(userId, characterId, googleAchievementKey, googleAchievementId, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -364,14 +364,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<InsertMagicboxLoginResponse> InsertMagicboxLoginAsync(this APIInterface api, int userId, int characterId, string mbAccessToken)
         {
-            return api.InsertMagicboxLoginAsync(userId, characterId, mbAccessToken, (IProgress<float>)null);
+            return api.InsertMagicboxLoginAsync(userId, characterId, mbAccessToken, null);
         }
 
         public static Task<InsertMagicboxLoginResponse> InsertMagicboxLoginAsync(this APIInterface api, int userId, int characterId, string mbAccessToken, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<InsertMagicboxLoginResponse>(success => api.InsertMagicboxLogin(userId, characterId, mbAccessToken, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -383,14 +383,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<JoinGuildResponse> JoinGuildAsync(this APIInterface api, int characterId, int guildId)
         {
-            return api.JoinGuildAsync(characterId, guildId, (IProgress<float>)null);
+            return api.JoinGuildAsync(characterId, guildId, null);
         }
 
         public static Task<JoinGuildResponse> JoinGuildAsync(this APIInterface api, int characterId, int guildId, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<JoinGuildResponse>(success => api.JoinGuild(characterId, guildId, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -403,7 +403,7 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<KickMemberResponse> KickMemberAsync(this APIInterface api, int guildId, int characterId, int kickedCharacterId)
         {
-            return api.KickMemberAsync(guildId, characterId, kickedCharacterId, (IProgress<float>)null);
+            return api.KickMemberAsync(guildId, characterId, kickedCharacterId, null);
         }
 
         /// <summary>
@@ -414,7 +414,7 @@ using Solleren.IteratorTasks;
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<KickMemberResponse>(success => api.KickMember(guildId, characterId, kickedCharacterId, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -426,14 +426,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<LastEnabledCourseResponse> LastEnabledCourseAsync(this APIInterface api, int characterId)
         {
-            return api.LastEnabledCourseAsync(characterId, (IProgress<float>)null);
+            return api.LastEnabledCourseAsync(characterId, null);
         }
 
         public static Task<LastEnabledCourseResponse> LastEnabledCourseAsync(this APIInterface api, int characterId, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<LastEnabledCourseResponse>(success => api.LastEnabledCourse(characterId, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -446,14 +446,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<LastGuildMessageResponse> LastGuildMessageAsync(this APIInterface api, int guildId, int characterId)
         {
-            return api.LastGuildMessageAsync(guildId, characterId, (IProgress<float>)null);
+            return api.LastGuildMessageAsync(guildId, characterId, null);
         }
 
         public static Task<LastGuildMessageResponse> LastGuildMessageAsync(this APIInterface api, int guildId, int characterId, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<LastGuildMessageResponse>(success => api.LastGuildMessage(guildId, characterId, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -465,14 +465,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<LastOwnGuildMessageResponse> LastOwnGuildMessageAsync(this APIInterface api, int characterId)
         {
-            return api.LastOwnGuildMessageAsync(characterId, (IProgress<float>)null);
+            return api.LastOwnGuildMessageAsync(characterId, null);
         }
 
         public static Task<LastOwnGuildMessageResponse> LastOwnGuildMessageAsync(this APIInterface api, int characterId, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<LastOwnGuildMessageResponse>(success => api.LastOwnGuildMessage(characterId, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -484,14 +484,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<ListAvatarCustomizeByAttachPointResponse> ListAvatarCustomizeByAttachPointAsync(this APIInterface api, int characterId, int attachPoint)
         {
-            return api.ListAvatarCustomizeByAttachPointAsync(characterId, attachPoint, (IProgress<float>)null);
+            return api.ListAvatarCustomizeByAttachPointAsync(characterId, attachPoint, null);
         }
 
         public static Task<ListAvatarCustomizeByAttachPointResponse> ListAvatarCustomizeByAttachPointAsync(this APIInterface api, int characterId, int attachPoint, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<ListAvatarCustomizeByAttachPointResponse>(success => api.ListAvatarCustomizeByAttachPoint(characterId, attachPoint, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -503,14 +503,14 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<ListBillingsResponse> ListBillingsAsync(this APIInterface api, int characterId, int storeType)
         {
-            return api.ListBillingsAsync(characterId, storeType, (IProgress<float>)null);
+            return api.ListBillingsAsync(characterId, storeType, null);
         }
 
         public static Task<ListBillingsResponse> ListBillingsAsync(this APIInterface api, int characterId, int storeType, IProgress<float> progress)
         {
             var cts = new CancellationTokenSource();
             Action throwIfCancellationRequested = () => { cts.Token.ThrowIfCancellationRequested(); };
-            Action<float> report = (progress != null) ? progress.Report : (Action<float>)null;
+            Action<float> report = (progress != null) ? progress.Report : null;
             return new Task<ListBillingsResponse>(success => api.ListBillings(characterId, storeType, success, new RpcErrorHandler(ThrowOnError), throwIfCancellationRequested, report))
             {
                 Cancellation = cts
@@ -522,7 +522,7 @@ using Solleren.IteratorTasks;
         /// </summary>
         public static Task<ListCharacterEquipmentResponse> ListCharacterEquipmentAsync(this APIInterface api, int characterId)
         {
-            return api.ListCharacterEquipmentAsync(characterId, (IProgress<float>)null);
+            return api.ListCharacterEquipmentAsync(characterId, null);
         }
 
     }

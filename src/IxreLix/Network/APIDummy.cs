@@ -96,7 +96,7 @@ namespace IxreLix.Network
 		{
 			// The short overloads only build the iterator and run nothing. The success or error
 			// callback fires on the first MoveNext, which Unity's StartCoroutine performs.
-			return CheckVersion(os, version, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CheckVersion(os, version, success, null, null, null);
 		}
 
 		/// <summary>
@@ -128,7 +128,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator Login(string token, Action<LoginResponse> success)
 		{
-			return Login(token, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return Login(token, success, null, null, null);
 		}
 
 		public IEnumerator Login(string token, Action<LoginResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -149,7 +149,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator Logout(Action<LogoutResponse> success)
 		{
-			return Logout(success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return Logout(success, null, null, null);
 		}
 
 		public IEnumerator Logout(Action<LogoutResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -168,7 +168,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SanitizeCharacterName(string name, Action<SanitizeCharacterNameResponse> success)
 		{
-			return SanitizeCharacterName(name, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SanitizeCharacterName(name, success, null, null, null);
 		}
 
 		public IEnumerator SanitizeCharacterName(string name, Action<SanitizeCharacterNameResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -190,7 +190,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator TapGameStart(Action<TapGameStartResponse> success)
 		{
-			return TapGameStart(success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return TapGameStart(success, null, null, null);
 		}
 
 		public IEnumerator TapGameStart(Action<TapGameStartResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -209,7 +209,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator VideoEventLog(int userId, int characterId, int status, Action<VideoEventLogResponse> success)
 		{
-			return VideoEventLog(userId, characterId, status, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return VideoEventLog(userId, characterId, status, success, null, null, null);
 		}
 
 		public IEnumerator VideoEventLog(int userId, int characterId, int status, Action<VideoEventLogResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -230,7 +230,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator AcceptGuildRequest(int characterId, int? guildRequestId, Action<AcceptGuildRequestResponse> success)
 		{
-			return AcceptGuildRequest(characterId, guildRequestId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return AcceptGuildRequest(characterId, guildRequestId, success, null, null, null);
 		}
 
 		public IEnumerator AcceptGuildRequest(int characterId, int? guildRequestId, Action<AcceptGuildRequestResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -251,7 +251,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator AddCharacterItem(int characterId, int masterItemCode, int amount, Action<AddCharacterItemResponse> success)
 		{
-			return AddCharacterItem(characterId, masterItemCode, amount, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return AddCharacterItem(characterId, masterItemCode, amount, success, null, null, null);
 		}
 
 		public IEnumerator AddCharacterItem(int characterId, int masterItemCode, int amount, Action<AddCharacterItemResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -273,7 +273,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ApplyUserAppReward(int appRewardCode, Action<ApplyUserAppRewardResponse> success)
 		{
-			return ApplyUserAppReward(appRewardCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ApplyUserAppReward(appRewardCode, success, null, null, null);
 		}
 
 		public IEnumerator ApplyUserAppReward(int appRewardCode, Action<ApplyUserAppRewardResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -294,7 +294,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ApproveGuildRequest(int characterId, int? guildRequestId, Action<ApproveGuildRequestResponse> success)
 		{
-			return ApproveGuildRequest(characterId, guildRequestId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ApproveGuildRequest(characterId, guildRequestId, success, null, null, null);
 		}
 
 		public IEnumerator ApproveGuildRequest(int characterId, int? guildRequestId, Action<ApproveGuildRequestResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -314,7 +314,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator BoxGachaContents(int characterId, int gachaCode, Action<BoxGachaContentsResponse> success)
 		{
-			return BoxGachaContents(characterId, gachaCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return BoxGachaContents(characterId, gachaCode, success, null, null, null);
 		}
 
 		public IEnumerator BoxGachaContents(int characterId, int gachaCode, Action<BoxGachaContentsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -335,7 +335,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator BoxGachaReset(int characterId, int gachaCode, Action<BoxGachaResetResponse> success)
 		{
-			return BoxGachaReset(characterId, gachaCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return BoxGachaReset(characterId, gachaCode, success, null, null, null);
 		}
 
 		public IEnumerator BoxGachaReset(int characterId, int gachaCode, Action<BoxGachaResetResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -355,7 +355,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator BoxGachaStatus(int characterId, int gachaCode, Action<BoxGachaStatusResponse> success)
 		{
-			return BoxGachaStatus(characterId, gachaCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return BoxGachaStatus(characterId, gachaCode, success, null, null, null);
 		}
 
 		public IEnumerator BoxGachaStatus(int characterId, int gachaCode, Action<BoxGachaStatusResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -377,7 +377,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator BuyShopItem(int characterId, int lineupCode, int priceCp, Action<BuyShopItemResponse> success)
 		{
-			return BuyShopItem(characterId, lineupCode, priceCp, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return BuyShopItem(characterId, lineupCode, priceCp, success, null, null, null);
 		}
 
 		public IEnumerator BuyShopItem(int characterId, int lineupCode, int priceCp, Action<BuyShopItemResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -401,7 +401,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator BuyTradeShop(int characterId, int lineupCode, Action<BuyTradeShopResponse> success)
 		{
-			return BuyTradeShop(characterId, lineupCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return BuyTradeShop(characterId, lineupCode, success, null, null, null);
 		}
 
 		public IEnumerator BuyTradeShop(int characterId, int lineupCode, Action<BuyTradeShopResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -424,7 +424,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CancelGuildRequest(int characterId, int? guildRequestId, Action<CancelGuildRequestResponse> success)
 		{
-			return CancelGuildRequest(characterId, guildRequestId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CancelGuildRequest(characterId, guildRequestId, success, null, null, null);
 		}
 
 		public IEnumerator CancelGuildRequest(int characterId, int? guildRequestId, Action<CancelGuildRequestResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -444,7 +444,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ChangeAvatarCustomize(int characterId, int? hairMainCharacterItemId, int? faceMainCharacterItemId, Action<ChangeAvatarCustomizeResponse> success)
 		{
-			return ChangeAvatarCustomize(characterId, hairMainCharacterItemId, faceMainCharacterItemId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ChangeAvatarCustomize(characterId, hairMainCharacterItemId, faceMainCharacterItemId, success, null, null, null);
 		}
 
 		public IEnumerator ChangeAvatarCustomize(int characterId, int? hairMainCharacterItemId, int? faceMainCharacterItemId, Action<ChangeAvatarCustomizeResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -466,7 +466,7 @@ namespace IxreLix.Network
 		{
 			// Passes all fifteen slot arguments through unchanged. The dummy ignores them, so
 			// their order affects only the signature.
-			return ChangeCharacterEquipment(characterId, headMainCharacterItemId, headSubCharacterItemIdList, upperBodyMainCharacterItemId, upperBodySubCharacterItemIdList, lowerBodyMainCharacterItemId, lowerBodySubCharacterItemIdList, handsMainCharacterItemId, handsSubCharacterItemIdList, feetMainCharacterItemId, feetSubCharacterItemIdList, clubMainCharacterItemId, clubSubCharacterItemIdList, accessoryMainCharacterItemId, accessorySubCharacterItemIdList, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ChangeCharacterEquipment(characterId, headMainCharacterItemId, headSubCharacterItemIdList, upperBodyMainCharacterItemId, upperBodySubCharacterItemIdList, lowerBodyMainCharacterItemId, lowerBodySubCharacterItemIdList, handsMainCharacterItemId, handsSubCharacterItemIdList, feetMainCharacterItemId, feetSubCharacterItemIdList, clubMainCharacterItemId, clubSubCharacterItemIdList, accessoryMainCharacterItemId, accessorySubCharacterItemIdList, success, null, null, null);
 		}
 
 		public IEnumerator ChangeCharacterEquipment(int characterId, int? headMainCharacterItemId, List<int?> headSubCharacterItemIdList, int? upperBodyMainCharacterItemId, List<int?> upperBodySubCharacterItemIdList, int? lowerBodyMainCharacterItemId, List<int?> lowerBodySubCharacterItemIdList, int? handsMainCharacterItemId, List<int?> handsSubCharacterItemIdList, int? feetMainCharacterItemId, List<int?> feetSubCharacterItemIdList, int? clubMainCharacterItemId, List<int?> clubSubCharacterItemIdList, int? accessoryMainCharacterItemId, List<int?> accessorySubCharacterItemIdList, Action<ChangeCharacterEquipmentResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -487,7 +487,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ChangeCharacterName(int characterId, string name, Action<ChangeCharacterNameResponse> success)
 		{
-			return ChangeCharacterName(characterId, name, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ChangeCharacterName(characterId, name, success, null, null, null);
 		}
 
 		public IEnumerator ChangeCharacterName(int characterId, string name, Action<ChangeCharacterNameResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -507,7 +507,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ChangeMembershipType(int guildId, int characterId, int promotedCharacterId, int membershipType, Action<ChangeMembershipTypeResponse> success)
 		{
-			return ChangeMembershipType(guildId, characterId, promotedCharacterId, membershipType, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ChangeMembershipType(guildId, characterId, promotedCharacterId, membershipType, success, null, null, null);
 		}
 
 		public IEnumerator ChangeMembershipType(int guildId, int characterId, int promotedCharacterId, int membershipType, Action<ChangeMembershipTypeResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -527,7 +527,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ChangeReplayBattleComment(int characterId, string comment, Action<ChangeReplayBattleCommentResponse> success)
 		{
-			return ChangeReplayBattleComment(characterId, comment, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ChangeReplayBattleComment(characterId, comment, success, null, null, null);
 		}
 
 		public IEnumerator ChangeReplayBattleComment(int characterId, string comment, Action<ChangeReplayBattleCommentResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -549,7 +549,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CharacterUnlockedHoleList(int characterId, Action<CharacterUnlockedHoleListResponse> success)
 		{
-			return CharacterUnlockedHoleList(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CharacterUnlockedHoleList(characterId, success, null, null, null);
 		}
 
 		public IEnumerator CharacterUnlockedHoleList(int characterId, Action<CharacterUnlockedHoleListResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -569,7 +569,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CheckClearHole(int characterId, int holeId, Action<CheckClearHoleResponse> success)
 		{
-			return CheckClearHole(characterId, holeId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CheckClearHole(characterId, holeId, success, null, null, null);
 		}
 
 		public IEnumerator CheckClearHole(int characterId, int holeId, Action<CheckClearHoleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -589,7 +589,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ClearTrialEventStage(int characterId, int masterTrialEventCode, int stageNumber, Action<ClearTrialEventStageResponse> success)
 		{
-			return ClearTrialEventStage(characterId, masterTrialEventCode, stageNumber, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ClearTrialEventStage(characterId, masterTrialEventCode, stageNumber, success, null, null, null);
 		}
 
 		public IEnumerator ClearTrialEventStage(int characterId, int masterTrialEventCode, int stageNumber, Action<ClearTrialEventStageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -609,7 +609,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ClearTrialStage(int characterId, int stageNumber, Action<ClearTrialStageResponse> success)
 		{
-			return ClearTrialStage(characterId, stageNumber, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ClearTrialStage(characterId, stageNumber, success, null, null, null);
 		}
 
 		public IEnumerator ClearTrialStage(int characterId, int stageNumber, Action<ClearTrialStageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -629,7 +629,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CombineEquipment(int characterId, int baseCharacterItemId, List<int> mergeCharacterItemIdList, Action<CombineEquipmentResponse> success)
 		{
-			return CombineEquipment(characterId, baseCharacterItemId, mergeCharacterItemIdList, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CombineEquipment(characterId, baseCharacterItemId, mergeCharacterItemIdList, success, null, null, null);
 		}
 
 		public IEnumerator CombineEquipment(int characterId, int baseCharacterItemId, List<int> mergeCharacterItemIdList, Action<CombineEquipmentResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -651,7 +651,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ConfirmAccount(string code, string token, Action<ConfirmAccountResponse> success)
 		{
-			return ConfirmAccount(code, token, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ConfirmAccount(code, token, success, null, null, null);
 		}
 
 		public IEnumerator ConfirmAccount(string code, string token, Action<ConfirmAccountResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -675,7 +675,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ConfirmHole(int characterId, int masterHoleCode, Action<ConfirmHoleResponse> success)
 		{
-			return ConfirmHole(characterId, masterHoleCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ConfirmHole(characterId, masterHoleCode, success, null, null, null);
 		}
 
 		public IEnumerator ConfirmHole(int characterId, int masterHoleCode, Action<ConfirmHoleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -695,7 +695,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ConfirmTrialEventStage(int characterId, int trialEventCode, int trialEventStageNumber, Action<ConfirmTrialEventStageResponse> success)
 		{
-			return ConfirmTrialEventStage(characterId, trialEventCode, trialEventStageNumber, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ConfirmTrialEventStage(characterId, trialEventCode, trialEventStageNumber, success, null, null, null);
 		}
 
 		public IEnumerator ConfirmTrialEventStage(int characterId, int trialEventCode, int trialEventStageNumber, Action<ConfirmTrialEventStageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -715,7 +715,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ConfirmTrialStage(int characterId, int trialStageNumber, Action<ConfirmTrialStageResponse> success)
 		{
-			return ConfirmTrialStage(characterId, trialStageNumber, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ConfirmTrialStage(characterId, trialStageNumber, success, null, null, null);
 		}
 
 		public IEnumerator ConfirmTrialStage(int characterId, int trialStageNumber, Action<ConfirmTrialStageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -735,7 +735,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ConfirmUserAppReward(Action<ConfirmUserAppRewardResponse> success)
 		{
-			return ConfirmUserAppReward(success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ConfirmUserAppReward(success, null, null, null);
 		}
 
 		public IEnumerator ConfirmUserAppReward(Action<ConfirmUserAppRewardResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -755,7 +755,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ConsumeAndroidReceipt(int characterId, string purchaseData, string signature, Action<ConsumeAndroidReceiptResponse> success)
 		{
-			return ConsumeAndroidReceipt(characterId, purchaseData, signature, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ConsumeAndroidReceipt(characterId, purchaseData, signature, success, null, null, null);
 		}
 
 		public IEnumerator ConsumeAndroidReceipt(int characterId, string purchaseData, string signature, Action<ConsumeAndroidReceiptResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -779,7 +779,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ConsumeIosReceipt(int characterId, string receipt, Action<ConsumeIosReceiptResponse> success)
 		{
-			return ConsumeIosReceipt(characterId, receipt, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ConsumeIosReceipt(characterId, receipt, success, null, null, null);
 		}
 
 		public IEnumerator ConsumeIosReceipt(int characterId, string receipt, Action<ConsumeIosReceiptResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -802,7 +802,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CreateAndStartRealtimeBattle(string roomName, string roomDisplayName, int creatorId, int roomState, int? realtimeBattleId, int characterId, int masterRealtimeHoleSetCode, int difficulty, int holeCount, int? firstId, int? secondId, int? thirdId, int? fourthId, Action<CreateAndStartRealtimeBattleResponse> success)
 		{
-			return CreateAndStartRealtimeBattle(roomName, roomDisplayName, creatorId, roomState, realtimeBattleId, characterId, masterRealtimeHoleSetCode, difficulty, holeCount, firstId, secondId, thirdId, fourthId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CreateAndStartRealtimeBattle(roomName, roomDisplayName, creatorId, roomState, realtimeBattleId, characterId, masterRealtimeHoleSetCode, difficulty, holeCount, firstId, secondId, thirdId, fourthId, success, null, null, null);
 		}
 
 		public IEnumerator CreateAndStartRealtimeBattle(string roomName, string roomDisplayName, int creatorId, int roomState, int? realtimeBattleId, int characterId, int masterRealtimeHoleSetCode, int difficulty, int holeCount, int? firstId, int? secondId, int? thirdId, int? fourthId, Action<CreateAndStartRealtimeBattleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -825,7 +825,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CreateCharacter(string name, int masterCharacterCode, Action<CreateCharacterResponse> success)
 		{
-			return CreateCharacter(name, masterCharacterCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CreateCharacter(name, masterCharacterCode, success, null, null, null);
 		}
 
 		public IEnumerator CreateCharacter(string name, int masterCharacterCode, Action<CreateCharacterResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -845,7 +845,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CreateEncountReplayBattle(int characterId, List<int?> exclusiveCharacterIds, int? masterHoleSetCode, Action<CreateEncountReplayBattleResponse> success)
 		{
-			return CreateEncountReplayBattle(characterId, exclusiveCharacterIds, masterHoleSetCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CreateEncountReplayBattle(characterId, exclusiveCharacterIds, masterHoleSetCode, success, null, null, null);
 		}
 
 		public IEnumerator CreateEncountReplayBattle(int characterId, List<int?> exclusiveCharacterIds, int? masterHoleSetCode, Action<CreateEncountReplayBattleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -868,7 +868,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CreateGuild(int characterId, string name, string comment, bool? recommended, bool? autoApproval, Action<CreateGuildResponse> success)
 		{
-			return CreateGuild(characterId, name, comment, recommended, autoApproval, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CreateGuild(characterId, name, comment, recommended, autoApproval, success, null, null, null);
 		}
 
 		public IEnumerator CreateGuild(int characterId, string name, string comment, bool? recommended, bool? autoApproval, Action<CreateGuildResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -888,7 +888,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CreateGuildMessage(int guildId, int characterId, string message, bool stamp, Action<CreateGuildMessageResponse> success)
 		{
-			return CreateGuildMessage(guildId, characterId, message, stamp, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CreateGuildMessage(guildId, characterId, message, stamp, success, null, null, null);
 		}
 
 		public IEnumerator CreateGuildMessage(int guildId, int characterId, string message, bool stamp, Action<CreateGuildMessageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -908,7 +908,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CreateGuildRequestApply(int guildId, int characterId, Action<CreateGuildRequestApplyResponse> success)
 		{
-			return CreateGuildRequestApply(guildId, characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CreateGuildRequestApply(guildId, characterId, success, null, null, null);
 		}
 
 		public IEnumerator CreateGuildRequestApply(int guildId, int characterId, Action<CreateGuildRequestApplyResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -928,7 +928,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CreateGuildRequestInvite(int guildId, int characterId, int invitedCharacterId, Action<CreateGuildRequestInviteResponse> success)
 		{
-			return CreateGuildRequestInvite(guildId, characterId, invitedCharacterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CreateGuildRequestInvite(guildId, characterId, invitedCharacterId, success, null, null, null);
 		}
 
 		public IEnumerator CreateGuildRequestInvite(int guildId, int characterId, int invitedCharacterId, Action<CreateGuildRequestInviteResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -948,7 +948,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator CreateReplayBattle(int characterId, int masterHoleSetCode, Action<CreateReplayBattleResponse> success)
 		{
-			return CreateReplayBattle(characterId, masterHoleSetCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return CreateReplayBattle(characterId, masterHoleSetCode, success, null, null, null);
 		}
 
 		public IEnumerator CreateReplayBattle(int characterId, int masterHoleSetCode, Action<CreateReplayBattleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -970,7 +970,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator DebugRegisterUser(string loginId, string nickname, Action<DebugRegisterUserResponse> success)
 		{
-			return DebugRegisterUser(loginId, nickname, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return DebugRegisterUser(loginId, nickname, success, null, null, null);
 		}
 
 		public IEnumerator DebugRegisterUser(string loginId, string nickname, Action<DebugRegisterUserResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -990,7 +990,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator DebugRemoveUser(string loginId, Action<DebugRemoveUserResponse> success)
 		{
-			return DebugRemoveUser(loginId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return DebugRemoveUser(loginId, success, null, null, null);
 		}
 
 		public IEnumerator DebugRemoveUser(string loginId, Action<DebugRemoveUserResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1010,7 +1010,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator DecideReplayBattleHole(int characterId, int replayBattleId, int masterHoleCode, Action<DecideReplayBattleHoleResponse> success)
 		{
-			return DecideReplayBattleHole(characterId, replayBattleId, masterHoleCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return DecideReplayBattleHole(characterId, replayBattleId, masterHoleCode, success, null, null, null);
 		}
 
 		public IEnumerator DecideReplayBattleHole(int characterId, int replayBattleId, int masterHoleCode, Action<DecideReplayBattleHoleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1029,7 +1029,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator EditCharacterItem(int characterId, int characterItemId, int level, int skillLevel, Action<EditCharacterItemResponse> success)
 		{
-			return EditCharacterItem(characterId, characterItemId, level, skillLevel, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return EditCharacterItem(characterId, characterItemId, level, skillLevel, success, null, null, null);
 		}
 
 		public IEnumerator EditCharacterItem(int characterId, int characterItemId, int level, int skillLevel, Action<EditCharacterItemResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1049,7 +1049,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator EditGuild(int guildId, int characterId, string name, string comment, bool? autoApproval, bool? autoKick, bool? recommended, Action<EditGuildResponse> success)
 		{
-			return EditGuild(guildId, characterId, name, comment, autoApproval, autoKick, recommended, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return EditGuild(guildId, characterId, name, comment, autoApproval, autoKick, recommended, success, null, null, null);
 		}
 
 		public IEnumerator EditGuild(int guildId, int characterId, string name, string comment, bool? autoApproval, bool? autoKick, bool? recommended, Action<EditGuildResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1069,7 +1069,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator EnchantEquipment(int characterId, int baseCharacterItemId, int mergeCharacterItemId, Action<EnchantEquipmentResponse> success)
 		{
-			return EnchantEquipment(characterId, baseCharacterItemId, mergeCharacterItemId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return EnchantEquipment(characterId, baseCharacterItemId, mergeCharacterItemId, success, null, null, null);
 		}
 
 		public IEnumerator EnchantEquipment(int characterId, int baseCharacterItemId, int mergeCharacterItemId, Action<EnchantEquipmentResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1090,7 +1090,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ErrorReport(string message, string version, int? characterId, double clientTime, string errorType, Action<ErrorReportResponse> success)
 		{
-			return ErrorReport(message, version, characterId, clientTime, errorType, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ErrorReport(message, version, characterId, clientTime, errorType, success, null, null, null);
 		}
 
 		public IEnumerator ErrorReport(string message, string version, int? characterId, double clientTime, string errorType, Action<ErrorReportResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1109,7 +1109,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator FinishHole(int characterId, string sessionKey, int strokeCount, int playPoints, string playRecord, Action<FinishHoleResponse> success)
 		{
-			return FinishHole(characterId, sessionKey, strokeCount, playPoints, playRecord, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return FinishHole(characterId, sessionKey, strokeCount, playPoints, playRecord, success, null, null, null);
 		}
 
 		public IEnumerator FinishHole(int characterId, string sessionKey, int strokeCount, int playPoints, string playRecord, Action<FinishHoleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1143,7 +1143,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator FinishNightmareStage(int characterId, string sessionKey, int strokeCount, int playPoint, string holeRecords, string playRecord, Action<FinishNightmareStageResponse> success)
 		{
-			return FinishNightmareStage(characterId, sessionKey, strokeCount, playPoint, holeRecords, playRecord, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return FinishNightmareStage(characterId, sessionKey, strokeCount, playPoint, holeRecords, playRecord, success, null, null, null);
 		}
 
 		public IEnumerator FinishNightmareStage(int characterId, string sessionKey, int strokeCount, int playPoint, string holeRecords, string playRecord, Action<FinishNightmareStageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1167,7 +1167,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator FinishRealtimeBattle(string roomName, string roomDisplayName, int creatorId, int roomState, int? realtimeBattleId, int characterId, int firstId, int secondId, int thirdId, int fourthId, int firstStrokeCount, int secondStrokeCount, int thirdStrokeCount, int fourthStrokeCount, int firstPlayPoints, int secondPlayPoints, int thirdPlayPoints, int fourthPlayPoints, int firstScore, int secondScore, int thirdScore, int fourthScore, int firstUserId, int secondUserId, int thirdUserId, int fourthUserId, Action<FinishRealtimeBattleResponse> success)
 		{
-			return FinishRealtimeBattle(roomName, roomDisplayName, creatorId, roomState, realtimeBattleId, characterId, firstId, secondId, thirdId, fourthId, firstStrokeCount, secondStrokeCount, thirdStrokeCount, fourthStrokeCount, firstPlayPoints, secondPlayPoints, thirdPlayPoints, fourthPlayPoints, firstScore, secondScore, thirdScore, fourthScore, firstUserId, secondUserId, thirdUserId, fourthUserId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return FinishRealtimeBattle(roomName, roomDisplayName, creatorId, roomState, realtimeBattleId, characterId, firstId, secondId, thirdId, fourthId, firstStrokeCount, secondStrokeCount, thirdStrokeCount, fourthStrokeCount, firstPlayPoints, secondPlayPoints, thirdPlayPoints, fourthPlayPoints, firstScore, secondScore, thirdScore, fourthScore, firstUserId, secondUserId, thirdUserId, fourthUserId, success, null, null, null);
 		}
 
 		public IEnumerator FinishRealtimeBattle(string roomName, string roomDisplayName, int creatorId, int roomState, int? realtimeBattleId, int characterId, int firstId, int secondId, int thirdId, int fourthId, int firstStrokeCount, int secondStrokeCount, int thirdStrokeCount, int fourthStrokeCount, int firstPlayPoints, int secondPlayPoints, int thirdPlayPoints, int fourthPlayPoints, int firstScore, int secondScore, int thirdScore, int fourthScore, int firstUserId, int secondUserId, int thirdUserId, int fourthUserId, Action<FinishRealtimeBattleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1192,7 +1192,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator FinishTrialEventStage(int characterId, int trialEventCode, string sessionKey, bool result, int trophyCount, int playPoint, int clearTime, string playRecord, Action<FinishTrialEventStageResponse> success)
 		{
-			return FinishTrialEventStage(characterId, trialEventCode, sessionKey, result, trophyCount, playPoint, clearTime, playRecord, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return FinishTrialEventStage(characterId, trialEventCode, sessionKey, result, trophyCount, playPoint, clearTime, playRecord, success, null, null, null);
 		}
 
 		public IEnumerator FinishTrialEventStage(int characterId, int trialEventCode, string sessionKey, bool result, int trophyCount, int playPoint, int clearTime, string playRecord, Action<FinishTrialEventStageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1218,7 +1218,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator FinishTrialStage(int characterId, string sessionKey, bool result, int trophyCount, int playPoint, int clearTime, string playRecord, Action<FinishTrialStageResponse> success)
 		{
-			return FinishTrialStage(characterId, sessionKey, result, trophyCount, playPoint, clearTime, playRecord, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return FinishTrialStage(characterId, sessionKey, result, trophyCount, playPoint, clearTime, playRecord, success, null, null, null);
 		}
 
 		public IEnumerator FinishTrialStage(int characterId, string sessionKey, bool result, int trophyCount, int playPoint, int clearTime, string playRecord, Action<FinishTrialStageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1246,7 +1246,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GachaExecute(int characterId, int gachaCode, int gachaDrawTypeCode, Action<GachaExecuteResponse> success)
 		{
-			return GachaExecute(characterId, gachaCode, gachaDrawTypeCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GachaExecute(characterId, gachaCode, gachaDrawTypeCode, success, null, null, null);
 		}
 
 		public IEnumerator GachaExecute(int characterId, int gachaCode, int gachaDrawTypeCode, Action<GachaExecuteResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1266,7 +1266,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GameLogin(string deviceUniqueId, string snsId, Action<GameLoginResponse> success)
 		{
-			return GameLogin(deviceUniqueId, snsId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GameLogin(deviceUniqueId, snsId, success, null, null, null);
 		}
 
 		public IEnumerator GameLogin(string deviceUniqueId, string snsId, Action<GameLoginResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1286,7 +1286,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetAchievement(int userId, int characterId, Action<GetAchievementResponse> success)
 		{
-			return GetAchievement(userId, characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetAchievement(userId, characterId, success, null, null, null);
 		}
 
 		public IEnumerator GetAchievement(int userId, int characterId, Action<GetAchievementResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1306,7 +1306,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetAllItems(int characterId, Action<GetAllItemsResponse> success)
 		{
-			return GetAllItems(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetAllItems(characterId, success, null, null, null);
 		}
 
 		public IEnumerator GetAllItems(int characterId, Action<GetAllItemsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1326,7 +1326,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetCharacterInfo(int characterId, Action<GetCharacterInfoResponse> success)
 		{
-			return GetCharacterInfo(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetCharacterInfo(characterId, success, null, null, null);
 		}
 
 		public IEnumerator GetCharacterInfo(int characterId, Action<GetCharacterInfoResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1346,7 +1346,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetCharacterTrialProgress(int characterId, Action<GetCharacterTrialProgressResponse> success)
 		{
-			return GetCharacterTrialProgress(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetCharacterTrialProgress(characterId, success, null, null, null);
 		}
 
 		public IEnumerator GetCharacterTrialProgress(int characterId, Action<GetCharacterTrialProgressResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1363,7 +1363,7 @@ namespace IxreLix.Network
 				
 		public IEnumerator GetDistributionSerialCode(int characterId, int distributionCode, Action<GetDistributionSerialCodeResponse> success)
 		{
-			return GetDistributionSerialCode(characterId, distributionCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetDistributionSerialCode(characterId, distributionCode, success, null, null, null);
 		}
 
 		public IEnumerator GetDistributionSerialCode(int characterId, int distributionCode, Action<GetDistributionSerialCodeResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1383,7 +1383,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetEventLogs(int characterId, Action<GetEventLogsResponse> success)
 		{
-			return GetEventLogs(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetEventLogs(characterId, success, null, null, null);
 		}
 
 		public IEnumerator GetEventLogs(int characterId, Action<GetEventLogsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1403,7 +1403,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetGuildInfo(int guildId, Action<GetGuildInfoResponse> success)
 		{
-			return GetGuildInfo(guildId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetGuildInfo(guildId, success, null, null, null);
 		}
 
 		public IEnumerator GetGuildInfo(int guildId, Action<GetGuildInfoResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1420,7 +1420,7 @@ namespace IxreLix.Network
 				
 		public IEnumerator GetMagicboxConfig(Action<GetMagicboxConfigResponse> success)
 		{
-			return GetMagicboxConfig(success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetMagicboxConfig(success, null, null, null);
 		}
 
 		public IEnumerator GetMagicboxConfig(Action<GetMagicboxConfigResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1440,7 +1440,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetMembersTrialEventProgress(int guildId, int trialEventCode, Action<GetMembersTrialEventProgressResponse> success)
 		{
-			return GetMembersTrialEventProgress(guildId, trialEventCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetMembersTrialEventProgress(guildId, trialEventCode, success, null, null, null);
 		}
 
 		public IEnumerator GetMembersTrialEventProgress(int guildId, int trialEventCode, Action<GetMembersTrialEventProgressResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1460,7 +1460,7 @@ namespace IxreLix.Network
 				
 		public IEnumerator GetMembersTrialEventStageLogs(int guildId, int trialEventCode, Action<GetMembersTrialEventStageLogsResponse> success)
 		{
-			return GetMembersTrialEventStageLogs(guildId, trialEventCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetMembersTrialEventStageLogs(guildId, trialEventCode, success, null, null, null);
 		}
 
 		public IEnumerator GetMembersTrialEventStageLogs(int guildId, int trialEventCode, Action<GetMembersTrialEventStageLogsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1481,7 +1481,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetMembersTrialProgress(int guildId, Action<GetMembersTrialProgressResponse> success)
 		{
-			return GetMembersTrialProgress(guildId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetMembersTrialProgress(guildId, success, null, null, null);
 		}
 
 		public IEnumerator GetMembersTrialProgress(int guildId, Action<GetMembersTrialProgressResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1499,7 +1499,7 @@ namespace IxreLix.Network
 				
 		public IEnumerator GetMembersTrialStageLogs(int guildId, int trialStageNumber, Action<GetMembersTrialStageLogsResponse> success)
 		{
-			return GetMembersTrialStageLogs(guildId, trialStageNumber, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetMembersTrialStageLogs(guildId, trialStageNumber, success, null, null, null);
 		}
 
 		public IEnumerator GetMembersTrialStageLogs(int guildId, int trialStageNumber, Action<GetMembersTrialStageLogsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1520,7 +1520,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetNightmareRewardLogs(int characterId, Action<GetNightmareRewardLogsResponse> success)
 		{
-			return GetNightmareRewardLogs(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetNightmareRewardLogs(characterId, success, null, null, null);
 		}
 
 		public IEnumerator GetNightmareRewardLogs(int characterId, Action<GetNightmareRewardLogsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1540,7 +1540,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetNightmareStageRecord(int characterId, int nightmareStageCode, Action<GetNightmareStageRecordResponse> success)
 		{
-			return GetNightmareStageRecord(characterId, nightmareStageCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetNightmareStageRecord(characterId, nightmareStageCode, success, null, null, null);
 		}
 
 		public IEnumerator GetNightmareStageRecord(int characterId, int nightmareStageCode, Action<GetNightmareStageRecordResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1560,7 +1560,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetReplayBattle(int characterId, int replayBattleId, Action<GetReplayBattleResponse> success)
 		{
-			return GetReplayBattle(characterId, replayBattleId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetReplayBattle(characterId, replayBattleId, success, null, null, null);
 		}
 
 		public IEnumerator GetReplayBattle(int characterId, int replayBattleId, Action<GetReplayBattleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1580,7 +1580,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetReplayBattleRankLog(int characterId, Action<GetReplayBattleRankLogResponse> success)
 		{
-			return GetReplayBattleRankLog(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetReplayBattleRankLog(characterId, success, null, null, null);
 		}
 
 		public IEnumerator GetReplayBattleRankLog(int characterId, Action<GetReplayBattleRankLogResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1600,7 +1600,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetScore(int userId, int characterId, Action<GetScoreResponse> success)
 		{
-			return GetScore(userId, characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetScore(userId, characterId, success, null, null, null);
 		}
 
 		public IEnumerator GetScore(int userId, int characterId, Action<GetScoreResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1617,7 +1617,7 @@ namespace IxreLix.Network
 				
 		public IEnumerator GetTeamEventInfo(int characterId, int teamEventCode, Action<GetTeamEventInfoResponse> success)
 		{
-			return GetTeamEventInfo(characterId, teamEventCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetTeamEventInfo(characterId, teamEventCode, success, null, null, null);
 		}
 
 		public IEnumerator GetTeamEventInfo(int characterId, int teamEventCode, Action<GetTeamEventInfoResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1638,7 +1638,7 @@ namespace IxreLix.Network
 				
 		public IEnumerator GetTeamEventProgress(int characterId, int teamEventCode, Action<GetTeamEventProgressResponse> success)
 		{
-			return GetTeamEventProgress(characterId, teamEventCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetTeamEventProgress(characterId, teamEventCode, success, null, null, null);
 		}
 
 		public IEnumerator GetTeamEventProgress(int characterId, int teamEventCode, Action<GetTeamEventProgressResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1659,7 +1659,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetToken(string identifier, Action<GetTokenResponse> success)
 		{
-			return GetToken(identifier, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetToken(identifier, success, null, null, null);
 		}
 
 		public IEnumerator GetToken(string identifier, Action<GetTokenResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1679,7 +1679,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetTournamentScore(int characterId, int eventCode, Action<GetTournamentScoreResponse> success)
 		{
-			return GetTournamentScore(characterId, eventCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetTournamentScore(characterId, eventCode, success, null, null, null);
 		}
 
 		public IEnumerator GetTournamentScore(int characterId, int eventCode, Action<GetTournamentScoreResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1699,7 +1699,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetTrialEventProgress(int characterId, int trialEventCode, Action<GetTrialEventProgressResponse> success)
 		{
-			return GetTrialEventProgress(characterId, trialEventCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetTrialEventProgress(characterId, trialEventCode, success, null, null, null);
 		}
 
 		public IEnumerator GetTrialEventProgress(int characterId, int trialEventCode, Action<GetTrialEventProgressResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1719,7 +1719,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetTrialProgress(int characterId, Action<GetTrialProgressResponse> success)
 		{
-			return GetTrialProgress(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetTrialProgress(characterId, success, null, null, null);
 		}
 
 		public IEnumerator GetTrialProgress(int characterId, Action<GetTrialProgressResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1739,7 +1739,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetUserFlags(Action<GetUserFlagsResponse> success)
 		{
-			return GetUserFlags(success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetUserFlags(success, null, null, null);
 		}
 
 		public IEnumerator GetUserFlags(Action<GetUserFlagsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1759,7 +1759,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetUserInfo(Action<GetUserInfoResponse> success)
 		{
-			return GetUserInfo(success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetUserInfo(success, null, null, null);
 		}
 
 		public IEnumerator GetUserInfo(Action<GetUserInfoResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1779,7 +1779,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GetUserTotalPayCp(Action<GetUserTotalPayCpResponse> success)
 		{
-			return GetUserTotalPayCp(success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GetUserTotalPayCp(success, null, null, null);
 		}
 
 		public IEnumerator GetUserTotalPayCp(Action<GetUserTotalPayCpResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1799,7 +1799,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GiveupNightmareStage(int characterId, string sessionKey, Action<GiveupNightmareStageResponse> success)
 		{
-			return GiveupNightmareStage(characterId, sessionKey, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GiveupNightmareStage(characterId, sessionKey, success, null, null, null);
 		}
 
 		public IEnumerator GiveupNightmareStage(int characterId, string sessionKey, Action<GiveupNightmareStageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1819,7 +1819,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator GiveupReplayBattle(int characterId, int replayBattleId, Action<GiveupReplayBattleResponse> success)
 		{
-			return GiveupReplayBattle(characterId, replayBattleId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return GiveupReplayBattle(characterId, replayBattleId, success, null, null, null);
 		}
 
 		public IEnumerator GiveupReplayBattle(int characterId, int replayBattleId, Action<GiveupReplayBattleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1839,7 +1839,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator InsertAchievement(int userId, int characterId, string googleAchievementKey, string googleAchievementId, Action<InsertAchievementResponse> success)
 		{
-			return InsertAchievement(userId, characterId, googleAchievementKey, googleAchievementId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return InsertAchievement(userId, characterId, googleAchievementKey, googleAchievementId, success, null, null, null);
 		}
 
 		public IEnumerator InsertAchievement(int userId, int characterId, string googleAchievementKey, string googleAchievementId, Action<InsertAchievementResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1859,7 +1859,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator InsertMagicboxLogin(int userId, int characterId, string mbAccessToken, Action<InsertMagicboxLoginResponse> success)
 		{
-			return InsertMagicboxLogin(userId, characterId, mbAccessToken, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return InsertMagicboxLogin(userId, characterId, mbAccessToken, success, null, null, null);
 		}
 
 		public IEnumerator InsertMagicboxLogin(int userId, int characterId, string mbAccessToken, Action<InsertMagicboxLoginResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1879,7 +1879,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator JoinGuild(int characterId, int guildId, Action<JoinGuildResponse> success)
 		{
-			return JoinGuild(characterId, guildId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return JoinGuild(characterId, guildId, success, null, null, null);
 		}
 
 		public IEnumerator JoinGuild(int characterId, int guildId, Action<JoinGuildResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1899,7 +1899,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator KickMember(int guildId, int characterId, int kickedCharacterId, Action<KickMemberResponse> success)
 		{
-			return KickMember(guildId, characterId, kickedCharacterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return KickMember(guildId, characterId, kickedCharacterId, success, null, null, null);
 		}
 
 		public IEnumerator KickMember(int guildId, int characterId, int kickedCharacterId, Action<KickMemberResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1919,7 +1919,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator LastEnabledCourse(int characterId, Action<LastEnabledCourseResponse> success)
 		{
-			return LastEnabledCourse(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return LastEnabledCourse(characterId, success, null, null, null);
 		}
 
 		public IEnumerator LastEnabledCourse(int characterId, Action<LastEnabledCourseResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1939,7 +1939,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator LastGuildMessage(int guildId, int characterId, Action<LastGuildMessageResponse> success)
 		{
-			return LastGuildMessage(guildId, characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return LastGuildMessage(guildId, characterId, success, null, null, null);
 		}
 
 		public IEnumerator LastGuildMessage(int guildId, int characterId, Action<LastGuildMessageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1960,7 +1960,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator LastOwnGuildMessage(int characterId, Action<LastOwnGuildMessageResponse> success)
 		{
-			return LastOwnGuildMessage(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return LastOwnGuildMessage(characterId, success, null, null, null);
 		}
 
 		public IEnumerator LastOwnGuildMessage(int characterId, Action<LastOwnGuildMessageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1982,7 +1982,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListAvatarCustomizeByAttachPoint(int characterId, int attachPoint, Action<ListAvatarCustomizeByAttachPointResponse> success)
 		{
-			return ListAvatarCustomizeByAttachPoint(characterId, attachPoint, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListAvatarCustomizeByAttachPoint(characterId, attachPoint, success, null, null, null);
 		}
 
 		public IEnumerator ListAvatarCustomizeByAttachPoint(int characterId, int attachPoint, Action<ListAvatarCustomizeByAttachPointResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -1999,7 +1999,7 @@ namespace IxreLix.Network
 				
 		public IEnumerator ListBillings(int characterId, int storeType, Action<ListBillingsResponse> success)
 		{
-			return ListBillings(characterId, storeType, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListBillings(characterId, storeType, success, null, null, null);
 		}
 
 		public IEnumerator ListBillings(int characterId, int storeType, Action<ListBillingsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2019,7 +2019,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListCharacterEquipment(int characterId, Action<ListCharacterEquipmentResponse> success)
 		{
-			return ListCharacterEquipment(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListCharacterEquipment(characterId, success, null, null, null);
 		}
 
 		public IEnumerator ListCharacterEquipment(int characterId, Action<ListCharacterEquipmentResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2039,7 +2039,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListCharacterItems(int characterId, Action<ListCharacterItemsResponse> success)
 		{
-			return ListCharacterItems(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListCharacterItems(characterId, success, null, null, null);
 		}
 
 		public IEnumerator ListCharacterItems(int characterId, Action<ListCharacterItemsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2056,7 +2056,7 @@ namespace IxreLix.Network
 				
 		public IEnumerator ListEnabledFeatures(Action<ListEnabledFeaturesResponse> success)
 		{
-			return ListEnabledFeatures(success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListEnabledFeatures(success, null, null, null);
 		}
 
 		public IEnumerator ListEnabledFeatures(Action<ListEnabledFeaturesResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2076,7 +2076,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListEquipmentByAttachPoint(int characterId, int attachPoint, Action<ListEquipmentByAttachPointResponse> success)
 		{
-			return ListEquipmentByAttachPoint(characterId, attachPoint, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListEquipmentByAttachPoint(characterId, attachPoint, success, null, null, null);
 		}
 
 		public IEnumerator ListEquipmentByAttachPoint(int characterId, int attachPoint, Action<ListEquipmentByAttachPointResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2096,7 +2096,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListGachaLog(int characterId, int page, Action<ListGachaLogResponse> success)
 		{
-			return ListGachaLog(characterId, page, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListGachaLog(characterId, page, success, null, null, null);
 		}
 
 		public IEnumerator ListGachaLog(int characterId, int page, Action<ListGachaLogResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2119,7 +2119,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListGuildInvitations(int characterId, Action<ListGuildInvitationsResponse> success)
 		{
-			return ListGuildInvitations(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListGuildInvitations(characterId, success, null, null, null);
 		}
 
 		public IEnumerator ListGuildInvitations(int characterId, Action<ListGuildInvitationsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2139,7 +2139,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListGuildMembers(int guildId, Action<ListGuildMembersResponse> success)
 		{
-			return ListGuildMembers(guildId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListGuildMembers(guildId, success, null, null, null);
 		}
 
 		public IEnumerator ListGuildMembers(int guildId, Action<ListGuildMembersResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2160,7 +2160,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListGuildMessages(int guildId, int characterId, int? page, Action<ListGuildMessagesResponse> success)
 		{
-			return ListGuildMessages(guildId, characterId, page, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListGuildMessages(guildId, characterId, page, success, null, null, null);
 		}
 
 		public IEnumerator ListGuildMessages(int guildId, int characterId, int? page, Action<ListGuildMessagesResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2181,7 +2181,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListGuildRequests(int guildId, int characterId, Action<ListGuildRequestsResponse> success)
 		{
-			return ListGuildRequests(guildId, characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListGuildRequests(guildId, characterId, success, null, null, null);
 		}
 
 		public IEnumerator ListGuildRequests(int guildId, int characterId, Action<ListGuildRequestsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2202,7 +2202,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListInvitableCharacters(int characterId, Action<ListInvitableCharactersResponse> success)
 		{
-			return ListInvitableCharacters(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListInvitableCharacters(characterId, success, null, null, null);
 		}
 
 		public IEnumerator ListInvitableCharacters(int characterId, Action<ListInvitableCharactersResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2222,7 +2222,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListNightmareStageRanking(int characterId, int nightmareStageCode, int startingRank, Action<ListNightmareStageRankingResponse> success)
 		{
-			return ListNightmareStageRanking(characterId, nightmareStageCode, startingRank, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListNightmareStageRanking(characterId, nightmareStageCode, startingRank, success, null, null, null);
 		}
 
 		public IEnumerator ListNightmareStageRanking(int characterId, int nightmareStageCode, int startingRank, Action<ListNightmareStageRankingResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2245,7 +2245,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListNotifications(int userId, int characterId, Action<ListNotificationsResponse> success)
 		{
-			return ListNotifications(userId, characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListNotifications(userId, characterId, success, null, null, null);
 		}
 
 		public IEnumerator ListNotifications(int userId, int characterId, Action<ListNotificationsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2265,7 +2265,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListOwnGuildMessages(int characterId, int? page, Action<ListOwnGuildMessagesResponse> success)
 		{
-			return ListOwnGuildMessages(characterId, page, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListOwnGuildMessages(characterId, page, success, null, null, null);
 		}
 
 		public IEnumerator ListOwnGuildMessages(int characterId, int? page, Action<ListOwnGuildMessagesResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2287,7 +2287,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListPresentItems(int characterId, int? page, Action<ListPresentItemsResponse> success)
 		{
-			return ListPresentItems(characterId, page, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListPresentItems(characterId, page, success, null, null, null);
 		}
 
 		public IEnumerator ListPresentItems(int characterId, int? page, Action<ListPresentItemsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2310,7 +2310,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListRanking(int characterId, int rankingType, int rankingGroupType, int startingRank, Action<ListRankingResponse> success)
 		{
-			return ListRanking(characterId, rankingType, rankingGroupType, startingRank, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListRanking(characterId, rankingType, rankingGroupType, startingRank, success, null, null, null);
 		}
 
 		public IEnumerator ListRanking(int characterId, int rankingType, int rankingGroupType, int startingRank, Action<ListRankingResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2334,7 +2334,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListRankingHistory(int characterId, Action<ListRankingHistoryResponse> success)
 		{
-			return ListRankingHistory(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListRankingHistory(characterId, success, null, null, null);
 		}
 
 		public IEnumerator ListRankingHistory(int characterId, Action<ListRankingHistoryResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2355,7 +2355,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListReplayBattleRanking(int characterId, int startingRank, Action<ListReplayBattleRankingResponse> success)
 		{
-			return ListReplayBattleRanking(characterId, startingRank, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListReplayBattleRanking(characterId, startingRank, success, null, null, null);
 		}
 
 		public IEnumerator ListReplayBattleRanking(int characterId, int startingRank, Action<ListReplayBattleRankingResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2382,7 +2382,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListStamps(int characterId, Action<ListStampsResponse> success)
 		{
-			return ListStamps(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListStamps(characterId, success, null, null, null);
 		}
 
 		public IEnumerator ListStamps(int characterId, Action<ListStampsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2403,7 +2403,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListTournamentRankings(int characterId, int eventCode, int pointType, Action<ListTournamentRankingsResponse> success)
 		{
-			return ListTournamentRankings(characterId, eventCode, pointType, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListTournamentRankings(characterId, eventCode, pointType, success, null, null, null);
 		}
 
 		public IEnumerator ListTournamentRankings(int characterId, int eventCode, int pointType, Action<ListTournamentRankingsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2428,7 +2428,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ListTradeShopLog(int characterId, Action<ListTradeShopLogResponse> success)
 		{
-			return ListTradeShopLog(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListTradeShopLog(characterId, success, null, null, null);
 		}
 
 		public IEnumerator ListTradeShopLog(int characterId, Action<ListTradeShopLogResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2445,7 +2445,7 @@ namespace IxreLix.Network
 				
 		public IEnumerator ListTransferableGuilds(int characterId, Action<ListTransferableGuildsResponse> success)
 		{
-			return ListTransferableGuilds(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ListTransferableGuilds(characterId, success, null, null, null);
 		}
 
 		public IEnumerator ListTransferableGuilds(int characterId, Action<ListTransferableGuildsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2467,7 +2467,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator LockHole(int characterId, int masterHoleCode, Action<LockHoleResponse> success)
 		{
-			return LockHole(characterId, masterHoleCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return LockHole(characterId, masterHoleCode, success, null, null, null);
 		}
 
 		public IEnumerator LockHole(int characterId, int masterHoleCode, Action<LockHoleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2487,7 +2487,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator LoginBonus(int characterId, Action<LoginBonusResponse> success)
 		{
-			return LoginBonus(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return LoginBonus(characterId, success, null, null, null);
 		}
 
 		public IEnumerator LoginBonus(int characterId, Action<LoginBonusResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2508,7 +2508,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator LoginLogin(string loginId, string version, string baseLogin, string deviceInfo, Action<LoginLoginResponse> success)
 		{
-			return LoginLogin(loginId, version, baseLogin, deviceInfo, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return LoginLogin(loginId, version, baseLogin, deviceInfo, success, null, null, null);
 		}
 
 		public IEnumerator LoginLogin(string loginId, string version, string baseLogin, string deviceInfo, Action<LoginLoginResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2535,7 +2535,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator MatchingReplayBattleSecondSeason(int characterId, Action<MatchingReplayBattleSecondSeasonResponse> success)
 		{
-			return MatchingReplayBattleSecondSeason(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return MatchingReplayBattleSecondSeason(characterId, success, null, null, null);
 		}
 
 		public IEnumerator MatchingReplayBattleSecondSeason(int characterId, Action<MatchingReplayBattleSecondSeasonResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2558,7 +2558,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator Monitorid(int userId, Action<MonitoridResponse> success)
 		{
-			return Monitorid(userId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return Monitorid(userId, success, null, null, null);
 		}
 
 		public IEnumerator Monitorid(int userId, Action<MonitoridResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2578,7 +2578,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator RankingTop(int characterId, Action<RankingTopResponse> success)
 		{
-			return RankingTop(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return RankingTop(characterId, success, null, null, null);
 		}
 
 		public IEnumerator RankingTop(int characterId, Action<RankingTopResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2603,7 +2603,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ReceiveAllPresentItem(int characterId, int receiveTypeCode, Action<ReceiveAllPresentItemResponse> success)
 		{
-			return ReceiveAllPresentItem(characterId, receiveTypeCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ReceiveAllPresentItem(characterId, receiveTypeCode, success, null, null, null);
 		}
 
 		public IEnumerator ReceiveAllPresentItem(int characterId, int receiveTypeCode, Action<ReceiveAllPresentItemResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2629,7 +2629,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ReceivePresentItem(int characterId, List<int> presentIds, Action<ReceivePresentItemResponse> success)
 		{
-			return ReceivePresentItem(characterId, presentIds, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ReceivePresentItem(characterId, presentIds, success, null, null, null);
 		}
 
 		public IEnumerator ReceivePresentItem(int characterId, List<int> presentIds, Action<ReceivePresentItemResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2653,7 +2653,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator RecommendedGuilds(int characterId, Action<RecommendedGuildsResponse> success)
 		{
-			return RecommendedGuilds(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return RecommendedGuilds(characterId, success, null, null, null);
 		}
 
 		public IEnumerator RecommendedGuilds(int characterId, Action<RecommendedGuildsResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2676,7 +2676,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator RejectGuildRequest(int characterId, int? guildRequestId, Action<RejectGuildRequestResponse> success)
 		{
-			return RejectGuildRequest(characterId, guildRequestId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return RejectGuildRequest(characterId, guildRequestId, success, null, null, null);
 		}
 
 		public IEnumerator RejectGuildRequest(int characterId, int? guildRequestId, Action<RejectGuildRequestResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2696,7 +2696,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator RemoveCharacterItem(int characterId, int masterItemCode, int amount, Action<RemoveCharacterItemResponse> success)
 		{
-			return RemoveCharacterItem(characterId, masterItemCode, amount, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return RemoveCharacterItem(characterId, masterItemCode, amount, success, null, null, null);
 		}
 
 		public IEnumerator RemoveCharacterItem(int characterId, int masterItemCode, int amount, Action<RemoveCharacterItemResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2716,7 +2716,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ResetCharacter(int characterId, Action<ResetCharacterResponse> success)
 		{
-			return ResetCharacter(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ResetCharacter(characterId, success, null, null, null);
 		}
 
 		public IEnumerator ResetCharacter(int characterId, Action<ResetCharacterResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2736,7 +2736,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator ResetUser(Action<ResetUserResponse> success)
 		{
-			return ResetUser(success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return ResetUser(success, null, null, null);
 		}
 
 		public IEnumerator ResetUser(Action<ResetUserResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2756,7 +2756,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator RestoreAccount(string code, string token, string identifier, Action<RestoreAccountResponse> success)
 		{
-			return RestoreAccount(code, token, identifier, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return RestoreAccount(code, token, identifier, success, null, null, null);
 		}
 
 		public IEnumerator RestoreAccount(string code, string token, string identifier, Action<RestoreAccountResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2776,7 +2776,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator RetireAllUnfinishedReplayBattle(int characterId, Action<RetireAllUnfinishedReplayBattleResponse> success)
 		{
-			return RetireAllUnfinishedReplayBattle(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return RetireAllUnfinishedReplayBattle(characterId, success, null, null, null);
 		}
 
 		public IEnumerator RetireAllUnfinishedReplayBattle(int characterId, Action<RetireAllUnfinishedReplayBattleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2796,7 +2796,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SaveHolePlayRecord(int replayBattleId, int masterHoleCode, int characterId, string playRecord, Action<SaveHolePlayRecordResponse> success)
 		{
-			return SaveHolePlayRecord(replayBattleId, masterHoleCode, characterId, playRecord, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SaveHolePlayRecord(replayBattleId, masterHoleCode, characterId, playRecord, success, null, null, null);
 		}
 
 		public IEnumerator SaveHolePlayRecord(int replayBattleId, int masterHoleCode, int characterId, string playRecord, Action<SaveHolePlayRecordResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2819,7 +2819,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SaveRealtimeActivity(string roomName, string roomDisplayName, int? creatorId, int? roomState, int? realtimeBattleId, int characterId, string param1, string param2, string param3, string activityType, Action<SaveRealtimeActivityResponse> success)
 		{
-			return SaveRealtimeActivity(roomName, roomDisplayName, creatorId, roomState, realtimeBattleId, characterId, param1, param2, param3, activityType, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SaveRealtimeActivity(roomName, roomDisplayName, creatorId, roomState, realtimeBattleId, characterId, param1, param2, param3, activityType, success, null, null, null);
 		}
 
 		public IEnumerator SaveRealtimeActivity(string roomName, string roomDisplayName, int? creatorId, int? roomState, int? realtimeBattleId, int characterId, string param1, string param2, string param3, string activityType, Action<SaveRealtimeActivityResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2839,7 +2839,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SaveRealtimeBattlePlayRecord(string roomName, string roomDisplayName, int creatorId, int roomState, int? realtimeBattleId, int characterId, int masterHoleSetCode, int masterHoleCode, string playRecord, int strokeCount, int score, int playPoints, int ringCount, Action<SaveRealtimeBattlePlayRecordResponse> success)
 		{
-			return SaveRealtimeBattlePlayRecord(roomName, roomDisplayName, creatorId, roomState, realtimeBattleId, characterId, masterHoleSetCode, masterHoleCode, playRecord, strokeCount, score, playPoints, ringCount, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SaveRealtimeBattlePlayRecord(roomName, roomDisplayName, creatorId, roomState, realtimeBattleId, characterId, masterHoleSetCode, masterHoleCode, playRecord, strokeCount, score, playPoints, ringCount, success, null, null, null);
 		}
 
 		public IEnumerator SaveRealtimeBattlePlayRecord(string roomName, string roomDisplayName, int creatorId, int roomState, int? realtimeBattleId, int characterId, int masterHoleSetCode, int masterHoleCode, string playRecord, int strokeCount, int score, int playPoints, int ringCount, Action<SaveRealtimeBattlePlayRecordResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2859,7 +2859,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SaveRealtimeChatLog(string roomName, string roomDisplayName, int creatorId, int roomState, int? realtimeBattleId, int characterId, int spokeAt, string chatType, string message, string otherMemberIds, Action<SaveRealtimeChatLogResponse> success)
 		{
-			return SaveRealtimeChatLog(roomName, roomDisplayName, creatorId, roomState, realtimeBattleId, characterId, spokeAt, chatType, message, otherMemberIds, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SaveRealtimeChatLog(roomName, roomDisplayName, creatorId, roomState, realtimeBattleId, characterId, spokeAt, chatType, message, otherMemberIds, success, null, null, null);
 		}
 
 		public IEnumerator SaveRealtimeChatLog(string roomName, string roomDisplayName, int creatorId, int roomState, int? realtimeBattleId, int characterId, int spokeAt, string chatType, string message, string otherMemberIds, Action<SaveRealtimeChatLogResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2879,7 +2879,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SaveStampPosition(int characterId, List<int?> stampCodes, Action<SaveStampPositionResponse> success)
 		{
-			return SaveStampPosition(characterId, stampCodes, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SaveStampPosition(characterId, stampCodes, success, null, null, null);
 		}
 
 		public IEnumerator SaveStampPosition(int characterId, List<int?> stampCodes, Action<SaveStampPositionResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2899,7 +2899,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SaveTranshipmentPassword(string token, Action<SaveTranshipmentPasswordResponse> success)
 		{
-			return SaveTranshipmentPassword(token, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SaveTranshipmentPassword(token, success, null, null, null);
 		}
 
 		public IEnumerator SaveTranshipmentPassword(string token, Action<SaveTranshipmentPasswordResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2919,7 +2919,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SaveTutorialProgress(int tutorialStep, Action<SaveTutorialProgressResponse> success)
 		{
-			return SaveTutorialProgress(tutorialStep, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SaveTutorialProgress(tutorialStep, success, null, null, null);
 		}
 
 		public IEnumerator SaveTutorialProgress(int tutorialStep, Action<SaveTutorialProgressResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2939,7 +2939,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SearchGuild(int characterId, string name, Action<SearchGuildResponse> success)
 		{
-			return SearchGuild(characterId, name, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SearchGuild(characterId, name, success, null, null, null);
 		}
 
 		public IEnumerator SearchGuild(int characterId, string name, Action<SearchGuildResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2959,7 +2959,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SelectCharacter(int characterId, Action<SelectCharacterResponse> success)
 		{
-			return SelectCharacter(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SelectCharacter(characterId, success, null, null, null);
 		}
 
 		public IEnumerator SelectCharacter(int characterId, Action<SelectCharacterResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -2979,7 +2979,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SellCharacterEquipment(int characterId, List<int> characterItemList, Action<SellCharacterEquipmentResponse> success)
 		{
-			return SellCharacterEquipment(characterId, characterItemList, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SellCharacterEquipment(characterId, characterItemList, success, null, null, null);
 		}
 
 		public IEnumerator SellCharacterEquipment(int characterId, List<int> characterItemList, Action<SellCharacterEquipmentResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3001,7 +3001,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SellCharacterItem(int characterId, int characterItemId, int amount, Action<SellCharacterItemResponse> success)
 		{
-			return SellCharacterItem(characterId, characterItemId, amount, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SellCharacterItem(characterId, characterItemId, amount, success, null, null, null);
 		}
 
 		public IEnumerator SellCharacterItem(int characterId, int characterItemId, int amount, Action<SellCharacterItemResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3021,7 +3021,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SendReward(int userId, int characterId, int total, Action<SendRewardResponse> success)
 		{
-			return SendReward(userId, characterId, total, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SendReward(userId, characterId, total, success, null, null, null);
 		}
 
 		public IEnumerator SendReward(int userId, int characterId, int total, Action<SendRewardResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3045,7 +3045,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SetUserFlag(string key, string value, Action<SetUserFlagResponse> success)
 		{
-			return SetUserFlag(key, value, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SetUserFlag(key, value, success, null, null, null);
 		}
 
 		public IEnumerator SetUserFlag(string key, string value, Action<SetUserFlagResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3065,7 +3065,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SnsActivate(string deviceUniqueId, string snsId, Action<SnsActivateResponse> success)
 		{
-			return SnsActivate(deviceUniqueId, snsId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SnsActivate(deviceUniqueId, snsId, success, null, null, null);
 		}
 
 		public IEnumerator SnsActivate(string deviceUniqueId, string snsId, Action<SnsActivateResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3085,7 +3085,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SnsLogin(string deviceUniqueId, string snsId, Action<SnsLoginResponse> success)
 		{
-			return SnsLogin(deviceUniqueId, snsId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SnsLogin(deviceUniqueId, snsId, success, null, null, null);
 		}
 
 		public IEnumerator SnsLogin(string deviceUniqueId, string snsId, Action<SnsLoginResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3105,7 +3105,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator StartHole(int characterId, int masterHoleCode, Action<StartHoleResponse> success)
 		{
-			return StartHole(characterId, masterHoleCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return StartHole(characterId, masterHoleCode, success, null, null, null);
 		}
 
 		public IEnumerator StartHole(int characterId, int masterHoleCode, Action<StartHoleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3128,7 +3128,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator StartNightmareStage(int characterId, int nightmareStageCode, string sessionKey, Action<StartNightmareStageResponse> success)
 		{
-			return StartNightmareStage(characterId, nightmareStageCode, sessionKey, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return StartNightmareStage(characterId, nightmareStageCode, sessionKey, success, null, null, null);
 		}
 
 		public IEnumerator StartNightmareStage(int characterId, int nightmareStageCode, string sessionKey, Action<StartNightmareStageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3151,7 +3151,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator StartReplayBattleHole(int characterId, int replayBattleId, int masterHoleCode, Action<StartReplayBattleHoleResponse> success)
 		{
-			return StartReplayBattleHole(characterId, replayBattleId, masterHoleCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return StartReplayBattleHole(characterId, replayBattleId, masterHoleCode, success, null, null, null);
 		}
 
 		public IEnumerator StartReplayBattleHole(int characterId, int replayBattleId, int masterHoleCode, Action<StartReplayBattleHoleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3171,7 +3171,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator StartTrialEventStage(int characterId, int trialEventCode, int trialEventStageNumber, Action<StartTrialEventStageResponse> success)
 		{
-			return StartTrialEventStage(characterId, trialEventCode, trialEventStageNumber, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return StartTrialEventStage(characterId, trialEventCode, trialEventStageNumber, success, null, null, null);
 		}
 
 		public IEnumerator StartTrialEventStage(int characterId, int trialEventCode, int trialEventStageNumber, Action<StartTrialEventStageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3192,7 +3192,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator StartTrialStage(int characterId, int trialStageNumber, Action<StartTrialStageResponse> success)
 		{
-			return StartTrialStage(characterId, trialStageNumber, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return StartTrialStage(characterId, trialStageNumber, success, null, null, null);
 		}
 
 		public IEnumerator StartTrialStage(int characterId, int trialStageNumber, Action<StartTrialStageResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3213,7 +3213,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator SwitchLockCharacterEquipment(int characterId, int characterItemId, Action<SwitchLockCharacterEquipmentResponse> success)
 		{
-			return SwitchLockCharacterEquipment(characterId, characterItemId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return SwitchLockCharacterEquipment(characterId, characterItemId, success, null, null, null);
 		}
 
 		public IEnumerator SwitchLockCharacterEquipment(int characterId, int characterItemId, Action<SwitchLockCharacterEquipmentResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3233,7 +3233,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator UnlockAllHoles(int characterId, Action<UnlockAllHolesResponse> success)
 		{
-			return UnlockAllHoles(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return UnlockAllHoles(characterId, success, null, null, null);
 		}
 
 		public IEnumerator UnlockAllHoles(int characterId, Action<UnlockAllHolesResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3253,7 +3253,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator UnlockHole(int characterId, int masterHoleCode, Action<UnlockHoleResponse> success)
 		{
-			return UnlockHole(characterId, masterHoleCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return UnlockHole(characterId, masterHoleCode, success, null, null, null);
 		}
 
 		public IEnumerator UnlockHole(int characterId, int masterHoleCode, Action<UnlockHoleResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3273,7 +3273,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator UnlockedHoleList(int characterId, Action<UnlockedHoleListResponse> success)
 		{
-			return UnlockedHoleList(characterId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return UnlockedHoleList(characterId, success, null, null, null);
 		}
 
 		public IEnumerator UnlockedHoleList(int characterId, Action<UnlockedHoleListResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3293,7 +3293,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator UseCharacterItem(int characterId, int characterItemId, Action<UseCharacterItemResponse> success)
 		{
-			return UseCharacterItem(characterId, characterItemId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return UseCharacterItem(characterId, characterItemId, success, null, null, null);
 		}
 
 		public IEnumerator UseCharacterItem(int characterId, int characterItemId, Action<UseCharacterItemResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3313,7 +3313,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator UseInviteCode(int characterId, string inviteCode, Action<UseInviteCodeResponse> success)
 		{
-			return UseInviteCode(characterId, inviteCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return UseInviteCode(characterId, inviteCode, success, null, null, null);
 		}
 
 		public IEnumerator UseInviteCode(int characterId, string inviteCode, Action<UseInviteCodeResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3335,7 +3335,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator UsePassCode(int characterId, string passCode, Action<UsePassCodeResponse> success)
 		{
-			return UsePassCode(characterId, passCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return UsePassCode(characterId, passCode, success, null, null, null);
 		}
 
 		public IEnumerator UsePassCode(int characterId, string passCode, Action<UsePassCodeResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3356,7 +3356,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator UseSerialCode(int characterId, string serialCode, Action<UseSerialCodeResponse> success)
 		{
-			return UseSerialCode(characterId, serialCode, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return UseSerialCode(characterId, serialCode, success, null, null, null);
 		}
 
 		public IEnumerator UseSerialCode(int characterId, string serialCode, Action<UseSerialCodeResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
@@ -3377,7 +3377,7 @@ namespace IxreLix.Network
 		 */
 		public IEnumerator VerifyPurchaseTransaction(int userId, int characterId, string productId, Action<VerifyPurchaseTransactionResponse> success)
 		{
-			return VerifyPurchaseTransaction(userId, characterId, productId, success, (RpcErrorHandler)null, (Action)null, (Action<float>)null);
+			return VerifyPurchaseTransaction(userId, characterId, productId, success, null, null, null);
 		}
 
 		public IEnumerator VerifyPurchaseTransaction(int userId, int characterId, string productId, Action<VerifyPurchaseTransactionResponse> success, RpcErrorHandler error, Action throwIfCancelRequested, Action<float> reportProgress)
