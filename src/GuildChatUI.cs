@@ -75,8 +75,7 @@ public class GuildChatUI : MonoBehaviour {
 
     private void SetStampList(List<IxreLix.Network.StampInfo> stampList, int maxExistStampCount)
     {
-        // Casts to pick the public IList overload instead of calling this method again.
-        SetStampList((IList<StampInfo>)stampList);
+        SetStampList(stampList);
     }
 
     public void SetStampList(IList<StampInfo> stampList)

@@ -121,7 +121,7 @@ public class RealtimeChatUI : MonoBehaviour {
 	}
 
 	private void SetUpUI() {
-		chatSubmitTween = chatSubmitPanel.GetComponent<TweenPosition>() as TweenPosition;
+		chatSubmitTween = chatSubmitPanel.GetComponent<TweenPosition>();
 		switchingButtonUIButton = switchingButton.GetComponent<UIButton>();
 	}
 

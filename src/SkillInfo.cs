@@ -156,7 +156,7 @@ public class SkillInfo
         data.resultType = contents.ResultType;
         data.condition = contents.Condition;
 
-        data.skillA = (int)contents.SkillACode;
+        data.skillA = contents.SkillACode;
         data.skillALevel = new List<SKILL_DATA.SkillLevelData>();
         SKILL_DATA.SkillLevelData skillALevel = new SKILL_DATA.SkillLevelData();
         skillALevel.parameter1 = contents.SkillAParameter1;
@@ -164,7 +164,7 @@ public class SkillInfo
         data.skillALevel.Add(skillALevel);
 
 
-        data.skillB = (int)contents.SkillBCode;
+        data.skillB = contents.SkillBCode;
         data.skillBLevel = new List<SKILL_DATA.SkillLevelData>();
         SKILL_DATA.SkillLevelData skillBLevel = new SKILL_DATA.SkillLevelData();
         skillBLevel.parameter1 = contents.SkillBParameter1;

@@ -208,7 +208,7 @@ namespace UnityEngine
             get
             {
                 if (m_Mesh == null) m_Mesh = new Mesh();
-                else if (!ownsMesh) m_Mesh = (Mesh)Object.Instantiate(m_Mesh);
+                else if (!ownsMesh) m_Mesh = Object.Instantiate(m_Mesh);
                 ownsMesh = true;
                 return m_Mesh;
             }
