@@ -127,7 +127,7 @@ public class MenuBadge : MonoBehaviour
 	private void OnEnable()
 	{
 
-		if ((bool) this.tweenScale)
+		if (this.tweenScale)
 		{
 			this.tweenScale.Play(true);
 			// Buttons with codes below 10 are top-level and are only shown when the start
@@ -139,7 +139,7 @@ public class MenuBadge : MonoBehaviour
 				// 有効化されたら復帰戻し
 				this.isOnStartEventRecieved = false;
 				// Event Badgeのアニメーションの初回再生を遅延させるために発生した遅延時間分アニメーションの時間を長くする
-				if ((bool) this.tweenAlpha)
+				if (this.tweenAlpha)
 				{
 					SyncInitialTweenDuration();
 				}
@@ -149,11 +149,11 @@ public class MenuBadge : MonoBehaviour
 
 	private void OnDisable()
 	{
-		if ((bool) this.tweenScale)
+		if (this.tweenScale)
 		{
 			this.tweenScale.ResetToBeginning();
 		}
-		if ((bool) this.tweenAlpha)
+		if (this.tweenAlpha)
 		{
 			this.tweenAlpha.ResetToBeginning();
 		}
