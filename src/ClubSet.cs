@@ -28,12 +28,12 @@ public class ClubSet : IList<GolfClub>
     /// </summary>
     public IEnumerator<GolfClub> GetEnumerator()
     {
-        int num = 0;
+        int index = 0;
 
-        while (num < clubSet.Count)
+        while (index < clubSet.Count)
         {
-            yield return clubSet[num];
-            num = num + 1;
+            yield return clubSet[index];
+            index = index + 1;
         }
     }
 

@@ -51,16 +51,16 @@ public class GolfCourseTrialStageMode : GolfCourseGameMode
 
 	private void FinishTrialStage(TrialStageResultData resultData)
 	{
-		WebAPIManager instance = WebAPIManager.GetInstance();
-		WebAPI webAPI = instance.WebAPI;
-		APIInterface @interface = webAPI.Interface;
-		int selectedCharacterId = instance.UserInfo.SelectedCharacterId;
-		string text = Eagle.SharedObjectManager.Get(CharacterHoleInfo.sharedKeySession) as string;
+		WebAPIManager webAPIManager = WebAPIManager.GetInstance();
+		WebAPI webAPI = webAPIManager.WebAPI;
+		APIInterface api = webAPI.Interface;
+		int selectedCharacterId = webAPIManager.UserInfo.SelectedCharacterId;
+		string sessionKey = Eagle.SharedObjectManager.Get(CharacterHoleInfo.sharedKeySession) as string;
 		HoleRecord holeRecord = scorerer.GetHoleRecord();
 		string playRecord = holeRecord.PlayRecord(characterHoleInfo);
 		if (characterHoleInfo.IsTrialEvent)
 		{
-			webAPI.StartTask(@interface.FinishTrialEventStageAsync(selectedCharacterId, characterHoleInfo.TrialEventCode, text, resultData.IsStageClear, resultData.achievedTrophyCount, resultData.playPoint, resultData.clearTime, playRecord).OnComplete(delegate(Solleren.IteratorTasks.Task<FinishTrialEventStageResponse> t)
+			webAPI.StartTask(api.FinishTrialEventStageAsync(selectedCharacterId, characterHoleInfo.TrialEventCode, sessionKey, resultData.IsStageClear, resultData.achievedTrophyCount, resultData.playPoint, resultData.clearTime, playRecord).OnComplete(delegate(Solleren.IteratorTasks.Task<FinishTrialEventStageResponse> t)
 			{
 				if (t.IsCompleted)
 				{
@@ -76,7 +76,7 @@ public class GolfCourseTrialStageMode : GolfCourseGameMode
 		}
 		else
 		{
-			webAPI.StartTask(@interface.FinishTrialStageAsync(selectedCharacterId, text, resultData.IsStageClear, resultData.achievedTrophyCount, resultData.playPoint, resultData.clearTime, playRecord).OnComplete(delegate(Solleren.IteratorTasks.Task<FinishTrialStageResponse> t)
+			webAPI.StartTask(api.FinishTrialStageAsync(selectedCharacterId, sessionKey, resultData.IsStageClear, resultData.achievedTrophyCount, resultData.playPoint, resultData.clearTime, playRecord).OnComplete(delegate(Solleren.IteratorTasks.Task<FinishTrialStageResponse> t)
 			{
 				if (t.IsCompleted)
 				{

@@ -57,8 +57,8 @@ public class RealtimeRoomHUD : UIBehaviour
     public void LoadGuildChatWindow()
     {
         Transform parentTransform = this.transform.GetComponentInChildren<UICamera>().transform;
-        GuildChatUI guildipalaUi = this.LoadChildUI(parentTransform, GuildChatUI.chatUIPath).GetComponent<GuildChatUI>();
-        guildipalaUi.SwitchRealtimeRoomMode();
+        GuildChatUI guildChatUi = this.LoadChildUI(parentTransform, GuildChatUI.chatUIPath).GetComponent<GuildChatUI>();
+        guildChatUi.SwitchRealtimeRoomMode();
     }
     
     public void UpdateRoomName()

@@ -97,28 +97,28 @@ public class TeamInformationPanel : MonoBehaviour
 		WebAPIManager wAPIManager = WebAPIManager.GetInstance();
 		int? guildMembershipType = wAPIManager.CharacterInfo.GuildMembershipType;
 		// Leader controls and manager card prefabs are used only when the shown team is the
-		// player's own and the membership type is 2; any other team, or a null type, gets the
+		// player's own and the player is its MASTER; any other team, or a null type, gets the
 		// ordinary member prefabs.
-		bool flag = currentGuildId == wAPIManager.CharacterInfo.GuildId && guildMembershipType.GetValueOrDefault() == 2 && guildMembershipType.HasValue;
+		bool isOwnTeamMaster = currentGuildId == wAPIManager.CharacterInfo.GuildId && guildMembershipType == (int)GUILD_MEMBERSHIP_TYPE.MASTER;
 		foreach (GameObject masterOnlyObject in masterOnlyObjects)
 		{
-			masterOnlyObject.SetActive(flag);
+			masterOnlyObject.SetActive(isOwnTeamMaster);
 		}
-		teamMemberOtherCardPrefab = (flag ? teamManagementOtherPrefab : teamMemberOtherPrefab);
-		teamMemberSelfCardPrefab = (flag ? teamManagementSelfPrefab : teamMemberSelfPrefab);
+		teamMemberOtherCardPrefab = (isOwnTeamMaster ? teamManagementOtherPrefab : teamMemberOtherPrefab);
+		teamMemberSelfCardPrefab = (isOwnTeamMaster ? teamManagementSelfPrefab : teamMemberSelfPrefab);
 	}
 
 	private void DisableTeamMemberOnlyObjects()
 	{
 		WebAPIManager wAPIManager = WebAPIManager.GetInstance();
-		bool flag = currentGuildId == wAPIManager.CharacterInfo.GuildId;
+		bool isOwnTeam = currentGuildId == wAPIManager.CharacterInfo.GuildId;
 		foreach (GameObject teamMemberOnlyObject in teamMemberOnlyObjects)
 		{
-			teamMemberOnlyObject.SetActive(flag);
+			teamMemberOnlyObject.SetActive(isOwnTeam);
 		}
 		foreach (GameObject otherTeamMemberOnlyObject in otherTeamMemberOnlyObjects)
 		{
-			otherTeamMemberOnlyObject.SetActive(!flag);
+			otherTeamMemberOnlyObject.SetActive(!isOwnTeam);
 		}
 	}
 
@@ -167,10 +167,10 @@ public class TeamInformationPanel : MonoBehaviour
 
 	private void UpdateMemberList(List<CharacterInfo> memberList)
 	{
-		UIScrollView component = memberListTable.GetComponent<UIDragScrollView>().scrollView;
+		UIScrollView scrollView = memberListTable.GetComponent<UIDragScrollView>().scrollView;
 		// Panel restriction is turned off while cards are destroyed and re-added, then turned back
 		// on after Reposition, so the scroll view isn't clamped against a half-built list.
-		component.restrictWithinPanel = false;
+		scrollView.restrictWithinPanel = false;
 		WebAPIManager wAPIManager = WebAPIManager.GetInstance();
 		int memberId = wAPIManager.CharacterInfo.Id;
 		memberListTable.GetChildList().ForEach(delegate(Transform member)
@@ -180,18 +180,18 @@ public class TeamInformationPanel : MonoBehaviour
 				NGUITools.Destroy(member.gameObject);
 			}
 		});
-		foreach (CharacterInfo member2 in memberList)
+		foreach (CharacterInfo character in memberList)
 		{
 			// Rows are matched to the player by character Id, and that row gets the self card.
-			bool flag = member2.Id == memberId;
-			GameObject prefab = flag ? teamMemberSelfCardPrefab : teamMemberOtherCardPrefab;
-			GameObject gameObject = NGUITools.AddChild(memberListTable.gameObject, prefab);
-			TeamMember component2 = gameObject.GetComponent<TeamMember>();
-			component2.SetCharacter(member2);
-			component2.teamInformationPanel = this;
+			bool isSelf = character.Id == memberId;
+			GameObject prefab = isSelf ? teamMemberSelfCardPrefab : teamMemberOtherCardPrefab;
+			GameObject card = NGUITools.AddChild(memberListTable.gameObject, prefab);
+			TeamMember teamMember = card.GetComponent<TeamMember>();
+			teamMember.SetCharacter(character);
+			teamMember.teamInformationPanel = this;
 		}
 		memberListTable.Reposition();
-		component.restrictWithinPanel = true;
+		scrollView.restrictWithinPanel = true;
 	}
 
 	private void SetTeamNameLabel(string name)
