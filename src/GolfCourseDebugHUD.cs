@@ -425,7 +425,7 @@ public class GolfCourseDebugHUD : UIBehaviour {
 		}
 		
 		this.GetPlayer ().EstimatedLandingPoint = holeTr.position;
-		// The shot angle follows the same rotation so solleren stays on the marker.
+		// The shot angle follows the same rotation, so the aim stays on the marker.
 		this.GetGolfBall ().ShotAngle += rotationAmount;
 		
 		this.controller.HeightGrid.OnUpdateEstimatedLandingPoint (this.GetPlayer ());

@@ -618,7 +618,7 @@ public class GolfPlayer
 		if (IsReplay)
 		{
 			var record = ReplayData.GetFirstShotRecord();
-			// Replays restore the recorded direction and club instead of auto-solleren.
+			// Replays restore the recorded direction and club instead of the shot assist's choice.
 			SetShotAngle((float) record.ShotDirection);
 			SetGolfClub((GolfClubEnum) record.ClubType);
 		} else {
