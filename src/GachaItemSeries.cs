@@ -61,8 +61,8 @@ public class GachaItemSeries : UIBehaviour
 			return;
 		}
 
-		// Gender 1 takes the male series name and any other value takes the female one.
-		this.nameLabel.text = WebAPIManager.GetInstance().CharacterInfo.Gender == 1
+		// A MALE character takes the male series name and any other gender takes the female one.
+		this.nameLabel.text = WebAPIManager.GetInstance().CharacterInfo.Gender == (int)GENDER.MALE
 			? series.male_name
 			: series.female_name;
 	}
