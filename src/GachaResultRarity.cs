@@ -166,12 +166,9 @@ public class GachaResultRarity : MonoBehaviour
     {
         // Adds an event at the end of the current clip that calls AnimationFinishedEvent, unless
         // the shared clip already carries one, so the finish callback fires once per play.
-        foreach (var existing in animation.clip.events)
+        if (Array.Exists(animation.clip.events, e => e.functionName == "AnimationFinishedEvent"))
         {
-            if (existing.functionName == "AnimationFinishedEvent")
-            {
-                return;
-            }
+            return;
         }
 
         var ev = new AnimationEvent();

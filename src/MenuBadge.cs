@@ -139,7 +139,7 @@ public class MenuBadge : MonoBehaviour
 				// 有効化されたら復帰戻し
 				this.isOnStartEventRecieved = false;
 				// Event Badgeのアニメーションの初回再生を遅延させるために発生した遅延時間分アニメーションの時間を長くする
-				if (this.tweenAlpha)
+				if (IsMainMenuBadge())
 				{
 					SyncInitialTweenDuration();
 				}
