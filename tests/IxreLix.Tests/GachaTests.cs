@@ -191,6 +191,32 @@ namespace IxreLix.Tests
         }
 
         [Fact]
+        public void ABoxRedrawTheServerRefusesTakesNothingFromTheBoxSoTheNextDrawStillOffersAnother()
+        {
+            using (OwnServer own = new OwnServer())
+            using (GameRun run = GameRun.Start())
+            {
+                own.Give(0, 0, 10);
+                OpenGacha(run);
+                run.Do("drag \"" + Pages + "Normal Gacha(Clone)\" -1000 0");
+                run.Do("frames 30");
+                Draw(run, "Box Gacha(Clone)", "Draw 10 Button");
+                TapToTheList(run);
+                for (int i = 0; i < 3; i++)
+                {
+                    run.Do("click \"" + Result + "/One More Button\"");
+                    run.Until(() => GameObject.Find("UI Root (2D)/Camera/YesNo Dialog Panel(Clone)") != null);
+                    run.Do("click \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)/rightButton\"");
+                }
+                own.Give(0, 0, 10);
+                run.Do("click \"" + Result + "/One More Button\"");
+                run.Until(() => Application.loadedLevelName == "GachaResult" && GameObject.Find(Result + "/One More Button") == null, 300);
+                TapToTheList(run);
+                Assert.NotNull(GameObject.Find(Result + "/One More Button"));
+            }
+        }
+
+        [Fact]
         public void TheHistoryShowsElevenRowsAPageNewestFirstAndItsPagingWraps()
         {
             using (OwnServer own = new OwnServer())
