@@ -221,11 +221,13 @@ public class MainMenuController : MonoBehaviour {
 		mainMenuHud.OpenNotice (onNoticeClose);
 	}
 	/// <summary>
-	/// Returns early when the admin notice flag is newer than the stored one; otherwise continues
-	/// to the app reward prompt.
+	/// When the admin notice flag is newer than the stored one, shows the Smartict notice and goes on
+	/// to the app reward prompt once it is closed; otherwise goes on at once.
 	/// </summary>
 	void ShowSmartict() {
 		if (ShouldShowSmartict()) {
+			SmartictDialog.ShouldShowSmartict = true;
+			SmartictDialog.CheckFlagAndShowDialog(ConfirmAppReward, true);
 			return;
 		}
 		ConfirmAppReward();

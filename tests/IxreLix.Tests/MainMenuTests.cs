@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Eagle;
 using IxreLix.Network;
@@ -93,6 +94,31 @@ namespace IxreLix.Tests
                 PlayerPrefsManager.SetDateTime<PlayerPrefsManager.CharacterKey>(PlayerPrefsManager.CharacterKey.NoticeShowLastTime, DateTime.Now.AddDays(-1));
                 run.ReloadMainMenu();
                 Assert.Contains("Notice Web Panel(Clone)", run.Do("show"));
+            }
+        }
+
+        [Fact]
+        public void ANewerSmartictAdminNoticeIsShownAndTheChainGoesOnToTheTeamTransferAnnouncement()
+        {
+            string flags = Path.Combine(GameServer.MasterData.ServerTablesFolder(), GameServer.MasterData.FeatureFlagFile);
+            string given = File.ReadAllText(flags);
+            File.WriteAllText(flags, given.Replace("SmartictAdminNotice,0,", "SmartictAdminNotice,1,1"));
+            GameRun started;
+            try { started = GameRun.Start(); } finally { File.WriteAllText(flags, given); }
+            using (GameRun run = started)
+            {
+                run.OnServer((state, character) => character.BelongToGraveGuild = true);
+                run.Do("send \"UI Root (2D)/Camera/Notice Web Panel(Clone)\" OnCloseButton");
+                for (int i = 0; i < 4; i++)
+                {
+                    run.Do("wait 2");
+                    run.Do(i < 2 ? "click \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)/rightButton\"" : "send \"UI Root (2D)/Camera/NPC Window(Clone)\" OnYesButtonClick");
+                }
+                run.Do("wait 2");
+                Assert.Contains("titleLabel  \"Smartict\"", run.Do("show \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)\""));
+                run.Do("click \"UI Root (2D)/Camera/YesNo Dialog Panel(Clone)/rightButton\"");
+                run.Do("wait 2");
+                Assert.Contains("NPC Window(Clone)", run.Do("show"));
             }
         }
 
