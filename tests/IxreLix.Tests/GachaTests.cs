@@ -33,6 +33,14 @@ namespace IxreLix.Tests
             UntilGacha(run);
         }
 
+        /// <summary>Opens the gacha screen and scrolls to the box's page.</summary>
+        static void OpenBox(GameRun run)
+        {
+            OpenGacha(run);
+            run.Do("drag \"" + Pages + "Normal Gacha(Clone)\" -1000 0");
+            run.Do("frames 30");
+        }
+
         /// <summary>Opens the page's execute dialog and taps the draw button; runs until the result shows.</summary>
         static void Draw(GameRun run, string page, string button)
         {
@@ -154,9 +162,7 @@ namespace IxreLix.Tests
             using (GameRun run = GameRun.Start())
             {
                 own.Give(0, 0, 10);
-                OpenGacha(run);
-                run.Do("drag \"" + Pages + "Normal Gacha(Clone)\" -1000 0");
-                run.Do("frames 30");
+                OpenBox(run);
                 string page = Pages + "Box Gacha(Clone)";
                 Assert.Contains("boxRemainLabel  \"50\"\n  boxTotalLabel  \"/50\"", run.Do("show \"" + page + "\"").Replace("\r", ""));
                 Assert.Contains("Rarity 3\n    contentsLabel  \"15\"\n    totalLabel  \"/15\"", run.Do("show \"" + page + "\"").Replace("\r", ""));
@@ -197,9 +203,7 @@ namespace IxreLix.Tests
             using (GameRun run = GameRun.Start())
             {
                 own.Give(0, 0, 10);
-                OpenGacha(run);
-                run.Do("drag \"" + Pages + "Normal Gacha(Clone)\" -1000 0");
-                run.Do("frames 30");
+                OpenBox(run);
                 Draw(run, "Box Gacha(Clone)", "Draw 10 Button");
                 TapToTheList(run);
                 for (int i = 0; i < 3; i++)
